@@ -1,0 +1,35 @@
+using Velledex.EA.Entities;
+
+namespace Velledex.Common.ConfigLogic
+{
+    /// <summary>
+    /// Base for rules that check one fluid. Derived rules build up msg and return it as
+    /// ErrorMessage.
+    /// </summary>
+    public abstract class FluidRule
+    {
+        protected Fluid fluid;
+        protected string msg;
+
+        public FluidRule(Fluid fluid)
+        {
+            this.fluid = fluid;
+        }
+    }
+
+    #region Interfaces
+
+    public interface IValidate
+    {
+        string ErrorMessage { get; }
+        /// <summary>
+        /// Validate fluid data with this rule
+        /// </summary>
+        /// <returns>Return true if validation is success else false</returns>
+        bool Validate();
+
+        bool IsShowMessage { get; }
+    }
+
+    #endregion
+}

@@ -1,0 +1,59 @@
+using Velledex.EA.Entities;
+using Velledex.Common.Properties;
+using Velledex.Common.Calc.Units;
+
+namespace Velledex.Common.ConfigLogic
+{
+    public class ReferenceTemperatureRule : FluidRule, IValidate
+    {
+        public ReferenceTemperatureRule(Fluid fluid)
+            : base(fluid)
+        {
+        }
+
+        #region IValidate Members
+
+        public string ErrorMessage
+        {
+            get
+            {
+                return msg;
+            }
+        }
+
+        /// <summary>
+        /// msg is only set on failure and is never cleared, as in ReferencePressureRule.
+        /// </summary>
+        public bool Validate()
+        {
+            bool true_bool = true;
+
+            // Skip check for SH_Steam and Custom Air
+            if (!FluidCategory.IsSteam(fluid.Category) && fluid.Category != 17)
+            {
+                // The limits apply to SystemReferenceTemperature, meaning in system units.
+                double minValue = 14;
+                double maxValue = 122;
+
+                if (fluid.SystemReferenceTemperature < minValue || fluid.SystemReferenceTemperature > maxValue)
+                {
+                    msg = string.Format(Resources.ReferenceTempOutsideRange,
+                        fluid.SystemReferenceTemperature, Resources.TemperatureUnit, minValue, maxValue);
+                    true_bool = false;
+                }
+            }
+
+            return true_bool;
+        }
+
+        #endregion
+
+        public bool IsShowMessage
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

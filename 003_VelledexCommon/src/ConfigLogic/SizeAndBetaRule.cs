@@ -1,0 +1,101 @@
+using Velledex.EA.Entities;
+using Velledex.Common.Calc.Units;
+using Velledex.Common.Properties;
+using Velledex.Common.PrimaryElementRules;
+
+namespace Velledex.Common.ConfigLogic
+{
+    /// <summary>
+    ///    Validates pipe size and beta ratio of a primary element
+    /// </summary>
+    class SizeAndBetaRule : PrimaryElementRule,IValidate
+    {
+        public SizeAndBetaRule(PrimaryElement pe) 
+            : base(pe)
+        {
+        }
+
+        #region IValidate Members
+
+        public string ErrorMessage
+        {
+            get
+            {
+                return msg;
+            }
+        }
+
+        /// <summary>
+        /// primaryElement.Validate() returns bit flags. Each flag that is set adds one line, so
+        /// several errors can be reported together.
+        /// </summary>
+        public bool Validate()
+        {
+            var unit = Calc.Units.Units.GetCurrentUnit("Length");
+            PrimaryElement.ValidationResult result = primaryElement.Validate();
+
+            msg = string.Empty;
+
+            if ((result & PrimaryElement.ValidationResult.MeterBodyIDnotSet) == PrimaryElement.ValidationResult.MeterBodyIDnotSet)
+            {
+                // Diameter limits are multiplied by unit.ScaleFactor to show them in the current
+                // length unit. SystemTubeDiameter is passed unscaled.
+                msg += "\n" + string.Format(Resources.PipeDimError, primaryElement.SystemTubeDiameter, unit.ShortName);
+            }
+
+            if ((result & PrimaryElement.ValidationResult.DiameterTooSmall) == PrimaryElement.ValidationResult.DiameterTooSmall)
+            {
+                msg += "\n" + string.Format(Resources.PipeDimTooSmallError, primaryElement.SystemTubeDiameter, primaryElement.MeterDiameterMinimumError * unit.ScaleFactor, unit.ShortName);
+            }
+
+            if ((result & PrimaryElement.ValidationResult.DiameterTooLarge) == PrimaryElement.ValidationResult.DiameterTooLarge)
+            {
+                msg += "\n" + string.Format(Resources.PipeDimTooBigError, primaryElement.SystemTubeDiameter, primaryElement.MeterDiameterMaximumError * unit.ScaleFactor, unit.ShortName);
+            }
+
+            // Both a missing orifice ID and a beta out of range give the same message.
+            if ((result & PrimaryElement.ValidationResult.OrificeIDnotSet) == PrimaryElement.ValidationResult.OrificeIDnotSet ||
+                (result & PrimaryElement.ValidationResult.BetaOutOfRange) == PrimaryElement.ValidationResult.BetaOutOfRange)
+            {
+                msg += "\n" + string.Format(Resources.BetaRatioError, primaryElement.Beta);
+            }
+
+            if ((result & PrimaryElement.ValidationResult.BetaSmall) == PrimaryElement.ValidationResult.BetaSmall)
+            {
+                msg += "\n" + string.Format(Resources.BetaSmallError, primaryElement.Beta, primaryElement.BetaMinimumError);
+            }
+
+            if ((result & PrimaryElement.ValidationResult.BetaLarge) == PrimaryElement.ValidationResult.BetaLarge)
+            {
+                msg += "\n" + string.Format(Resources.BetaLargeError, primaryElement.Beta, primaryElement.BetaMaximumError);
+            }
+
+            if ((result & PrimaryElement.ValidationResult.ConstantKoutOfRange) == PrimaryElement.ValidationResult.ConstantKoutOfRange)
+            {
+                msg += "\n" + string.Format(Resources.ConstantKOutsideRangeMsg, primaryElement.ConstantK, primaryElement.ConstantKMinimumError, primaryElement.ConstantKMaximumError);
+            }
+
+            if (msg.Length != 0)
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        #endregion
+
+        #region IValidate Members
+
+
+        public bool IsShowMessage
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,60 @@
+using Velledex.EA.Entities;
+using Velledex.Common.ConfigLogic;
+using Velledex.Common.Sim;
+
+namespace Velledex.Common.FluidRules
+{
+    /// <summary>
+    /// Limits mole percent CO2 to 0 through 30, inclusive, for the Gcm2 fluid only.
+    /// </summary>
+    public class AgaGcm2MolePercentCo2Rule : FluidRule, IValidate
+    {
+        public AgaGcm2MolePercentCo2Rule(Fluid fluid)
+            : base(fluid)
+        {
+        }
+
+        public string ErrorMessage
+        {
+            get
+            {
+                return msg;
+            }
+
+        }
+
+        public bool Validate()
+        {
+            bool valid = true;
+
+            // Cleared on each call, so the message holds only this run's result.
+            msg = string.Empty;
+
+            if (fluid.ID == (int)PulseFluidTypes.Gcm2)
+            {
+                const double rangeMin = 0.0;
+                const double rangeMax = 30.0;
+                const string unit = "%";
+
+                // The bounds are inclusive; a NaN value passes.
+                if (fluid.AgaGcmData.MolePercentCo2 < rangeMin ||
+                    fluid.AgaGcmData.MolePercentCo2 > rangeMax)
+                {
+                    msg += string.Format(Properties.Resources.GeneralError,
+                        "\nMole Percent CO2", rangeMin, rangeMax, unit); //$EAERR-LOC$
+                    valid = false;
+                }
+            }
+
+            return valid;
+        }
+
+        public bool IsShowMessage
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

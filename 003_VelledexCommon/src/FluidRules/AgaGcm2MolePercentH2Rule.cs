@@ -1,0 +1,60 @@
+using Velledex.EA.Entities;
+using Velledex.Common.ConfigLogic;
+using Velledex.Common.Sim;
+
+namespace Velledex.Common.FluidRules
+{
+    /// <summary>
+    /// Limits mole percent H2 to 0 through 10, inclusive, for the Gcm2 fluid only.
+    /// </summary>
+    public class AgaGcm2MolePercentH2Rule : FluidRule, IValidate
+    {
+        public AgaGcm2MolePercentH2Rule(Fluid fluid)
+            : base(fluid)
+        {
+        }
+
+        public string ErrorMessage
+        {
+            get
+            {
+                return msg;
+            }
+
+        }
+
+        public bool Validate()
+        {
+            bool valid = true;
+
+            // Cleared on each call, so the message holds only this run's result.
+            msg = string.Empty;
+
+            if (fluid.ID == (int)PulseFluidTypes.Gcm2)
+            {
+                const double rangeMin = 0.0;
+                const double rangeMax = 10;
+                const string unit = "%";
+
+                // The bounds are inclusive; a NaN value passes.
+                if (fluid.AgaGcmData.MolePercentH2 < rangeMin ||
+                    fluid.AgaGcmData.MolePercentH2 > rangeMax)
+                {
+                    msg += string.Format(Properties.Resources.GeneralError,
+                        "\nMole Percent H2", rangeMin, rangeMax, unit);//$EAERR-LOC$
+                    valid = false;
+                }
+            }
+
+            return valid;
+        }
+
+        public bool IsShowMessage
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

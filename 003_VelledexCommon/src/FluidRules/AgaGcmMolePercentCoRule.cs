@@ -1,0 +1,61 @@
+using Velledex.EA.Entities;
+using Velledex.Common.ConfigLogic;
+using Velledex.Common.Sim;
+
+namespace Velledex.Common.FluidRules
+{
+    /// <summary>
+    /// Limits mole percent CO to 0 through 3, inclusive, for the two GCM saturated types.
+    /// </summary>
+    public class AgaGcmMolePercentCoRule : FluidRule, IValidate
+    {
+        public AgaGcmMolePercentCoRule(Fluid fluid)
+            : base(fluid)
+        {
+        }
+
+        public string ErrorMessage
+        {
+            get
+            {
+                return msg;
+            }
+
+        }
+
+        public bool Validate()
+        {
+            bool valid = true;
+
+            // Cleared first so that a repeated Validate does not keep an earlier message.
+            msg = string.Empty;
+
+            if (fluid.ID == (int)PulseFluidTypes.GcmMedSat ||
+                fluid.ID == (int)PulseFluidTypes.GcmHighSat)
+            {
+                const double rangeMin = 0.0;
+                const double rangeMax = 3.0;
+                const string unit = "%";
+
+                // The bounds are inclusive; a NaN value passes.
+                if (fluid.AgaGcmData.MolePercentCo < rangeMin ||
+                    fluid.AgaGcmData.MolePercentCo > rangeMax)
+                {
+                    msg += string.Format(Properties.Resources.GeneralError,
+                        "\nMole Percent CO", rangeMin, rangeMax, unit); //$EAERR-LOC$
+                    valid = false;
+                }
+            }
+
+            return valid;
+        }
+
+        public bool IsShowMessage
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

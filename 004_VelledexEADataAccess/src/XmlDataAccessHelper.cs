@@ -1,0 +1,21 @@
+using System.Xml;
+
+using Velledex.EA.Common;
+using Velledex.EA.Entities;
+using Velledex.EA.CommonLogic;
+
+namespace Velledex.EA.DataAccess
+{
+    /// <summary>
+    /// Selects the kind of data store.
+    /// </summary>
+    public enum DataAccessHelperType { Xml, MsSql };
+
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class XmlDataAccessHelper : IDataAccessHelper
+    {
+
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Globalization;
+using System.IO.Ports;
+using Microsoft.Win32;
+using Velledex.EA.Entities;
+using System.Security;
+using System.IO;
+
+namespace Velledex.EA.HartProtocol
+{
+    internal class ComPortChecker
+    {
+        private const string SerialCommRegistryKey = "HKEY_LOCAL_MACHINE\\HARDWARE\\DEVICEMAP\\SERIALCOMM";
+
+        internal static void CheckPort(int portNumber)
+        {
+            // Each check compares the port against the one device entry under SERIALCOMM; the
+            // in-use check runs last because it opens the port.
+            if (!CheckPort(portNumber, SerialCommRegistryKey, "Winachsf0"))
+                throw new CommunicationException("Voice modem port", CommunicationError.PortError, 0);
+            if (!CheckPort(portNumber, SerialCommRegistryKey, "\\Device\\BtModem0"))
+                throw new CommunicationException("Bluetooth port", CommunicationError.PortError, 0);
+            if (!CheckPort(portNumber, SerialCommRegistryKey, "\\Device\\ltmodem0"))
+                throw new CommunicationException("Lucent modem port", CommunicationError.PortError, 0);
+            if (!CheckPortInUse(portNumber))
+                throw new CommunicationException("Port In Use", CommunicationError.PortError, 0);
+        }
+
+        internal static bool CheckPort(int portNumber, string registryKey, string regParameter)
+        {
+            var serialPort = OpenKey(registryKey, regParameter);
+            if (serialPort != null)
+            {
+                string value = serialPort.ToString();
+                // The registry value is expected to read like "COMn"; Substring(3) drops the first
+                // three characters so "COM4" compares as "4". A value shorter than three
+                // characters throws here.
+                return !portNumber.ToString(CultureInfo.InvariantCulture).Equals(value.Substring(3));
+            }
+
+            // No registry value means no such device, so the port passes.
+            return true;
+        }
+
+        /// <summary>
+        /// Any registry access failure is treated as the value being absent, so the port is not
+        /// rejected.
+        /// </summary>
+        private static object OpenKey(string registryKey, string regParameter)
+        {
+            try
+            {
+                return Registry.GetValue(registryKey, regParameter, null);
+            }
+            catch (SecurityException)
+            {
+                return null;
+            }
+            catch (IOException)
+            {
+                return null;
+            }
+            catch (ArgumentException)
+            {
+                return null;
+            }
+        }
+
+        private static bool CheckPortInUse(int portNumber)
+        {
+            // The port is opened at 1200 baud only to test that it can be opened.
+            return TryOperPort(new SerialPort(string.Format("COM{0}", portNumber), 1200));
+        }
+
+        private static bool TryOperPort(SerialPort port)
+        {
+            try
+            {
+                OpenAndClosePort(port);
+                return true;
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                return true;
+            }
+            catch (IOException)
+            {
+                throw new CommunicationException();
+            }
+        }
+
+        private static void OpenAndClosePort(SerialPort port)
+        {
+            port.Open();
+            port.Close();
+        }
+    }
+}
