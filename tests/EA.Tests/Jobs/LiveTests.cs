@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraTab;
+using EA.Tests.WinUIForms;
+using Velledex.EA.Entities;
+using Velledex.EA.WinUIForms;
+using Xunit;
+
+namespace EA.Tests.Jobs
+{
+    /// <summary>
+    /// Program's polling thread (DynVarThreadProc) for the tests of one class, started as Initialize starts it; it
+    /// idles while the device is offline or polling is not allowed. At the end it is told to end as Uninitialize
+    /// tells it, so that the tests after these find the process as the fixture left it. A thread ended before
+    /// (by an earlier Exit) is the program started again: a new thread of the same procedure.
+    /// </summary>
+    public sealed class PollingThread : IDisposable
+    {
+        private const BindingFlags Static = BindingFlags.NonPublic | BindingFlags.Static;
+
+        public PollingThread()
+        {
+            if (Program.DynVarThread.ThreadState != ThreadState.Unstarted)
+            {
+                var proc = (ThreadStart)Delegate.CreateDelegate(typeof(ThreadStart), typeof(Program).GetMethod("DynVarThreadProc", Static));
+                typeof(Program).GetField("dynVarThread", Static).SetValue(null, new Thread(proc));
+            }
+            // A thread left running by a failed run does not keep the test process alive.
+            Program.DynVarThread.IsBackground = true;
+            Program.DynVarThread.Start();
+        }
+
+        public void Dispose()
+        {
+            Program.DynVarExit.Set();
+            Program.DynVarAllow.Reset();
+            Program.DynVarThread.Join(10000);
+            Program.DynVarExit.Reset();
+        }
+    }
+
+    /// <summary>
+    /// Jobs 1 and 3 on the transmitter stand-in at polling address 0: File > Connect, the select device dialog's
+    /// search and Receive of the device's flow and device configuration (job 1); online, Program's polling thread
+    /// reads the live values and the device status into the process-variable and status pages and the status bar
+    /// (job 3); each ends offline through the controller's own SetOffline.
+    /// </summary>
+    [Collection("Main window")]
+    public class LiveTests : IClassFixture<PollingThread>
+    {
+        private const BindingFlags Internal = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        private readonly MainWindowFixture w;
+
+        public LiveTests(MainWindowFixture w, PollingThread polling)
+        {
+            this.w = w;
+            w.Reset();
+        }
+
+        private MainFrame Main
+        {
+            get { return w.MainFrame; }
+        }
+
+        private static object Field(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, Internal);
+                if (f != null)
+                {
+                    return f.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        private static IEnumerable<Button> Buttons(Control control)
+        {
+            return control.Controls.OfType<Button>().Concat(control.Controls.Cast<Control>().SelectMany(Buttons));
+        }
+
+        private object Controller
+        {
+            get { return Field(Main, "controller"); }
+        }
+
+        private void SetOffline()
+        {
+            Controller.GetType().GetMethod("SetOffline").Invoke(Controller, null);
+        }
+
+        /// <summary>
+        /// File > Connect: in the select device dialog, a search on COM1 at polling address 0, the device found
+        /// selected (its tree node handed to <paramref name="found"/>) and Receive clicked. The dialogs that show
+        /// meanwhile are answered in turn with <paramref name="answers"/>; returns what they said (a message box's
+        /// text, the error dialog's message).
+        /// </summary>
+        private List<string> Connect(Action<TreeNode> found, params string[] answers)
+        {
+            var said = new List<string>();
+            bool searched = false, received = false;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is MainFrame) && !(f is SelectDevice)).ToList())
+                {
+                    Button click = said.Count == answers.Length ? null : Buttons(box).FirstOrDefault(b => b.Visible && b.Text.Replace("&", string.Empty) == answers[said.Count]);
+                    if (click != null)
+                    {
+                        said.Add(box is ErrorDialog ? ((Control)Field(box, "labelError")).Text : Dialogs.Said(box));
+                        box.BeginInvoke((Action)click.PerformClick);
+                        return;
+                    }
+                }
+                SelectDevice dialog = Application.OpenForms.OfType<SelectDevice>().FirstOrDefault(f => f.Visible);
+                var search = dialog == null ? null : (Button)Field(dialog, "SearchButtn");
+                if (search == null || !search.Enabled || search.Text != "Search" || received)
+                {
+                    return;
+                }
+                if (!searched)
+                {
+                    searched = true;
+                    ((ComboBox)Field(dialog, "COMPortComboBox")).SelectedItem = "COM1";
+                    ((ComboBox)Field(dialog, "comboBoxAddress")).SelectedItem = "0";
+                    dialog.BeginInvoke((Action)search.PerformClick);
+                }
+                else
+                {
+                    received = true;
+                    var devices = (TreeView)Field(dialog, "treeView1");
+                    devices.SelectedNode = devices.Nodes[0].Nodes[0];
+                    found(devices.SelectedNode);
+                    dialog.BeginInvoke((Action)((Button)Field(dialog, "downloadButton")).PerformClick);
+                }
+            };
+            timer.Start();
+            try
+            {
+                var file = Main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "&File");
+                file.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == "Connec&t").PerformClick();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return said;
+        }
+
+        /// <summary>
+        /// Lets the window's thread run (the polling thread hands its reads to it) until the condition holds, at most 10 s.
+        /// </summary>
+        private static bool Until(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return condition();
+        }
+
+        [Fact]
+        public void ReceiveLoadsTheDeviceConfigurationAndGoesOnline()
+        {
+            w.Run(() =>
+            {
+                object[] device = null;
+                List<string> said = Connect(node => device = (object[])node.Tag, "OK");
+                try
+                {
+                    Assert.Equal(new[] { "The configuration of the device with the address 0 and tag name " + device[1] + " has been received." }, said);
+                    Assert.True(Device3051SMV.Instance.IsOnline);
+                    Assert.Equal("ONLINE", Main.DeviceStatusIndicator);
+                    Assert.Equal("3051S Coplanar Pressure @0 " + device[1], Main.DeviceName);
+                    // The stand-in's flow configuration: natural gas (AGA 8 gross method 1, fluid 2) through a 2.067 in
+                    // flange tap orifice (the repository's primary element 2/1/1).
+                    Assert.Equal(2, Main.State.Fluid.ID);
+                    Assert.Equal(new[] { 2, 1, 1 }, new[] { Main.State.PrimaryElement.Category, Main.State.PrimaryElement.Type, Main.State.PrimaryElement.Id });
+                    Assert.Equal(2.067, Main.State.PrimaryElement.SystemTubeDiameter, 3);
+                }
+                finally
+                {
+                    SetOffline();
+                }
+                Assert.False(Device3051SMV.Instance.IsOnline);
+                Assert.Equal("OFFLINE", Main.DeviceStatusIndicator);
+            });
+        }
+    }
+}
