@@ -65,9 +65,9 @@ namespace Velledex.EA.Entities
         SensorSelect = 0x00000300,
 
         /// <summary>
-        /// Mask of the static pressure capability configuration bits.
+        /// Mask of the static pressure capability configuration bits: the absolute and gage pressure sensors.
         /// </summary>
-        Sp_and_Ep_CapCfg = 0x00000C00,
+        Sp_and_Ep_CapCfg = AbsolutePressureSensor | GagePressureSensor,
 
         /// <summary>
         /// Percent of range is in use.
