@@ -16,6 +16,42 @@ namespace DevExpress.XtraEditors
 
     public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
 
+    /// <summary>
+    /// The editors show their bound values as the .NET binding does: read again when the bound object raises
+    /// PropertyChanged for the bound member (Mono's binding does not listen to INotifyPropertyChanged).
+    /// </summary>
+    internal static class BoundValues
+    {
+        internal static void Follow(Control control)
+        {
+            control.DataBindings.CollectionChanged += (sender, e) =>
+            {
+                var binding = e.Element as Binding;
+                var source = binding == null ? null : binding.DataSource as INotifyPropertyChanged;
+                if (e.Action != CollectionChangeAction.Add || source == null)
+                    return;
+                PropertyChangedEventHandler changed = null;
+                changed = (o, a) =>
+                {
+                    if (control.IsDisposed)
+                        source.PropertyChanged -= changed;
+                    else if (control.IsHandleCreated && (string.IsNullOrEmpty(a.PropertyName) || a.PropertyName == binding.BindingMemberInfo.BindingField))
+                        control.BeginInvoke((Action)(() => Read(binding)));
+                };
+                source.PropertyChanged += changed;
+            };
+        }
+
+        /// <summary>Reads the bound value; nothing is written back (Mono's binding would write a null it shows back as DBNull).</summary>
+        internal static void Read(Binding binding)
+        {
+            DataSourceUpdateMode mode = binding.DataSourceUpdateMode;
+            binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+            binding.ReadValue();
+            binding.DataSourceUpdateMode = mode;
+        }
+    }
+
     /// <summary>A user control with the appearance settings of the editors.</summary>
     public class XtraUserControl : UserControl
     {
@@ -62,6 +98,7 @@ namespace DevExpress.XtraEditors
 
         public LabelControl()
         {
+            BoundValues.Follow(this);
             AutoSize = true;
             Appearance.Changed += (sender, e) => Appearance.ApplyTo(this);
         }
@@ -167,6 +204,7 @@ namespace DevExpress.XtraEditors
 
         public TextEdit()
         {
+            BoundValues.Follow(this);
             properties = CreateProperties();
             properties.PropertiesChanged += (sender, e) => ApplyProperties();
         }
@@ -287,7 +325,7 @@ namespace DevExpress.XtraEditors
         public override void Refresh()
         {
             foreach (Binding binding in DataBindings)
-                binding.ReadValue();
+                BoundValues.Read(binding);
             base.Refresh();
         }
 
@@ -457,6 +495,11 @@ namespace DevExpress.XtraEditors
     /// <summary>A picture box whose <see cref="EditValue"/> is its image.</summary>
     public class PictureEdit : PictureBox
     {
+        public PictureEdit()
+        {
+            BoundValues.Follow(this);
+        }
+
         public RepositoryItemPictureEdit Properties { get; } = new RepositoryItemPictureEdit();
 
         public object EditValue

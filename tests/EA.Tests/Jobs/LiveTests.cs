@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Drawing;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraTab;
@@ -103,6 +105,17 @@ namespace EA.Tests.Jobs
         /// </summary>
         private List<string> Connect(Action<TreeNode> found, params string[] answers)
         {
+            return Connect(found, i => { }, answers);
+        }
+
+        /// <summary>
+        /// As above; <paramref name="answering"/> runs before each answer is clicked, with its index.
+        /// </summary>
+        private List<string> Connect(Action<TreeNode> found, Action<int> answering, params string[] answers)
+        {
+            // File > Connect first asks to drop any configuration but a new one (FilesTests.Permitted).
+            int asked = Main.State.AppState.GetCurrentState() == EAStateConst.EANew ? 0 : 1;
+            answers = Enumerable.Repeat("OK", asked).Concat(answers).ToArray();
             var said = new List<string>();
             bool searched = false, received = false;
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -114,6 +127,7 @@ namespace EA.Tests.Jobs
                     if (click != null)
                     {
                         said.Add(box is ErrorDialog ? ((Control)Field(box, "labelError")).Text : Dialogs.Said(box));
+                        answering(said.Count - 1 - asked);
                         box.BeginInvoke((Action)click.PerformClick);
                         return;
                     }
@@ -150,7 +164,36 @@ namespace EA.Tests.Jobs
             {
                 timer.Dispose();
             }
-            return said;
+            return said.Skip(asked).ToList();
+        }
+
+        private static Type Resources
+        {
+            get { return typeof(MainFrame).Assembly.GetType("Velledex.EA.WinUIForms.Properties.Resources"); }
+        }
+
+        /// <summary>
+        /// The lights of a status page: the pictures bound to a status bit.
+        /// </summary>
+        private static IEnumerable<PictureBox> Lights(Control control)
+        {
+            return control.Controls.OfType<PictureBox>().Where(p => p.DataBindings.Count > 0).Concat(control.Controls.Cast<Control>().SelectMany(Lights));
+        }
+
+        private static Color Center(Bitmap image)
+        {
+            return image.GetPixel(image.Width / 2, image.Height / 2);
+        }
+
+        [DllImport("AmsHartDriverInterface", EntryPoint = "hart_frame")]
+        private static extern int HartFrame(byte[] request, int length, byte[] response, int capacity);
+
+        /// <summary>
+        /// Another master (as the AMS stand-in does) gives the transmitter a new polling address (command 6).
+        /// </summary>
+        private static void PollingAddress(byte address)
+        {
+            Assert.Equal(6, HartFrame(new byte[] { 6, 2, address, 1 }, 4, new byte[261], 261));
         }
 
         /// <summary>
@@ -191,6 +234,81 @@ namespace EA.Tests.Jobs
                 }
                 Assert.False(Device3051SMV.Instance.IsOnline);
                 Assert.Equal("OFFLINE", Main.DeviceStatusIndicator);
+            });
+        }
+
+        [Fact]
+        public void ReceiveFromADeviceThatNoLongerAnswersOffersRetry()
+        {
+            w.Run(() =>
+            {
+                // The transmitter found at polling address 0 is moved to 5 before Receive, and back before Retry.
+                List<string> said = Connect(node => PollingAddress(5), i => PollingAddress(0), "Retry", "OK");
+                try
+                {
+                    Assert.Equal(2, said.Count);
+                    Assert.StartsWith("Device is offline", said[0]);
+                    Assert.StartsWith("The configuration of the device with the address 0 ", said[1]);
+                    Assert.True(Device3051SMV.Instance.IsOnline);
+                    Assert.Equal(2, Main.State.Fluid.ID);
+                }
+                finally
+                {
+                    PollingAddress(0);
+                    SetOffline();
+                }
+            });
+        }
+
+        [Fact]
+        public void PollingShowsTheLiveValuesAndTheDeviceStatus()
+        {
+            w.Run(() =>
+            {
+                Connect(node => { }, "OK");
+                try
+                {
+                    var svc = SystemState.Instance.DeviceSvc;
+                    var units = new UnitsCode[1];
+                    var values = new float[1];
+                    AdditionalStatus status;
+                    float current;
+                    lock (Device3051SMV.Instance.DeviceCommLock)
+                    {
+                        svc.GetDeviceVariablesWithStatus(new[] { DeviceVariableCode.DifferentialPressure }, units, values, new DeviceVariableStatus[1]);
+                        // The transmitter's differential pressure (its primary variable) changes, as the fixed value wizard sets it.
+                        values[0] += 12.5f;
+                        svc.SetDeviceVariable(DeviceVariableCode.DifferentialPressure, DeviceVariableCommandCode.SimulateDeviceVariable, units[0], values[0], DeviceVariableStatus.GoodNotLimited);
+                        current = svc.GetLoopCurrentAndPercentOfRange()[0];
+                        status = svc.GetAdditionalTransmitterStatus();
+                    }
+
+                    typeof(MainFrame).GetMethod("ActivateScreen", Internal).Invoke(Main, new object[] { "Process Variables - Process Variables - Primary Variable" });
+                    object page = Field(Main, "primaryVariablePageCtrl");
+                    var pv = (Control)Field(page, "flowRateEdit");
+                    Assert.True(Until(() => Math.Abs(double.Parse(pv.Text) - values[0]) < 0.01), "the primary variable shows " + pv.Text);
+                    Assert.True(Until(() => ((Control)Field(page, "flowStatusEdit")).Text == "Good, Not Limited"));
+                    Assert.Equal(current, double.Parse(((Control)Field(page, "analogOutputEdit")).Text), 3);
+
+                    // The stand-in reports no additional status (command 48): the status pages light nothing, each page
+                    // shows the device good, and the status bar shows it online.
+                    Assert.Equal(0, (int)status.DeviceDetailedStatus | (int)status.ExtendedStatus);
+                    typeof(MainFrame).GetMethod("ActivateScreen", Internal).Invoke(Main, new object[] { "Device Diagnostics - Status - Failed" });
+                    Color gray = Center((Bitmap)Resources.GetProperty("ledgray", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+                    foreach (string name in new[] { "statusFailedPageCtrl", "statusMaintenancePageCtrl", "statusAdvisoryPageCtrl" })
+                    {
+                        var statusPage = (Control)Field(Main, name);
+                        Assert.Equal("Good", statusPage.GetType().GetProperty("PageStatus", Internal).GetValue(statusPage).ToString());
+                        PictureBox[] lights = Lights(statusPage).ToArray();
+                        Assert.NotEmpty(lights);
+                        Assert.All(lights, light => Assert.Equal(gray, Center((Bitmap)light.Image)));
+                    }
+                    Assert.Equal("ONLINE", Main.DeviceStatusIndicator);
+                }
+                finally
+                {
+                    SetOffline();
+                }
             });
         }
     }
