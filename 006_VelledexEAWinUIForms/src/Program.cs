@@ -205,17 +205,12 @@ namespace Velledex.EA.WinUIForms
                                 }
 
                                 SyncHelper.Instance.Invoke(MainFrame, new Action<DeviceVariableCode[], float[], DeviceVariableStatus[]>(MainFrame.VariableStatusUpdate), dvc, values, statuses);
-                                for (int i = 0; i < deviceProperties.Length; i++)
-                                {
-                                    deviceProperties[i].LastReadStatus = true;
-                                }
+                                // The pages redraw on a read status change: it is set on the window's thread, as the values are.
+                                SyncHelper.Instance.Invoke(MainFrame, (Action)(() => Array.ForEach(deviceProperties, p => p.LastReadStatus = true)));
                             }
                             catch (CommunicationException ex)
                             {
-                                for (int i = 0; i < deviceProperties.Length; i++)
-                                {
-                                    deviceProperties[i].LastReadStatus = false;
-                                }
+                                SyncHelper.Instance.Invoke(MainFrame, (Action)(() => Array.ForEach(deviceProperties, p => p.LastReadStatus = false)));
                                 var result = SyncHelper.Instance.Invoke(MainFrame, MainFrame.ReadError, ex);
 
                                 if (ex.IsCommunicationError)
