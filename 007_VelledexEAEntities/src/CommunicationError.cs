@@ -538,9 +538,9 @@ namespace Velledex.EA.Entities
         UnknownException = 344,
 
         /// <summary>
-        /// Unrecoverable error.
+        /// Unrecoverable error: the code always adds it to <see cref="NoConnection"/>, which the pair reads as.
         /// </summary>
-        UnrecoverableError = 345,
+        UnrecoverableError = NoConnection,
 
         /// <summary>
         /// Update deranged configuration.

@@ -142,10 +142,10 @@ namespace EA.Tests.Jobs
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is MainFrame) && !(f is SearchDevice)).Reverse().ToList())
                 {
-                    Button click = buttons.Select(b => Buttons(box).FirstOrDefault(x => x.Enabled && x.Text.Replace("&", string.Empty) == b)).FirstOrDefault(x => x != null);
+                    Button click = buttons.Select(b => Buttons(box).FirstOrDefault(x => x.Visible && x.Enabled && x.Text.Replace("&", string.Empty) == b)).FirstOrDefault(x => x != null);
                     if (click != null)
                     {
-                        said.Add(Dialogs.Said(box));
+                        said.Add(box is ErrorDialog ? ((Label)Field(box, "labelError")).Text : Dialogs.Said(box));
                         // Clicked once this tick has returned, so that a dialog the click shows is answered by the next.
                         box.BeginInvoke((Action)click.PerformClick);
                         return;
@@ -295,6 +295,50 @@ namespace EA.Tests.Jobs
                 finally
                 {
                     Field(Main, "controller").GetType().GetMethod("SetOffline").Invoke(Field(Main, "controller"), null);
+                    Transmitter.Restore(shipped);
+                }
+            });
+        }
+
+        /// <summary>
+        /// The device found in the Send To dialog no longer answers when Send is clicked (here its polling address
+        /// changed meanwhile): the program says the device is offline, Disconnect ends the attempt, nothing is sent.
+        /// </summary>
+        [Fact]
+        public void SendToADeviceThatNoLongerAnswersSaysItIsOfflineAndSendsNothing()
+        {
+            w.Run(() =>
+            {
+                byte[][] shipped = Transmitter.Save();
+                try
+                {
+                    ConfigureAir();
+                    // The user closes the Send To dialog once the device-offline message is answered.
+                    bool offline = false;
+                    var close = new Timer { Interval = 50 };
+                    close.Tick += (s, e) =>
+                    {
+                        offline |= Application.OpenForms.OfType<ErrorDialog>().Any(f => f.Visible);
+                        if (offline && !Application.OpenForms.OfType<ErrorDialog>().Any(f => f.Visible))
+                        {
+                            close.Stop();
+                            Application.OpenForms.OfType<SendToDevice>().Single().Close();
+                        }
+                    };
+                    close.Start();
+                    List<string> said = Search<SendToDevice>(() => Click(Page.flowSendBtn), () => Transmitter.Poll(5), "Yes", "Disconnect");
+                    close.Dispose();
+
+                    Assert.Equal(3, said.Count);
+                    Assert.Equal(Resource("SendConfigurationConfirmation"), said[1]);
+                    Assert.Equal(Resource("DeviceNotRespond"), said[2]);
+                    Assert.False(Device3051SMV.Instance.IsOnline);
+                    Assert.Equal(EAStateConst.EAOfflineComplete, Main.State.AppState.GetCurrentState());
+                    Assert.Equal(shipped, Transmitter.Save());
+                }
+                finally
+                {
+                    Transmitter.Poll(0);
                     Transmitter.Restore(shipped);
                 }
             });
