@@ -22,7 +22,7 @@ namespace Velledex.EA.Entities
         /// <summary>
         /// An absolute (static) pressure sensor is present.
         /// </summary>
-        AbsolutePressureSensor = 0x00000002,
+        AbsolutePressureSensor = 0x00000008,
 
         /// <summary>
         /// A gage pressure sensor is present.
@@ -32,7 +32,7 @@ namespace Velledex.EA.Entities
         /// <summary>
         /// A process temperature sensor is present.
         /// </summary>
-        TemperatureSensor = 0x00000008,
+        TemperatureSensor = 0x00000002,
 
         /// <summary>
         /// A local display is present.
