@@ -27,8 +27,8 @@ namespace Velledex.Common.Chebychev
             {
                 foreach (double t in new[] { fluid.tmin, fluid.tmax })
                 {
-                    reMax = Math.Max(reMax, finder.CalcRe(fluid.dPMax, p, t));
-                    reMin = Math.Min(reMin, finder.CalcRe(dpMin, p, t));
+                    reMax = Math.Max(reMax, CalcRe(finder, fluid.dPMax, p, t));
+                    reMin = Math.Min(reMin, CalcRe(finder, dpMin, p, t));
                 }
             }
 
@@ -38,6 +38,17 @@ namespace Velledex.Common.Chebychev
                 x[k] = Math.Pow(2.0, 1.0 / s[k]);
                 y[k] = refEq.Calculate(x[k], fluid.tnom);
             }
+        }
+
+        /// <summary>
+        /// A custom fluid takes its density and viscosity from the user's tables, as the sensor
+        /// limits do.
+        /// </summary>
+        private double CalcRe(ReynoldsNumberFinder finder, double dp, double p, double t)
+        {
+            return fluid.customFluid == null
+                ? finder.CalcRe(dp, p, t)
+                : finder.CalculateReForCustomFluid(dp, p, t, fluid.customFluid, fluid.customFluidMuForCdCalc);
         }
     }
 }

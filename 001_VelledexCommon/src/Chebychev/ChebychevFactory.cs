@@ -31,6 +31,10 @@ namespace Velledex.Common.Chebychev
 
         public static Chebychev2DCoefGenerator Create(FluidParams fluid, PrimaryElementParams pe, Chebychev2DParams pars, string refEqName)
         {
+            if (pars.EqType == ChebychevPreparerType.CompressibilityCustomGas)
+            {
+                return new Chebychev2DCoefGenerator(new Chebychev2DCustomGasPreparer(fluid, pe, pars));
+            }
             ReferenceEquation refEq = ReferenceEquationFactoryHelper.Create(fluid, pe, refEqName);
             Chebychev2DDataPreparer preparer;
             switch (pars.EqType)
@@ -48,7 +52,6 @@ namespace Velledex.Common.Chebychev
                     preparer = new Chebychev2DCompressibilityAgaDcmWithWaterVaporPreparer(fluid, pe, pars, refEq);
                     break;
                 case ChebychevPreparerType.Compressibility:
-                case ChebychevPreparerType.CompressibilityCustomGas:
                 case ChebychevPreparerType.CompressibilityAgaDcm:
                     preparer = refEq is AgaDcmWithWaterVapor
                         ? new Chebychev2DCompressibilityAgaDcmWithWaterVaporPreparer(fluid, pe, pars, refEq)

@@ -685,7 +685,7 @@ namespace Velledex.EA.WinUIForms.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Density {0} {1}.
+        ///   Looks up a localized string similar to Density {0}.
         /// </summary>
         internal static string DensityWithUnit {
             get {
@@ -5214,7 +5214,7 @@ namespace Velledex.EA.WinUIForms.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to T {0} {1}.
+        ///   Looks up a localized string similar to T {0}.
         /// </summary>
         internal static string TemperatureWithUnit {
             get {
@@ -5713,7 +5713,7 @@ namespace Velledex.EA.WinUIForms.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to V:{0} {1}.
+        ///   Looks up a localized string similar to V:{0}.
         /// </summary>
         internal static string ViscosityWithUnit {
             get {
