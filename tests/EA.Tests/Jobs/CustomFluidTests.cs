@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -51,22 +50,6 @@ namespace EA.Tests.Jobs
                 .GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         }
 
-        /// <summary>
-        /// Runs a step of FlowTests (the fluid picked with its operating conditions typed, the orifice to Save/Send).
-        /// </summary>
-        private static object Flow(string step, params object[] args)
-        {
-            try
-            {
-                return typeof(FlowTests).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                throw;
-            }
-        }
-
         private static void Type(TextEdit edit, string text)
         {
             edit.Focus();
@@ -109,7 +92,7 @@ namespace EA.Tests.Jobs
         /// </summary>
         private static CustomGasPageCtrl ChooseCustomGas(MainFrame mainFrame)
         {
-            var page = (FluidSelectionPageCtrl)Flow("ChooseFluid", mainFrame, "Custom Gas", "100", "70", null, null);
+            var page = FlowTests.ChooseFluid(mainFrame, "Custom Gas", "100", "70", null, null);
             Assert.Equal(FluidIDConst.CustomGas, mainFrame.State.Fluid.ID);
             // The user gives the ranges, pressure first (a temperature range checked with no pressure range is refused).
             foreach (var range in new[] { "pressLowEdit", "50", "pressHighEdit", "150", "tempLowEdit", "40", "tempHighEdit", "100" }
@@ -129,7 +112,7 @@ namespace EA.Tests.Jobs
         /// </summary>
         private static CustomLiquidTPageCtrl ChooseCustomLiquid(MainFrame mainFrame)
         {
-            var page = (FluidSelectionPageCtrl)Flow("ChooseFluid", mainFrame, "Custom Liquid", null, "65", "40", "100");
+            var page = FlowTests.ChooseFluid(mainFrame, "Custom Liquid", null, "65", "40", "100");
             Assert.Equal(FluidIDConst.CustomLiquidT, mainFrame.State.Fluid.ID);
             // A liquid by temperature: no pressure to type.
             Assert.False(Field<TextEdit>(page.OpCondCurrentBlock, "pressNomEdit").Visible);
@@ -146,7 +129,7 @@ namespace EA.Tests.Jobs
         private void LeaveOnAir()
         {
             w.Reset();
-            w.Run(() => Flow("ChooseFluid", w.MainFrame, "Air", "100", "70", null, null));
+            w.Run(() => FlowTests.ChooseFluid(w.MainFrame, "Air", "100", "70", null, null));
         }
 
         /// <summary>
@@ -197,7 +180,7 @@ namespace EA.Tests.Jobs
 
                     Click(page.nextBtn);
                     Assert.Equal("Configure / Setup - Configure Flow - Primary Element Selection", Shown(mainFrame));
-                    Flow("ChooseOrificeAndGoToSaveSend", mainFrame);
+                    FlowTests.ChooseOrificeAndGoToSaveSend(mainFrame);
 
                     // A compressibility surface over the user's table, the viscosity curve, the expansion factor.
                     Assert.Equal(9 * 7, gas.Z.Coeff3.Length);
@@ -245,7 +228,7 @@ namespace EA.Tests.Jobs
 
                     Click(page.nextBtn);
                     Assert.Equal("Configure / Setup - Configure Flow - Primary Element Selection", Shown(mainFrame));
-                    Flow("ChooseOrificeAndGoToSaveSend", mainFrame);
+                    FlowTests.ChooseOrificeAndGoToSaveSend(mainFrame);
 
                     // A liquid: density and viscosity curves over temperature, no gas expansion (Y1 = 1).
                     Assert.NotNull(liquid.Rho);

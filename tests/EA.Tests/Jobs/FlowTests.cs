@@ -92,7 +92,7 @@ namespace EA.Tests.Jobs
         /// <summary>
         /// Units page Next, then the fluid of that name picked with its nominal pressure and temperature typed.
         /// </summary>
-        private static FluidSelectionPageCtrl ChooseFluid(MainFrame mainFrame, string name, string pressure, string temperature, string minimum = null, string maximum = null)
+        internal static FluidSelectionPageCtrl ChooseFluid(MainFrame mainFrame, string name, string pressure, string temperature, string minimum = null, string maximum = null)
         {
             Assert.Equal("Configure / Setup - Configure Flow - Preferences", Shown(mainFrame));
             Click(Field<UnitsPageCtrl>(mainFrame, "unitsPageCtrl").nextBtn);
@@ -117,7 +117,7 @@ namespace EA.Tests.Jobs
         /// The ASME MFC-3M-2004 flange tap orifice picked on the primary element page, a 4 in meter tube and a 2 in
         /// bore typed, both at 68 deg F, and Next to the Save/Send page.
         /// </summary>
-        private static void ChooseOrificeAndGoToSaveSend(MainFrame mainFrame)
+        internal static void ChooseOrificeAndGoToSaveSend(MainFrame mainFrame)
         {
             Assert.Equal("Configure / Setup - Configure Flow - Primary Element Selection", Shown(mainFrame));
             var page = Field<PrimaryElementPageCtrl>(mainFrame, "primaryElementPageCtrl");
