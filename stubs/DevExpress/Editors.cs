@@ -329,6 +329,12 @@ namespace DevExpress.XtraEditors
             base.Refresh();
         }
 
+        /// <summary>Clears the value in code (not as typing): the empty value becomes the <see cref="OldEditValue"/>.</summary>
+        public override void ResetText()
+        {
+            EditValue = string.Empty;
+        }
+
         /// <summary>The size that shows the whole text.</summary>
         public Size CalcBestSize()
         {

@@ -199,9 +199,11 @@ namespace EA.Tests.Jobs
             w.Run(() =>
             {
                 MainFrame mainFrame = w.MainFrame;
-                FluidSelectionPageCtrl page = ChooseFluid(mainFrame, "Water", "100", "70");
+                // The temperature range typed over the one calculated around the nominal temperature is kept.
+                FluidSelectionPageCtrl page = ChooseFluid(mainFrame, "Water", "100", "70", "50", "90");
                 Fluid water = mainFrame.State.Fluid;
                 Assert.Equal(FluidIDConst.Water, water.ID);
+                Assert.Equal(new[] { 50.0, 90.0 }, new[] { water.TemperatureRange.SystemMinimum, water.TemperatureRange.SystemMaximum }.Select(t => Math.Round(t, 6)));
 
                 Click(page.nextBtn);
                 Assert.Equal("Configure / Setup - Configure Flow - Fluid Properties", Shown(mainFrame));
