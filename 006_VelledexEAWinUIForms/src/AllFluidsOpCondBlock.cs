@@ -1414,6 +1414,8 @@ namespace Velledex.EA.WinUIForms
             tempHighEdit.ErrorText = null;
             pressLowEdit.ErrorText = null;
             pressHighEdit.ErrorText = null;
+            // The edits read the range just calculated: their bindings do not follow the range's own notifications.
+            Array.ForEach(editContols, edit => edit.DataBindings[0].ReadValue());
             // When the nominal pressure edit is hidden or disabled, the next step is the minimum
             // temperature, so it is enabled and focused directly.
             if (!pressNomEdit.Visible || !pressNomEdit.Enabled)
@@ -1607,6 +1609,7 @@ namespace Velledex.EA.WinUIForms
             tempHighEdit.ErrorText = null;
             pressLowEdit.ErrorText = null;
             pressHighEdit.ErrorText = null;
+            Array.ForEach(editContols, edit => edit.DataBindings[0].ReadValue());
             ManageState(true);
             Cursor = Cursors.Default;
             // Moves the user on to the minimum pressure once the nominal pressure is accepted.

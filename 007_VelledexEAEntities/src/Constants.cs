@@ -27,9 +27,10 @@ namespace Velledex.EA.Entities
         public const int FLUID_ID_METHANE = FluidIDConst.ISOPhysicalProperties;
 
         /// <summary>
-        /// The natural gas given by its detailed composition.
+        /// The NGC9 natural gas, checked against its saved operating ranges as the database gases are: no fluid of
+        /// this repository has this number (the natural gas methods 1 to 5 have no saved-range checks).
         /// </summary>
-        public const int FLUID_ID_NGC9_NAT_GAS = FluidIDConst.AGA8Detail;
+        public const int FLUID_ID_NGC9_NAT_GAS = -2;
 
         /// <summary>
         /// FLUID ID CUSTOM LIQ t.

@@ -475,10 +475,16 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return DataRowCount; }
         }
 
-        /// <summary>Validates and commits the value being typed; false when a handler refuses it.</summary>
+        /// <summary>True while the value typed is committed and its change handlers run.</summary>
+        internal bool Committing { get; set; }
+
+        /// <summary>
+        /// Validates and commits the value being typed; false when a handler refuses it. Called by a handler of the
+        /// commit itself, it has nothing left to commit.
+        /// </summary>
         public bool ValidateEditor()
         {
-            if (GridControl == null || !GridControl.IsCurrentCellInEditMode)
+            if (GridControl == null || !GridControl.IsCurrentCellInEditMode || Committing)
                 return true;
             return GridControl.EndEdit();
         }
@@ -874,8 +880,16 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (e.RowIndex < 0 || e.ColumnIndex < 0)
                     return;
                 modifiedRow = e.RowIndex;
-                CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex,
-                    FindColumn(grid.Columns[e.ColumnIndex]), grid[e.ColumnIndex, e.RowIndex].Value));
+                Committing = grid.IsCurrentCellInEditMode;
+                try
+                {
+                    CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex,
+                        FindColumn(grid.Columns[e.ColumnIndex]), grid[e.ColumnIndex, e.RowIndex].Value));
+                }
+                finally
+                {
+                    Committing = false;
+                }
             };
             grid.RowEnter += (sender, e) => modifiedRow = -1;
             grid.EditingControlShowing += (sender, e) =>
