@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using EA.Tests.WinUIForms;
-using Velledex.Common;
 using Velledex.Common.ReferenceEquations;
 using Velledex.EA.Entities;
 using Velledex.EA.FlowAppLogic;
@@ -254,6 +252,79 @@ namespace EA.Tests.Jobs
                 Assert.Equal("100.0000", page.totalMoleEdit.Text);
                 Assert.Equal(0.5236, (double)page.mainView.GetDataRow(1)[1], 4);
                 Assert.True(page.OpCondDefaultBlock.Enabled);
+            });
+        }
+
+        /// <summary>
+        /// ISO 12213-3 (SGERG) from the gas's physical properties on the ISO page: gas 1 of ISO 12213's example
+        /// calculations, relative density 0.581, 0.6 % CO2, superior heating value 40.66 MJ/m3 (1091.29 Btu/ft3 as the
+        /// page takes it).
+        /// </summary>
+        [Fact]
+        public void NaturalGasIsConfiguredFromItsIsoPhysicalProperties()
+        {
+            w.Run(() =>
+            {
+                MainFrame mainFrame = w.MainFrame;
+                ChooseFluidAndGoOn(mainFrame, "ISO 12213, Physical Properties Method (SGERG 91)", "ISO Phys Prop");
+                var page = Field<Velledex.EA.WinUIForms.FlowPages.NaturalGasInputDataPageCtrl>(mainFrame, "isoPhysPropPageCtrl");
+                var block = Field<OpCondDefaultBlock>(page, "opCondBlock");
+                Type(Field<TextEdit>(page, "tbRelativeDensity"), "0.581");
+                Type(Field<TextEdit>(page, "tbCarbonDioxide"), "0.6");
+                Assert.False(block.Enabled);
+                Type(Field<TextEdit>(page, "tbHeatingValue"), "1091.29");
+                Assert.True(block.Enabled);
+
+                // 6 MPa and 270 K, the conditions of the example.
+                Type(block.pressNomEdit, "870.2264");
+                Type(block.tempNomEdit, "26.33");
+                Click(Field<Button>(page, "nextBtn"));
+                Assert.Equal("Configure / Setup - Configure Flow - Fluid Properties", Shown(mainFrame));
+                Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
+                ChooseOrificeAndGoToSaveSend(mainFrame);
+
+                // The Z surface fits the SGERG equation on the data typed, which gives the Z = 0.84053 of ISO
+                // 12213-2 for that gas's molar composition within the 0.1 % ISO 12213-3 states for its method.
+                Fluid gas = mainFrame.State.Fluid;
+                Assert.Equal(FluidIDConst.ISOPhysicalProperties, gas.ID);
+                Assert.Equal(0.581, gas.AgaGcmData.RelativeDensity, 6);
+                Assert.Equal(9 * 7, gas.Z.Coeff3.Length);
+                var logic = new FlowApp3051SMVLogic();
+                Assert.True(logic.EvaluateCurveFitUncertainty(gas).MaxUncertainty < logic.GetMaxUncertainty(gas));
+                double z = Equation(gas, gas.Compressibility.EquationName).Calculate(6000 / 6.894757293168, 270 * 1.8 - 459.67);
+                Assert.InRange(z, 0.84053 * 0.999, 0.84053 * 1.001);
+            });
+        }
+
+        /// <summary>
+        /// Saturated steam at a nominal 150 psia: the saturated steam page shows its saturation temperature, then the
+        /// density and enthalpy curves; IAPWS-IF97 gives 358.43 deg F, 0.33170 lbm/ft3 and 1194.49 Btu/lbm.
+        /// </summary>
+        [Fact]
+        public void SaturatedSteamIsConfiguredPageByPage()
+        {
+            w.Run(() =>
+            {
+                MainFrame mainFrame = w.MainFrame;
+                Click(Field<UnitsPageCtrl>(mainFrame, "unitsPageCtrl").nextBtn);
+                var selection = Field<FluidSelectionPageCtrl>(mainFrame, "fluidSelectionPageCtrl");
+                Select(selection, selection.fluidTree, "fluidTree_AfterSelect", Nodes(selection.fluidTree.Nodes).First(n => n.Nodes.Count == 0 && n.Text == "Saturated Steam"));
+                Type(selection.OpCondCurrentBlock.pressNomEdit, "150");
+                Click(selection.nextBtn);
+                Assert.Equal("Configure / Setup - Configure Flow - Saturated Steam Properties", Shown(mainFrame));
+                var page = Field<SatSteamTrackPageCtrl>(mainFrame, "satSteamTrackPageCtrl");
+                Assert.InRange(double.Parse(Field<TextEdit>(page, "temperatureEdit").Text), 358.42, 358.45);
+                Click(page.nextBtn);
+                ChooseOrificeAndGoToSaveSend(mainFrame);
+
+                Fluid steam = mainFrame.State.Fluid;
+                Assert.Equal(FluidIDConst.SaturatedSteam, steam.ID);
+                Assert.Equal(0.33170, steam.Density.SystemValue, 5);
+                Assert.Equal(1194.49, steam.Enthalpy.SystemValue, 2);
+                Assert.NotNull(steam.Rho);
+                Assert.NotNull(steam.H);
+                var logic = new FlowApp3051SMVLogic();
+                Assert.True(logic.EvaluateCurveFitUncertainty(steam).MaxUncertainty < logic.GetMaxUncertainty(steam));
             });
         }
     }
