@@ -1,0 +1,88 @@
+using System;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using EA.Tests.WinUIForms;
+using Velledex.EA.WinUIForms;
+using Xunit;
+
+namespace EA.Tests.Jobs
+{
+    /// <summary>
+    /// Job 8, the operating-range messages: a value out of its range on the fluid selection page gets the program's
+    /// message, formatted by the page, for the check the range logic made.
+    /// </summary>
+    [Collection("Main window")]
+    public class RangeMessagesTests
+    {
+        private const BindingFlags Internal = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private readonly MainWindowFixture w;
+
+        public RangeMessagesTests(MainWindowFixture w)
+        {
+            this.w = w;
+            w.Reset();
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Internal | BindingFlags.Public).GetValue(owner);
+        }
+
+        private static string Resource(string name)
+        {
+            return (string)typeof(MainFrame).Assembly.GetType("Velledex.EA.WinUIForms.Properties.Resources")
+                .GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        }
+
+        private static object Flow(string step, params object[] args)
+        {
+            try
+            {
+                return typeof(FlowTests).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+
+        private static void Type(TextEdit edit, string text)
+        {
+            edit.Focus();
+            typeof(Control).GetMethod("OnPreviewKeyDown", Internal).Invoke(edit, new object[] { new PreviewKeyDownEventArgs(Keys.D1) });
+            edit.Text = text;
+            edit.FindForm().SelectNextControl(edit, true, true, true, true);
+        }
+
+        /// <summary>
+        /// A nominal pressure of air beyond 0.5 to 6170 psia (the database gas block), then a density of the ideal gas
+        /// beyond the band its pressure, temperature and compressibility give (the ideal gas block): each is refused
+        /// with the program's range message, in a dialog and on the field.
+        /// </summary>
+        [Fact]
+        public void AValueOutOfItsRangeGetsTheProgramsMessage()
+        {
+            w.Run(() =>
+            {
+                var page = (FluidSelectionPageCtrl)Flow("ChooseFluid", w.MainFrame, "Air", "100", "70", null, null);
+                TextEdit pressure = Field<TextEdit>(page.OpCondCurrentBlock, "pressNomEdit");
+                Assert.Equal(Resource("ErrMessage1"), Dialogs.Answer("OK", () => Type(pressure, "7000")));
+                Assert.Equal(Resource("ErrMessage18"), pressure.ErrorText);
+                Assert.False(page.nextBtn.Enabled);
+            });
+            w.Reset();
+            w.Run(() =>
+            {
+                var page = (FluidSelectionPageCtrl)Flow("ChooseFluid", w.MainFrame, "Ideal Gas", "30", "70", null, null);
+                TextEdit density = page.idealGasBlock.refIdealGasParameter;
+                Assert.Equal(Resource("ErrMessage1"), Dialogs.Answer("OK", () => Type(density, "5")));
+                Assert.Equal(Resource("ErrMessage18"), density.ErrorText);
+                Assert.False(page.nextBtn.Enabled);
+            });
+        }
+    }
+}
