@@ -1790,7 +1790,8 @@ namespace Velledex.EA.WinUIForms
         {
             Cursor = Cursors.WaitCursor;
             UncertaintyFlag = false;
-            bool valid = ValidateErrorText(false);
+            // No fluid (ID 0, as File > New leaves it, the block hidden) has no conditions to check or fit.
+            bool valid = page.Owner.State.Fluid.ID != 0 && ValidateErrorText(false);
             if (valid)
                 valid = ValidatePt(true, false);
             if (valid)
