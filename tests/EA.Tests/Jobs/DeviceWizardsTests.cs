@@ -145,6 +145,32 @@ namespace EA.Tests.Jobs
         }
 
         [Fact]
+        public void ConfigureTotalizerChangesTheTotalizedVariableAndStartsIt()
+        {
+            Online(main =>
+            {
+                FlowSelect before = SystemState.Instance.DeviceSvc.TotalizerInformation.TotalizerParameter;
+                var pages = Wizard(main, "totalizerPageCtrl", "configureTotalizerBtn", (w, page) =>
+                {
+                    if (page == "xtraTabPageSelectVar")
+                    {
+                        // The other variable than the device totalizes.
+                        Field<RadioButton>(w, before == FlowSelect.Energy ? "radioButtonFlow" : "radioButtonEnergy").Checked = true;
+                    }
+                    if (page == "xtraTabPageTurnTotalizerOn")
+                    {
+                        Field<RadioButton>(w, "radioButtonYes").Checked = true;
+                    }
+                });
+
+                Assert.Equal(new[] { "xtraTabPageWarn", "xtraTabPageCurrentValues", "xtraTabPageSelectVar", "xtraTabPageSetToZeroWarn", "xtraTabPageTurnTotalizerOn", "xtraTabPageNote", "xtraTabPageComplete" }, pages);
+                var info = SystemState.Instance.DeviceSvc.TotalizerInformation;
+                Assert.Equal(before == FlowSelect.Energy ? FlowSelect.FlowRate : FlowSelect.Energy, info.TotalizerParameter);
+                Assert.Equal(TotalFlowControl.Run, info.TotalizerMode);
+            });
+        }
+
+        [Fact]
         public void TotalizerMaximumAndReset()
         {
             Online(main =>
