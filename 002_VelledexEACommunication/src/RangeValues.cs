@@ -45,7 +45,7 @@ namespace Velledex.EA.Communication
                 if (this.MinimumValue != value)
                 {
                     // When disconnected or without device logic, only the local value changes.
-                    if (this.device != null && this.device.Connection == ConnectionStatus.Connected)
+                    if (this.device != null && this.device.Connection != ConnectionStatus.NotConnected)
                     {
                         this.device.CheckConnected();
                         // Device information is read before the write, and the write uses this
@@ -72,7 +72,7 @@ namespace Velledex.EA.Communication
             {
                 if (this.MaximumValue != value)
                 {
-                    if (this.device != null && this.device.Connection == ConnectionStatus.Connected)
+                    if (this.device != null && this.device.Connection != ConnectionStatus.NotConnected)
                     {
                         this.device.CheckConnected();
                         this.device.ReadDeviceInformation();

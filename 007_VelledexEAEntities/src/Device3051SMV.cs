@@ -2415,6 +2415,16 @@ namespace Velledex.EA.Entities
             // Set after the loop so FlowRateOutput ends as MassFlow whatever Reset leaves; this
             // matches its field start value.
             FlowRateOutput.Set(FlowOutput.MassFlow);
+            // A view bound to a parameter writes the choice it showed back when its list is rebuilt for the reset
+            // values; that is no edit, so it is reset again.
+            foreach (PropertyInfo propInfo in this.GetType().GetProperties())
+            {
+                IDeviceProperty value = propInfo.GetValue(Instance, indexes) as IDeviceProperty;
+                if (value != null && value != FlowRateOutput && value.Changed)
+                {
+                    value.Reset();
+                }
+            }
         }
 
         public Boolean Changed

@@ -84,6 +84,13 @@ namespace Velledex.EA.Entities
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
+        /// Raised both with PropertyChanged for the value or the highlight colour: the PropertyNameChanged events through
+        /// which a simple binding that does not listen to INotifyPropertyChanged (Mono's) shows the change. Like a
+        /// binding that does, it shows the value and the colour again when either changes.
+        /// </summary>
+        public event EventHandler ValueChanged, HighlightColorChanged;
+
+        /// <summary>
         /// The read function which is defined in <see cref="Device3051SMV"/>.
         /// If not null, the client can call <see cref="DeviceProperty&lt;T&gt;.Read"/>
         /// </summary>
@@ -156,6 +163,11 @@ namespace Velledex.EA.Entities
             if (allowNotifications && PropertyChanged != null)
             {
                 PropertyChanged(this, new PropertyChangedEventArgs(propname));
+            }
+            if (allowNotifications && (propname == IdValue || propname == IdHighlightColor))
+            {
+                ValueChanged?.Invoke(this, EventArgs.Empty);
+                HighlightColorChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 

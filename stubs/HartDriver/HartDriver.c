@@ -7,8 +7,9 @@
  * structs and return codes that HartDriver and HartModem use, and hart_frame for the AMS (OPC) stand-in
  * (stubs/Opc), so both paths talk to one transmitter. The transmitter answers from a table of values
  * (one record per read command, or per key for indexed commands); a write command stores its data in the
- * record that the matching read command returns, so a written value reads back. Unknown commands get
- * response code 64 (command not implemented); frames for another address get no answer.
+ * record that the matching read command returns, so a written value reads back (range values past the sensor
+ * limits are refused). Unknown commands get response code 64 (command not implemented); frames for another
+ * address get no answer.
  * Linked with -z nodelete, so the values outlive hart_close for the life of the process.
  */
 #include <stdint.h>
@@ -178,6 +179,14 @@ static record *find(const read_spec *spec, int key)
    return &store[stored - 1];
 }
 
+static float be_float(const uint8_t *p)
+{
+   uint32_t u = (uint32_t)p[0] << 24 | (uint32_t)p[1] << 16 | (uint32_t)p[2] << 8 | p[3];
+   float f;
+   memcpy(&f, &u, sizeof f);
+   return f;
+}
+
 /* Answers one command: writes response code, device status and data to out, returns their count. */
 static int answer(uint8_t cmd, const uint8_t *data, int n, uint8_t *out)
 {
@@ -186,6 +195,14 @@ static int answer(uint8_t cmd, const uint8_t *data, int n, uint8_t *out)
    size_t w;
    out[0] = 0;
    out[1] = 0;
+   if (cmd == 35 && n >= 9) {
+      /* Range values (units, URV, LRV) past the sensor limits of command 14 are refused as the transmitter does:
+       * 9/10 lower range value too high/low, 11/12 upper range value too high/low. The stand-in converts no units. */
+      const uint8_t *limits = find(read_of(14), 0)->data;
+      float urv = be_float(data + 1), lrv = be_float(data + 5), usl = be_float(limits + 4), lsl = be_float(limits + 8);
+      out[0] = lrv > usl ? 9 : lrv < lsl ? 10 : urv > usl ? 11 : urv < lsl ? 12 : 0;
+      if (out[0] != 0) return 2;
+   }
    if (cmd == 9 || cmd == 33) {
       /* Device variables by code: 9 gives extended status then 8 bytes each, 33 code, units, value. */
       if (cmd == 9) out[2 + len++] = 0;
