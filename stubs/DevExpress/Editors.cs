@@ -197,6 +197,7 @@ namespace DevExpress.XtraEditors
         private string lastText = string.Empty;
         private bool settingText;
         private bool validating;
+        private bool showingNull;
         private string errorText = string.Empty;
         private ErrorProvider errorProvider;
         private string toolTip;
@@ -232,14 +233,22 @@ namespace DevExpress.XtraEditors
             get { return editValue; }
             set
             {
-                if (SameValue(editValue, value))
-                    editValue = value;
-                else if (ChangeValue(value))
+                showingNull = value == null || value is DBNull;
+                try
                 {
-                    IsModified = false;
-                    OldEditValue = editValue;
+                    if (SameValue(editValue, value))
+                        editValue = value;
+                    else if (ChangeValue(value))
+                    {
+                        IsModified = false;
+                        OldEditValue = editValue;
+                    }
+                    ShowValue(Focused ? properties.EditFormat : properties.DisplayFormat);
                 }
-                ShowValue(Focused ? properties.EditFormat : properties.DisplayFormat);
+                finally
+                {
+                    showingNull = false;
+                }
             }
         }
 
@@ -354,7 +363,10 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnEditValueChanged(EventArgs e)
         {
-            EditValueChanged?.Invoke(this, e);
+            // A null the editor is given only shows: the bindings do not write it back (Mono's would, as DBNull).
+            foreach (EventHandler handler in EditValueChanged?.GetInvocationList() ?? new Delegate[0])
+                if (!showingNull || !(handler.Target is Binding))
+                    handler(this, e);
         }
 
         protected override void OnTextChanged(EventArgs e)

@@ -165,6 +165,8 @@ namespace EA.Tests.Jobs
 
                 Assert.Equal(new[] { "xtraTabPageWarn", "xtraTabPageCurrentValues", "xtraTabPageSelectVar", "xtraTabPageSetToZeroWarn", "xtraTabPageTurnTotalizerOn", "xtraTabPageNote", "xtraTabPageComplete" }, pages);
                 var info = SystemState.Instance.DeviceSvc.TotalizerInformation;
+                // The transmitter totalizes what it did before for the tests that follow.
+                SystemState.Instance.DeviceSvc.SetTotalizerParameter(before);
                 Assert.Equal(before == FlowSelect.Energy ? FlowSelect.FlowRate : FlowSelect.Energy, info.TotalizerParameter);
                 Assert.Equal(TotalFlowControl.Run, info.TotalizerMode);
             });
