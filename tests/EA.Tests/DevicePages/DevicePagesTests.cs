@@ -8,6 +8,7 @@ using Velledex.EA.WinUIForms;
 using Velledex.EA.WinUIForms.DevicePages;
 using Velledex.EA.WinUIForms.DevicePages.Wizards;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.DevicePages
 {
@@ -26,11 +27,6 @@ namespace EA.Tests.DevicePages
         {
             this.w = w;
             w.Reset();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
         }
 
         /// <summary>

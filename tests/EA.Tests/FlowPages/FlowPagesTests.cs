@@ -8,6 +8,7 @@ using Velledex.Common.Calc;
 using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.FlowPages
 {
@@ -36,18 +37,6 @@ namespace EA.Tests.FlowPages
             TreeNode node = Nodes(page.fluidTree.Nodes).First(n => n.Nodes.Count == 0 && n.Text == name);
             object controller = typeof(FluidSelectionPageCtrl).GetField("Controller", Internal).GetValue(page);
             controller.GetType().GetMethod("AfterSelectNode").Invoke(controller, new object[] { page.fluidTree, new TreeViewEventArgs(node) });
-        }
-
-        private static System.Collections.Generic.IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            foreach (TreeNode node in nodes)
-            {
-                yield return node;
-                foreach (TreeNode child in Nodes(node.Nodes))
-                {
-                    yield return child;
-                }
-            }
         }
 
         [Fact]

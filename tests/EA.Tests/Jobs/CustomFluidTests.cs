@@ -12,6 +12,7 @@ using Velledex.Common.Chebychev;
 using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.Jobs
 {
@@ -34,20 +35,9 @@ namespace EA.Tests.Jobs
             w.Reset();
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Internal | BindingFlags.Public).GetValue(owner);
-        }
-
         private static string Shown(MainFrame mainFrame)
         {
             return (string)Field<DevExpress.XtraTab.XtraTabControl>(mainFrame, "deviceConfigTabs").SelectedTabPage.Tag;
-        }
-
-        private static string Resource(string name)
-        {
-            return (string)typeof(MainFrame).Assembly.GetType("Velledex.EA.WinUIForms.Properties.Resources")
-                .GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         }
 
         private static void Type(TextEdit edit, string text)

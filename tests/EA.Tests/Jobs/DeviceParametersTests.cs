@@ -10,6 +10,7 @@ using Velledex.EA.Communication;
 using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.Jobs
 {
@@ -51,19 +52,6 @@ namespace EA.Tests.Jobs
             get { return SystemState.Instance.DeviceSvc; }
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Internal);
-                if (f != null)
-                {
-                    return (T)f.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
         private ToolStripMenuItem Item(string caption)
         {
             return Main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "&File")
@@ -77,11 +65,6 @@ namespace EA.Tests.Jobs
         {
             typeof(MainFrame).GetMethod("ActivateScreen", Internal).Invoke(Main, new object[] { screen });
             return Field<Control>(Main, page);
-        }
-
-        private static string Resource(string name)
-        {
-            return (string)typeof(MainFrame).Assembly.GetType("Velledex.EA.WinUIForms.Properties.Resources").GetProperty(name, Internal).GetValue(null);
         }
 
         private static TextEdit Edit(Control page, string field)
@@ -168,11 +151,6 @@ namespace EA.Tests.Jobs
             }
             Assert.True(answers.Length == said.Count, "answered " + string.Join(", ", answers) + "; said: " + string.Join(" | ", said));
             return said;
-        }
-
-        private static IEnumerable<Button> Buttons(Control control)
-        {
-            return control.Controls.OfType<Button>().Concat(control.Controls.Cast<Control>().SelectMany(Buttons));
         }
 
         /// <summary>

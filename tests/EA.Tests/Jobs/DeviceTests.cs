@@ -6,6 +6,7 @@ using EA.Tests.WinUIForms;
 using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.Jobs
 {
@@ -24,11 +25,6 @@ namespace EA.Tests.Jobs
         {
             this.w = w;
             w.Reset();
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)typeof(SearchDevice).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         /// <summary>

@@ -9,6 +9,7 @@ using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Velledex.EA.WinUIForms.DevicePages.Wizards;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.Jobs
 {
@@ -28,19 +29,6 @@ namespace EA.Tests.Jobs
         {
             this.window = window;
             window.Reset();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, Internal);
-                if (field != null)
-                {
-                    return (T)field.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
         }
 
         /// <summary>
@@ -114,11 +102,6 @@ namespace EA.Tests.Jobs
                 timer.Dispose();
             }
             return shown;
-        }
-
-        private static IEnumerable<Button> Buttons(Control control)
-        {
-            return control.Controls.OfType<Button>().Concat(control.Controls.Cast<Control>().SelectMany(Buttons));
         }
 
         private static void Enter(WizardBase wizard, string field, string text)

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using EA.Tests.WinUIForms;
 using Velledex.EA.WinUIForms;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.Jobs
 {
@@ -22,23 +23,6 @@ namespace EA.Tests.Jobs
         {
             this.w = w;
             w.Reset();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Internal | BindingFlags.Public).GetValue(owner);
-        }
-
-        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            foreach (TreeNode node in nodes)
-            {
-                yield return node;
-                foreach (TreeNode child in Nodes(node.Nodes))
-                {
-                    yield return child;
-                }
-            }
         }
 
         private ToolStripMenuItem Item(string menu, string caption)

@@ -11,6 +11,7 @@ using Velledex.Common.Convert;
 using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.Jobs
 {
@@ -70,24 +71,6 @@ namespace EA.Tests.Jobs
         private static bool TestMode
         {
             set { typeof(MainFrame).Assembly.GetType("Velledex.EA.WinUIForms.SystemState").GetProperty("TestMode", Internal).SetValue(null, value); }
-        }
-
-        private static string Resource(string name)
-        {
-            return (string)typeof(MainFrame).Assembly.GetType("Velledex.EA.WinUIForms.Properties.Resources").GetProperty(name, Internal).GetValue(null);
-        }
-
-        private static object Field(object owner, string name)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Internal);
-                if (f != null)
-                {
-                    return f.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
         }
 
         private ToolStripMenuItem Item(string menu, string caption)
@@ -182,11 +165,6 @@ namespace EA.Tests.Jobs
             }
             Assert.Equal(answers.Length, said.Count);
             return said;
-        }
-
-        private static IEnumerable<Button> Buttons(Control control)
-        {
-            return control.Controls.OfType<Button>().Concat(control.Controls.Cast<Control>().SelectMany(Buttons));
         }
 
         /// <summary>

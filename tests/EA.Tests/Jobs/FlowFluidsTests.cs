@@ -10,6 +10,7 @@ using Velledex.EA.Entities;
 using Velledex.EA.FlowAppLogic;
 using Velledex.EA.WinUIForms;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.Jobs
 {
@@ -41,20 +42,9 @@ namespace EA.Tests.Jobs
             w.Reset();
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Internal | BindingFlags.Public).GetValue(owner);
-        }
-
         private static string Shown(MainFrame mainFrame)
         {
             return (string)Field<DevExpress.XtraTab.XtraTabControl>(mainFrame, "deviceConfigTabs").SelectedTabPage.Tag;
-        }
-
-        private static string Resource(string name)
-        {
-            return (string)typeof(MainFrame).Assembly.GetType("Velledex.EA.WinUIForms.Properties.Resources")
-                .GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         }
 
         /// <summary>
@@ -90,18 +80,6 @@ namespace EA.Tests.Jobs
             Assert.True(button.Enabled, button.Parent.Name + "." + button.Name + " is disabled");
             button.Focus();
             button.PerformClick();
-        }
-
-        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            foreach (TreeNode node in nodes)
-            {
-                yield return node;
-                foreach (TreeNode child in Nodes(node.Nodes))
-                {
-                    yield return child;
-                }
-            }
         }
 
         /// <summary>

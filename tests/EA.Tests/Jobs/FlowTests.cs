@@ -11,6 +11,7 @@ using iTextSharp.text.pdf;
 using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.Jobs
 {
@@ -31,11 +32,6 @@ namespace EA.Tests.Jobs
         {
             this.w = w;
             w.Reset();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Internal | BindingFlags.Public).GetValue(owner);
         }
 
         private static string Shown(MainFrame mainFrame)
@@ -74,18 +70,6 @@ namespace EA.Tests.Jobs
             if (tree.SelectedNode != node)
             {
                 page.GetType().GetMethod(handler, Internal).Invoke(page, new object[] { tree, new TreeViewEventArgs(node, TreeViewAction.ByMouse) });
-            }
-        }
-
-        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            foreach (TreeNode node in nodes)
-            {
-                yield return node;
-                foreach (TreeNode child in Nodes(node.Nodes))
-                {
-                    yield return child;
-                }
             }
         }
 

@@ -11,6 +11,7 @@ using EA.Tests.WinUIForms;
 using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.Jobs
 {
@@ -67,24 +68,6 @@ namespace EA.Tests.Jobs
         private MainFrame Main
         {
             get { return w.MainFrame; }
-        }
-
-        private static object Field(object owner, string name)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Internal);
-                if (f != null)
-                {
-                    return f.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        private static IEnumerable<Button> Buttons(Control control)
-        {
-            return control.Controls.OfType<Button>().Concat(control.Controls.Cast<Control>().SelectMany(Buttons));
         }
 
         private object Controller

@@ -6,6 +6,7 @@ using DevExpress.XtraEditors;
 using EA.Tests.WinUIForms;
 using Velledex.EA.WinUIForms;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.Jobs
 {
@@ -24,17 +25,6 @@ namespace EA.Tests.Jobs
         {
             this.w = w;
             w.Reset();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Internal | BindingFlags.Public).GetValue(owner);
-        }
-
-        private static string Resource(string name)
-        {
-            return (string)typeof(MainFrame).Assembly.GetType("Velledex.EA.WinUIForms.Properties.Resources")
-                .GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         }
 
         private static object Flow(string step, params object[] args)

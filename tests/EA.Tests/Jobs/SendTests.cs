@@ -11,6 +11,7 @@ using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Velledex.EA.WinUIForms.FlowPages;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.Jobs
 {
@@ -44,24 +45,6 @@ namespace EA.Tests.Jobs
             get { return (SaveSendPageCtrl)Field(Main, "saveSendPageCtrl"); }
         }
 
-        private static object Field(object owner, string name)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Internal);
-                if (f != null)
-                {
-                    return f.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        private static string Resource(string name)
-        {
-            return (string)typeof(MainFrame).Assembly.GetType("Velledex.EA.WinUIForms.Properties.Resources").GetProperty(name, Internal).GetValue(null);
-        }
-
         private ToolStripMenuItem Item(string menu, string caption)
         {
             return Main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == menu)
@@ -92,16 +75,6 @@ namespace EA.Tests.Jobs
             {
                 page.GetType().GetMethod(handler, Internal).Invoke(page, new object[] { tree, new TreeViewEventArgs(node, TreeViewAction.ByMouse) });
             }
-        }
-
-        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
-        }
-
-        private static IEnumerable<Button> Buttons(Control control)
-        {
-            return control.Controls.OfType<Button>().Concat(control.Controls.Cast<Control>().SelectMany(Buttons));
         }
 
         /// <summary>

@@ -9,6 +9,7 @@ using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Velledex.EA.WinUIForms.FlowPages;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.Jobs
 {
@@ -40,11 +41,6 @@ namespace EA.Tests.Jobs
         {
             get { return (bool)typeof(SystemState).GetProperty("ManufacturingMode", Static).GetValue(null); }
             set { typeof(SystemState).GetProperty("ManufacturingMode", Static).SetValue(null, value); }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Velledex.Report.Pdf;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.Jobs
 {
@@ -29,11 +30,6 @@ namespace EA.Tests.Jobs
             window.Reset();
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Internal).GetValue(owner);
-        }
-
         /// <summary>
         /// Types the text into the box key by key: each key goes through the box's key checks before it is entered.
         /// </summary>
@@ -48,23 +44,6 @@ namespace EA.Tests.Jobs
                 {
                     box.SelectionStart = box.Text.Length;
                     box.SelectedText = key.ToString();
-                }
-            }
-        }
-
-        private static IEnumerable<Button> Buttons(Control control)
-        {
-            return control.Controls.OfType<Button>().Concat(control.Controls.Cast<Control>().SelectMany(Buttons));
-        }
-
-        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            foreach (TreeNode node in nodes)
-            {
-                yield return node;
-                foreach (TreeNode child in Nodes(node.Nodes))
-                {
-                    yield return child;
                 }
             }
         }

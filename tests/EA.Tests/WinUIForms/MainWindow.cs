@@ -205,7 +205,7 @@ namespace EA.Tests.WinUIForms
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is MainFrame)).ToList())
                 {
-                    Button b = Buttons(box).FirstOrDefault(x => x.Text.Replace("&", string.Empty) == button);
+                    Button b = Ui.Buttons(box).FirstOrDefault(x => x.Text.Replace("&", string.Empty) == button);
                     if (b != null && said == null)
                     {
                         timer.Stop();
@@ -236,11 +236,6 @@ namespace EA.Tests.WinUIForms
             return box.GetType().Name == "MessageBoxForm"
                 ? (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box)
                 : box.Text;
-        }
-
-        private static IEnumerable<Button> Buttons(Control control)
-        {
-            return control.Controls.OfType<Button>().Concat(control.Controls.Cast<Control>().SelectMany(Buttons));
         }
     }
 }

@@ -6,6 +6,7 @@ using DevExpress.XtraEditors;
 using Velledex.Common.Calc;
 using Velledex.EA.WinUIForms;
 using Xunit;
+using static EA.Tests.WinUIForms.Ui;
 
 namespace EA.Tests.WinUIForms
 {
@@ -25,12 +26,6 @@ namespace EA.Tests.WinUIForms
         {
             this.w = w;
             w.Reset();
-        }
-
-        private static string Resource(string name)
-        {
-            return (string)typeof(MainFrame).Assembly.GetType("Velledex.EA.WinUIForms.Properties.Resources")
-                .GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         }
 
         private static object Tag(object tag, string field)
