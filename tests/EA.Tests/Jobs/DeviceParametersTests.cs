@@ -169,32 +169,7 @@ namespace EA.Tests.Jobs
         /// </summary>
         private void Online(Action steps)
         {
-            bool searched = false, received = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                SelectDevice dialog = Application.OpenForms.OfType<SelectDevice>().FirstOrDefault(f => f.Visible);
-                var search = dialog == null ? null : Field<Button>(dialog, "SearchButtn");
-                if (search == null || !search.Enabled || search.Text != "Search" || received)
-                {
-                    return;
-                }
-                if (!searched)
-                {
-                    searched = true;
-                    Field<ComboBox>(dialog, "COMPortComboBox").SelectedItem = "COM1";
-                    Field<ComboBox>(dialog, "comboBoxAddress").SelectedItem = "0";
-                    dialog.BeginInvoke((Action)search.PerformClick);
-                }
-                else
-                {
-                    received = true;
-                    var devices = Field<TreeView>(dialog, "treeView1");
-                    devices.SelectedNode = devices.Nodes[0].Nodes[0];
-                    dialog.BeginInvoke((Action)Field<Button>(dialog, "downloadButton").PerformClick);
-                }
-            };
-            timer.Start();
+            Timer timer = SearchAndChoose<SelectDevice>();
             try
             {
                 Answer(() => Item("Connec&t").PerformClick(), Permitted("OK"));

@@ -203,32 +203,7 @@ namespace EA.Tests.Jobs
         /// </summary>
         private void Connect()
         {
-            bool searched = false, received = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                SelectDevice dialog = Application.OpenForms.OfType<SelectDevice>().FirstOrDefault(f => f.Visible);
-                var search = dialog == null ? null : (Button)Field(dialog, "SearchButtn");
-                if (search == null || !search.Enabled || search.Text != "Search" || received)
-                {
-                    return;
-                }
-                if (!searched)
-                {
-                    searched = true;
-                    ((ComboBox)Field(dialog, "COMPortComboBox")).SelectedItem = "COM1";
-                    ((ComboBox)Field(dialog, "comboBoxAddress")).SelectedItem = "0";
-                    dialog.BeginInvoke((Action)search.PerformClick);
-                }
-                else
-                {
-                    received = true;
-                    var devices = (TreeView)Field(dialog, "treeView1");
-                    devices.SelectedNode = devices.Nodes[0].Nodes[0];
-                    dialog.BeginInvoke((Action)((Button)Field(dialog, "downloadButton")).PerformClick);
-                }
-            };
-            timer.Start();
+            Timer timer = SearchAndChoose<SelectDevice>();
             try
             {
                 Answer(() => Item("&File", "Connec&t").PerformClick(), Permitted("OK"));

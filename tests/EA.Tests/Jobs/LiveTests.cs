@@ -100,7 +100,6 @@ namespace EA.Tests.Jobs
             int asked = Main.State.AppState.GetCurrentState() == EAStateConst.EANew ? 0 : 1;
             answers = Enumerable.Repeat("OK", asked).Concat(answers).ToArray();
             var said = new List<string>();
-            bool searched = false, received = false;
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -115,29 +114,9 @@ namespace EA.Tests.Jobs
                         return;
                     }
                 }
-                SelectDevice dialog = Application.OpenForms.OfType<SelectDevice>().FirstOrDefault(f => f.Visible);
-                var search = dialog == null ? null : (Button)Field(dialog, "SearchButtn");
-                if (search == null || !search.Enabled || search.Text != "Search" || received)
-                {
-                    return;
-                }
-                if (!searched)
-                {
-                    searched = true;
-                    ((ComboBox)Field(dialog, "COMPortComboBox")).SelectedItem = "COM1";
-                    ((ComboBox)Field(dialog, "comboBoxAddress")).SelectedItem = "0";
-                    dialog.BeginInvoke((Action)search.PerformClick);
-                }
-                else
-                {
-                    received = true;
-                    var devices = (TreeView)Field(dialog, "treeView1");
-                    devices.SelectedNode = devices.Nodes[0].Nodes[0];
-                    found(devices.SelectedNode);
-                    dialog.BeginInvoke((Action)((Button)Field(dialog, "downloadButton")).PerformClick);
-                }
             };
             timer.Start();
+            System.Windows.Forms.Timer search = SearchAndChoose<SelectDevice>(found);
             try
             {
                 var file = Main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "&File");
@@ -146,6 +125,7 @@ namespace EA.Tests.Jobs
             finally
             {
                 timer.Dispose();
+                search.Dispose();
             }
             return said.Skip(asked).ToList();
         }

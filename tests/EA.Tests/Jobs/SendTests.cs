@@ -149,33 +149,7 @@ namespace EA.Tests.Jobs
 
         private static List<string> Search<T>(Action steps, Action found, params string[] buttons) where T : SearchDevice
         {
-            bool searched = false, chosen = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                var search = dialog == null ? null : (Button)Field(dialog, "SearchButtn");
-                if (search == null || !search.Enabled || search.Text != "Search" || chosen)
-                {
-                    return;
-                }
-                if (!searched)
-                {
-                    searched = true;
-                    ((ComboBox)Field(dialog, "COMPortComboBox")).SelectedItem = "COM1";
-                    ((ComboBox)Field(dialog, "comboBoxAddress")).SelectedItem = "0";
-                    dialog.BeginInvoke((Action)search.PerformClick);
-                }
-                else
-                {
-                    chosen = true;
-                    found?.Invoke();
-                    var devices = (TreeView)Field(dialog, "treeView1");
-                    devices.SelectedNode = devices.Nodes[0].Nodes[0];
-                    dialog.BeginInvoke((Action)((Button)Field(dialog, "downloadButton")).PerformClick);
-                }
-            };
-            timer.Start();
+            Timer timer = SearchAndChoose<T>(node => found?.Invoke());
             try
             {
                 return Answer(steps, buttons);

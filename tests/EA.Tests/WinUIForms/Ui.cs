@@ -57,5 +57,41 @@ namespace EA.Tests.WinUIForms
         {
             return control.Controls.OfType<Button>().Concat(control.Controls.Cast<Control>().SelectMany(Buttons));
         }
+        /// <summary>
+        /// Starts a timer that answers the device search dialog of type <typeparamref name="T"/> as a user does: a
+        /// search on COM1 at polling address 0, then the device found selected (handed to <paramref name="found"/>) and
+        /// the dialog's download button (Receive, or Send) clicked. The caller disposes it when its steps are done.
+        /// </summary>
+        internal static Timer SearchAndChoose<T>(Action<TreeNode> found = null) where T : SearchDevice
+        {
+            bool searched = false, chosen = false;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                Button search = dialog == null ? null : Field<Button>(dialog, "SearchButtn");
+                if (search == null || !search.Enabled || search.Text != "Search" || chosen)
+                {
+                    return;
+                }
+                if (!searched)
+                {
+                    searched = true;
+                    Field<ComboBox>(dialog, "COMPortComboBox").SelectedItem = "COM1";
+                    Field<ComboBox>(dialog, "comboBoxAddress").SelectedItem = "0";
+                    dialog.BeginInvoke((Action)search.PerformClick);
+                }
+                else
+                {
+                    chosen = true;
+                    var devices = Field<TreeView>(dialog, "treeView1");
+                    devices.SelectedNode = devices.Nodes[0].Nodes[0];
+                    found?.Invoke(devices.SelectedNode);
+                    dialog.BeginInvoke((Action)Field<Button>(dialog, "downloadButton").PerformClick);
+                }
+            };
+            timer.Start();
+            return timer;
+        }
     }
 }
