@@ -36,19 +36,10 @@ namespace DevExpress.XtraEditors
                     if (control.IsDisposed)
                         source.PropertyChanged -= changed;
                     else if (control.IsHandleCreated && (string.IsNullOrEmpty(a.PropertyName) || a.PropertyName == binding.BindingMemberInfo.BindingField))
-                        control.BeginInvoke((Action)(() => Read(binding)));
+                        control.BeginInvoke((Action)binding.ReadValue);
                 };
                 source.PropertyChanged += changed;
             };
-        }
-
-        /// <summary>Reads the bound value; nothing is written back (Mono's binding would write a null it shows back as DBNull).</summary>
-        internal static void Read(Binding binding)
-        {
-            DataSourceUpdateMode mode = binding.DataSourceUpdateMode;
-            binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
-            binding.ReadValue();
-            binding.DataSourceUpdateMode = mode;
         }
     }
 
@@ -334,7 +325,7 @@ namespace DevExpress.XtraEditors
         public override void Refresh()
         {
             foreach (Binding binding in DataBindings)
-                BoundValues.Read(binding);
+                binding.ReadValue();
             base.Refresh();
         }
 
