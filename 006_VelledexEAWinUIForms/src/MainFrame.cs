@@ -24,9 +24,10 @@ namespace Velledex.EA.WinUIForms
             // In SnapOn modes no splash is shown. The splash runs on a background thread so it
             // cannot keep the process alive. The same check at the end of the constructor closes
             // it.
+            System.Threading.Thread splashThread = null;
             if (SystemState.AppMode != ApplicationMode.SnapOnOffline && SystemState.AppMode != ApplicationMode.SnapOnOnline)
             {
-                System.Threading.Thread splashThread = new System.Threading.Thread(SplashScreen.SplashShow) { IsBackground = true };
+                splashThread = new System.Threading.Thread(SplashScreen.SplashShow) { IsBackground = true };
                 splashThread.Start();
             }
             // The application state must be set first. flowNavigation is built from the state's
@@ -89,6 +90,9 @@ namespace Velledex.EA.WinUIForms
             if (SystemState.AppMode != ApplicationMode.SnapOnOffline && SystemState.AppMode != ApplicationMode.SnapOnOnline)
             {
                 SplashScreen.SplashClose();
+                // Mono's ShowDialog disables the open forms of every thread, and a disabled form ignores Close:
+                // the splash thread must end before the first dialog.
+                splashThread.Join();
             }
         }
         #endregion

@@ -89,14 +89,6 @@ namespace EA.Tests.WinUIForms
         {
             Velledex.EA.WinUIForms.DeviceConfLogic.Initialize();
             MainFrame = new MainFrame();
-            // The splash screen closes on its own thread at its timer's next tick. Mono's X11 driver ends that loop
-            // only while no other thread pumps messages, so the UI thread waits for it before its first dialog.
-            var splash = (Form)typeof(MainFrame).Assembly.GetType("Velledex.EA.WinUIForms.SplashScreen")
-                .GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            for (int i = 0; i < 50 && !splash.IsDisposed; i++)
-            {
-                Thread.Sleep(100);
-            }
             typeof(Program).GetField("mainFrame", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, MainFrame);
             AvoidValidatePages(true);
             DialogResult dr = DialogResult.None;
