@@ -11,31 +11,6 @@ namespace Velledex.EA.Entities
         /// </summary>
         public enum MessageId
         {
-            INTERNAL,
-            ValidRange,
-            ValidRanges,
-            RangeTooltip,
-            RangeFormat,
-            Range1,
-            Range3,
-            Range4,
-            Outside1,
-            OutOfRange,
-            ValueOutsideRange,
-            TemperatureOutsideRange,
-            PropertyRangeGeneric2,
-            PnomTooltip,
-            PnomGeneralTmin,
-            PnomGeneralTnom,
-            PnomGeneralTnomTooltip,
-            PnomPartFormat,
-            PnomLimitedByTnomPartFormat,
-            GeneralTnom,
-            GeneralDBOrReliefGasTminFromPminTooltip,
-            LimitedByRegion,
-            PvCorrelationValidityErrorNoTmpPmax,
-            GenericContactVelledex5,
-            ExtTPropsWater,
             FluidDensityRangeError,
             FluidIdealGasDensityRangeError,
             FluidOpConditionValueTooLowHighError,
@@ -66,7 +41,35 @@ namespace Velledex.EA.Entities
             Message_35 = FluidIdealGasDensityRangeError,
             GenericContactVelledex = FluidParameterValueValidRangeError,
             PropertyRangeGeneric = FluidPresProxValidationNotPossible,
-            PmaxValidationDialog = FluidTempProxValidationNotPossible
+            PmaxValidationDialog = FluidTempProxValidationNotPossible,
+            // The range checks' other names, by the arguments their setters fill and the field they mark: a range
+            // tooltip (MinValue1..MaxValue1 of the field), two ranges (with MinValue2..MaxValue2), the field's value
+            // outside its range, and the temperature or pressure range a field must take.
+            INTERNAL = FluidPresProxValidationNotPossible,
+            Range1 = FluidPresProxValidationNotPossible,
+            ValidRange = FluidPresProxValidationNotPossible,
+            RangeTooltip = FluidPresProxValidationNotPossible,
+            ExtTPropsWater = FluidPresProxValidationNotPossible,
+            PropertyRangeGeneric2 = FluidPresProxValidationRangeError,
+            ValidRanges = FluidPresProxValidationRangeError,
+            OutOfRange = FluidPresProxValidationRangeError,
+            PnomGeneralTnomTooltip = FluidPresProxValidationTempWarningRangeError,
+            PnomTooltip = FluidPresProxValidationTempWarningRangeError,
+            PnomGeneralTnom = FluidPresProxValidationTempWarningRangeError,
+            PnomPartFormat = FluidPresProxValidationTempWarningRangeError,
+            Range3 = FluidParameterValueValidRangeError,
+            RangeFormat = FluidParameterValueValidRangeError,
+            ValueOutsideRange = FluidParameterValueValidRangeError,
+            GeneralTnom = FluidTempProxValidationNotPossible,
+            GeneralDBOrReliefGasTminFromPminTooltip = FluidTempProxValidationNotPossible,
+            Outside1 = FluidTempProxValidationNotPossible,
+            LimitedByRegion = FluidTempProxValidationNotPossible,
+            TemperatureOutsideRange = FluidTempProxValidationNotPossible,
+            PnomGeneralTmin = FluidPresProxValidationTempWarningNotPossible,
+            PnomLimitedByTnomPartFormat = FluidPresProxValidationTempWarningNotPossible,
+            Range4 = FluidPresProxValidationTempWarningNotPossible,
+            PvCorrelationValidityErrorNoTmpPmax = FluidPresProxValidationTempWarningNotPossible,
+            GenericContactVelledex5 = FluidPresProxValidationTempWarningNotPossible
         }
 
         /// <summary>

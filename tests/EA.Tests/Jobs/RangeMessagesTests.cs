@@ -74,5 +74,34 @@ namespace EA.Tests.Jobs
                 Assert.False(page.nextBtn.Enabled);
             });
         }
+
+        /// <summary>
+        /// Water at 932 deg F (500 C, past 690), then methane at 2000 deg F (past 1562) and at -220 deg F, liquid at
+        /// 100 psia: the water and database gas checks' own names for their messages get the page's texts.
+        /// </summary>
+        [Fact]
+        public void WaterAndMethaneOutOfTheirRangesGetTheProgramsMessages()
+        {
+            w.Run(() =>
+            {
+                var page = (FluidSelectionPageCtrl)Flow("ChooseFluid", w.MainFrame, "Water", "100", "70", null, null);
+                TextEdit temperature = Field<TextEdit>(page.OpCondCurrentBlock, "tempNomEdit");
+                Assert.Equal(Resource("ErrMessage1"), Dialogs.Answer("OK", () => Type(temperature, "932")));
+                Assert.Equal(Resource("ErrMessage18"), temperature.ErrorText);
+                Assert.False(page.nextBtn.Enabled);
+            });
+            w.Reset();
+            w.Run(() =>
+            {
+                var page = (FluidSelectionPageCtrl)Flow("ChooseFluid", w.MainFrame, "Methane", "100", "70", null, null);
+                TextEdit pressure = Field<TextEdit>(page.OpCondCurrentBlock, "pressNomEdit");
+                TextEdit temperature = Field<TextEdit>(page.OpCondCurrentBlock, "tempNomEdit");
+                Assert.Equal(Resource("ErrMessage7"), Dialogs.Answer("OK", () => Type(temperature, "2000")));
+                Assert.Equal(Resource("ErrMessage18"), temperature.ErrorText);
+                Assert.Equal(Resource("ErrMessage30"), Dialogs.Answer("OK", () => Type(temperature, "-220")));
+                Assert.Equal(Resource("ErrMessage18"), pressure.ErrorText);
+                Assert.False(page.nextBtn.Enabled);
+            });
+        }
     }
 }
