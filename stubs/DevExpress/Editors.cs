@@ -36,10 +36,25 @@ namespace DevExpress.XtraEditors
                     if (control.IsDisposed)
                         source.PropertyChanged -= changed;
                     else if (control.IsHandleCreated && (string.IsNullOrEmpty(a.PropertyName) || a.PropertyName == binding.BindingMemberInfo.BindingField))
-                        control.BeginInvoke((Action)binding.ReadValue);
+                        control.BeginInvoke((Action)(() => Read(binding)));
                 };
                 source.PropertyChanged += changed;
             };
+        }
+
+        /// <summary>Reads the bound value into the control; it only shows, so the binding does not write it back (Mono's would, as if typed).</summary>
+        internal static void Read(Binding binding)
+        {
+            DataSourceUpdateMode mode = binding.DataSourceUpdateMode;
+            binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+            try
+            {
+                binding.ReadValue();
+            }
+            finally
+            {
+                binding.DataSourceUpdateMode = mode;
+            }
         }
     }
 
@@ -325,7 +340,7 @@ namespace DevExpress.XtraEditors
         public override void Refresh()
         {
             foreach (Binding binding in DataBindings)
-                binding.ReadValue();
+                BoundValues.Read(binding);
             base.Refresh();
         }
 
