@@ -47,8 +47,8 @@ namespace EA.Tests.Jobs
     }
 
     /// <summary>
-    /// Jobs 1 and 3 on the transmitter stand-in at polling address 0: File > Connect, the select device dialog's
-    /// search and Receive of the device's flow and device configuration (job 1); online, Program's polling thread
+    /// Jobs 1 and 3 on the transmitter stand-in at polling address 0: the start's or File > Connect's select device
+    /// dialog, its search and Receive of the device's flow and device configuration (job 1); online, Program's polling thread
     /// reads the live values and the device status into the process-variable and status pages and the status bar
     /// (job 3); each ends offline through the controller's own SetOffline.
     /// </summary>
@@ -177,12 +177,30 @@ namespace EA.Tests.Jobs
         {
             w.Run(() =>
             {
+                // A new start's flow state has the materials SystemState loads; the shared window's File > New clears them.
+                Main.State.Svc.GetAllMaterials(Main.State.PrimaryElement, Main.State.FlowRepository, SystemState.FlowRepCulture);
+                // The start's select device dialog: the search on COM1 at address 0, the device found, Receive.
                 object[] device = null;
-                List<string> said = Connect(node => device = (object[])node.Tag, "OK");
+                string said = null;
+                DialogResult dr;
+                using (SearchAndChoose<SelectDevice>(node => device = (object[])node.Tag))
+                {
+                    dr = w.Initialize(selectDevice =>
+                    {
+                        DialogResult result = DialogResult.None;
+                        said = Dialogs.Answer("OK", () => result = selectDevice.ShowDialog());
+                        return result;
+                    });
+                }
                 try
                 {
-                    Assert.Equal(new[] { "The configuration of the device with the address 0 and tag name " + device[1] + " has been received." }, said);
+                    Assert.Equal(DialogResult.OK, dr);
+                    Assert.Equal("The configuration of the device with the address 0 and tag name " + device[1] + " has been received.", said);
                     Assert.True(Device3051SMV.Instance.IsOnline);
+                    // The received configuration is the device's, not an edited one: it can be saved and test-calculated.
+                    Assert.Equal(EAStateConst.EAOnlineSynchronized, Main.State.AppState.GetCurrentState());
+                    Assert.True(Main.barManager.Items["SaveAs"].Enabled);
+                    Assert.True(Main.barManager.Items["TestCalc"].Enabled);
                     Assert.Equal("ONLINE", Main.DeviceStatusIndicator);
                     Assert.Equal("3051S Coplanar Pressure @0 " + device[1], Main.DeviceName);
                     // The stand-in's flow configuration: natural gas (AGA 8 gross method 1, fluid 2) through a 2.067 in

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Xunit;
 
@@ -98,21 +99,73 @@ namespace EA.Tests.WinUIForms
                 Thread.Sleep(100);
             }
             typeof(Program).GetField("mainFrame", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, MainFrame);
-            AvoidValidatePages(true);
-            DialogResult dr = DialogResult.None;
-            using (var selectDevice = new SelectDevice(MainFrame))
+            DialogResult dr = Initialize(selectDevice =>
             {
-                Dialogs.Answer("Offline", () => dr = selectDevice.ShowDialog());
-            }
+                DialogResult result = DialogResult.None;
+                Dialogs.Answer("Offline", () => result = selectDevice.ShowDialog());
+                return result;
+            });
             if (dr != DialogResult.Ignore)
             {
                 throw new InvalidOperationException("Offline in the select device dialog gave " + dr);
             }
-            MainFrame.State.Fluid.ResetFlag = true;
-            MainFrame.State.PrimaryElement.ResetFlag = true;
-            MainFrame.UIPManager.NavEnabledChange(false, new[] { Pages.SaveSend });
+        }
+
+        /// <summary>
+        /// The start's select device dialog, shown and answered by <paramref name="show"/>, and what Initialize does
+        /// after it (online with a received configuration, or offline), then Main's first screen. Returns the
+        /// dialog's result. Call it on the UI thread.
+        /// </summary>
+        public DialogResult Initialize(Func<SelectDevice, DialogResult> show)
+        {
+            AvoidValidatePages(true);
+            DialogResult dr;
+            bool inconsistency, badParameter;
+            using (var selectDevice = new SelectDevice(MainFrame))
+            {
+                dr = show(selectDevice);
+                inconsistency = (bool)typeof(SelectDevice).GetProperty("Inconsistency", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(selectDevice);
+                badParameter = (bool)typeof(SelectDevice).GetProperty("BadParameter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(selectDevice);
+            }
+            bool online = Device3051SMV.Instance.IsOnline;
+            if (dr == DialogResult.Ignore)
+            {
+                MainFrame.State.Fluid.ResetFlag = true;
+                MainFrame.State.PrimaryElement.ResetFlag = true;
+            }
+            if (dr == DialogResult.OK && online)
+            {
+                if (inconsistency || badParameter)
+                {
+                    MainFrame.State.AppState.SetState(Pages.CompareScreen);
+                }
+                else
+                {
+                    typeof(MainFrame).GetMethod("AvoidOperationBlockValidation", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MainFrame, null);
+                    MainFrame.State.AppState.SetState(Pages.ConfInProgress);
+                    MainFrame.State.Fluid.Complete = true;
+                    MainFrame.State.PrimaryElement.Complete = true;
+                }
+                MainFrame.State.Fluid.ResetFlag = true;
+                MainFrame.State.PrimaryElement.ResetFlag = true;
+                MainFrame.State.PrimaryElement.Freeze();
+                MainFrame.State.Fluid.Freeze();
+                if (MainFrame.State.Fluid.ImportOrDevice)
+                {
+                    typeof(UIPManager).GetMethod("CheckFluidAndDeleteWrongValues", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                }
+            }
+            if (!online)
+            {
+                MainFrame.UIPManager.NavEnabledChange(false, new[] { Pages.SaveSend });
+            }
+            else if (!inconsistency && !badParameter)
+            {
+                MainFrame.UIPManager.NavEnabledChangeForFluid(MainFrame.State.Fluid, MainFrame.State.PrimaryElement, true);
+            }
             AvoidValidatePages(false);
-            MainFrame.ToFirstScreen(false);
+            MainFrame.ToFirstScreen(online && !badParameter && !inconsistency);
+            return dr;
         }
 
         /// <summary>
