@@ -406,7 +406,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 
-    /// <summary>A view of a grid's data.</summary>
+    /// <summary>A view of a grid's data, shown when it is its grid's main view (another view only keeps its grid).</summary>
     public abstract class BaseView : Component, ISupportInitialize
     {
         private GridControl gridControl;
@@ -429,12 +429,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (gridControl == value)
                     return;
                 gridControl = value;
-                if (value != null)
-                {
+                if (value != null && value.MainView == this)
                     OnAttached(value);
-                    if (value.MainView != this)
-                        value.MainView = this;
-                }
             }
         }
 
@@ -850,13 +846,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void OnColumnAdded(GridColumn column)
         {
             column.View = this;
-            if (GridControl != null && column.Column.DataGridView == null)
+            if (GridControl?.MainView == this && column.Column.DataGridView == null)
                 GridControl.Columns.Add(column.Column);
         }
 
         internal void ApplyOptions()
         {
-            if (GridControl == null)
+            if (GridControl?.MainView != this)
                 return;
             GridControl.MultiSelect = OptionsSelection.MultiSelect;
             GridControl.RowHeadersVisible = OptionsView.ShowIndicator;
