@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -56,16 +57,26 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
-        /// Types the text into the grid's cell as a user does (the cell focused, its editor opened, the text, Enter);
-        /// returns the error the grid shows for a value it refuses (its row's, IDataErrorInfo), which is then taken
-        /// back (Esc), else null.
+        /// Types the text into the grid's cell as a user does (the cell wheeled into sight and clicked through the grid's
+        /// and the page's mouse handlers, which open its editor, the text, Enter); returns the error the grid shows for
+        /// a value it refuses (its row's, IDataErrorInfo), which is then taken back (Esc), else null.
         /// </summary>
         private static string Cell(GridControl grid, GridView view, int row, int column, string text)
         {
             grid.Focus();
-            view.FocusedRowHandle = row;
-            view.FocusedColumn = view.Columns[column];
-            Assert.True(grid.BeginEdit(true), grid.Name + " has no editor at " + row + ", " + column);
+            for (int turns = 0; turns < 30 && !grid.ClientRectangle.Contains(grid.GetCellDisplayRectangle(column, row, false)); turns++)
+            {
+                int delta = row * grid.Rows[0].Height < grid.VerticalScrollingOffset ? 120 : -120;
+                typeof(DataGridView).GetMethod("OnMouseWheel", Internal).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.None, 0, 1, 1, delta) });
+            }
+            Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnClick", "OnMouseClick", "OnMouseUp" })
+            {
+                typeof(DataGridView).GetMethod(handler, Internal).Invoke(grid, new object[] { click });
+            }
+            Assert.Equal(new Point(column, row), grid.CurrentCellAddress);
+            Assert.True(grid.IsCurrentCellInEditMode, grid.Name + " has no editor at " + row + ", " + column);
             grid.EditingControl.Text = text;
             if (grid.EndEdit())
             {
