@@ -399,9 +399,11 @@ namespace DevExpress.XtraEditors
             base.OnEnter(e);
         }
 
+        /// <summary>Validates as DoValidate does: the error shown is cleared and the handlers set it again.</summary>
         protected override void OnValidating(CancelEventArgs e)
         {
             validating = true;
+            ErrorText = string.Empty;
             try
             {
                 base.OnValidating(e);

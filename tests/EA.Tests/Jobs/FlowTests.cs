@@ -224,6 +224,30 @@ namespace EA.Tests.Jobs
             });
         }
 
+        [Fact]
+        public void ACorrectedOrificeDiameterClearsItsErrorAndNextGoesOn()
+        {
+            w.Run(() =>
+            {
+                MainFrame mainFrame = w.MainFrame;
+                Click(ChooseFluid(mainFrame, "Air", "100", "70").nextBtn);
+                Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
+                var page = Field<PrimaryElementPageCtrl>(mainFrame, "primaryElementPageCtrl");
+                Select(page, page.primaryElementTree, "primaryElementTree_AfterSelect", Nodes(page.primaryElementTree.Nodes).First(n => n.FullPath == @"Orifice\ASME MFC-3M-2004\Flange Taps"));
+                Type(Field<TextEdit>(typeof(BlockBase).GetField("std_GroupType3", Internal).GetValue(page.blockGeneric), "tbMTDiameter"), "4");
+                TextEdit bore = Field<TextEdit>(typeof(BlockBase).GetField("std_GroupType10", Internal).GetValue(page.blockGeneric), "tbOrificeDiameter");
+                Type(bore, "1a1.25");
+                Assert.NotEmpty(bore.ErrorText);
+                Assert.False(page.nextBtn.Enabled);
+
+                // The number typed over it is taken, its error cleared, and Next goes on.
+                Type(bore, "1.25");
+                Assert.Empty(bore.ErrorText);
+                Assert.Equal(1.25, mainFrame.State.PrimaryElement.NullableUserOrificeDiameter);
+                Assert.True(page.nextBtn.Enabled);
+            });
+        }
+
         /// <summary>
         /// Job 14: Utilities > Report for the offline configuration just made: the report dialog takes the cover
         /// information and the file name, and Generate writes the PDF.
