@@ -80,6 +80,9 @@ namespace EA.Tests.DevicePages
                     {
                         Assert.Equal("xtraTabPageEnterValues", Next(wizard).Name);
                         Assert.NotEqual(string.Empty, Field<EATextEdit>(wizard, "textHighAlarm").Text);
+                        // No label covers a box the levels are typed in.
+                        var labels = Field<XtraTabPage>(wizard, "xtraTabPageEnterValues").Controls.OfType<DevExpress.XtraEditors.LabelControl>();
+                        Assert.All(new[] { "textHighAlarm", "textHighSaturation", "textLowSaturation", "textLowAlarm" }, edit => Assert.DoesNotContain(labels, label => label.Bounds.IntersectsWith(Field<EATextEdit>(wizard, edit).Bounds)));
 
                         Field<EATextEdit>(wizard, "textHighAlarm").Text = 22.5.ToString();
                         Field<EATextEdit>(wizard, "textHighSaturation").Text = 20.5.ToString();

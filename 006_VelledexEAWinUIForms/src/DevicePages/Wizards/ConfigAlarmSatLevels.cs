@@ -182,7 +182,10 @@ namespace Velledex.EA.WinUIForms.DevicePages.Wizards
 
         private WinUIControls.EATextEdit NewLevelEdit(string text, int y)
         {
-            xtraTabPageEnterValues.Controls.Add(NewLabel(text, 12, y + 3));
+            // The name ends before the edit at x 142 and the unit starts after it, so no label covers the edit.
+            LabelControl label = NewLabel(text, 12, y + 3);
+            label.Width = 125;
+            xtraTabPageEnterValues.Controls.Add(label);
             xtraTabPageEnterValues.Controls.Add(NewLabel("mA", 252, y + 3));
             WinUIControls.EATextEdit edit = new WinUIControls.EATextEdit();
             edit.Location = new Point(142, y);
