@@ -81,15 +81,18 @@ namespace DevExpress.XtraEditors
 
     /// <summary>
     /// A label that sizes itself by <see cref="AutoSizeMode"/>: Default and Horizontal fit the text on
-    /// one line, Vertical keeps the width and wraps, None keeps the size.
+    /// one line, Vertical keeps the width and wraps, None keeps the size. Its font is the editors' own
+    /// (Tahoma 8.25), not its parent's, unless its Appearance or Font sets one.
     /// </summary>
     public class LabelControl : Label
     {
+        private static readonly Font EditorsFont = new Font("Tahoma", 8.25F);
         private LabelAutoSizeMode autoSizeMode;
 
         public LabelControl()
         {
             BoundValues.Follow(this);
+            Font = EditorsFont;
             AutoSize = true;
             Appearance.Changed += (sender, e) => Appearance.ApplyTo(this);
         }
