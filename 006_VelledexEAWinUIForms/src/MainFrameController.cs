@@ -916,7 +916,7 @@ namespace Velledex.EA.WinUIForms
       {
         owner.State.CalculateJouleThomsonCoefficient();
       }
-      frmReport reportDialog = new frmReport(new Velledex.Report.Pdf.ReportParams(owner.State.Fluid,
+      using frmReport reportDialog = new frmReport(new Velledex.Report.Pdf.ReportParams(owner.State.Fluid,
                                                    owner.State.PrimaryElement,
                                                    Device3051SMV.Instance,
                                                    reprVer,

@@ -314,7 +314,7 @@ namespace Velledex.EA.WinUIForms.TestCalc
             // state.
             const DeviceState DeviceMode = DeviceState.Offline;
             string repositoryVersion = AppConfiguration.Instance.GetRepositoryVersion(SystemState.Instance.FlowRepository);
-            frmReport frm = new frmReport(new ReportParams(SystemState.Instance.Fluid,
+            using frmReport frm = new frmReport(new ReportParams(SystemState.Instance.Fluid,
                                                            SystemState.Instance.PrimaryElement,
                                                            Device3051SMV.Instance,
                                                            repositoryVersion,

@@ -282,5 +282,44 @@ namespace EA.Tests.Jobs
                 System.IO.File.Delete(file);
             }
         }
+
+        /// <summary>
+        /// Job 14, an empty report file name: Generate asks for it; after OK and Cancel the message box is owned by no
+        /// closed dialog, so finalized it lays out nothing (it laid out its owner, whose fonts the finalizer had freed).
+        /// </summary>
+        [Fact]
+        public void AnEmptyReportFileNameIsAskedFor()
+        {
+            var said = new List<string>();
+            Form box = null;
+            w.Run(() =>
+            {
+                Click(ChooseFluid(w.MainFrame, "Air", "100", "70").nextBtn);
+                Click(Field<FluidPropsPageCtrl>(w.MainFrame, "fluidPropsPageCtrl").nextBtn);
+                ChooseOrificeAndGoToSaveSend(w.MainFrame);
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var open = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && f != w.MainFrame).ToList();
+                    Form dialog = open.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm") ?? open.OfType<frmReport>().FirstOrDefault();
+                    if (dialog != null && said.Count < 3)
+                    {
+                        said.Add(Dialogs.Said(dialog));
+                        box = said.Count == 2 ? dialog : box;
+                        Button button = Buttons(dialog).First(b => b.Text == (said.Count == 1 ? "&Generate" : said.Count == 2 ? "OK" : "Cancel"));
+                        dialog.BeginInvoke((Action)button.PerformClick);
+                    }
+                };
+                timer.Start();
+                var utilities = w.MainFrame.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "&Utilities");
+                utilities.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == "&Report").PerformClick();
+                timer.Dispose();
+            });
+            Assert.Equal(new[] { "Report", "Enter the name of the report file.", "Report" }, said);
+            Assert.Null(box.Owner);
+            box = null;
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
     }
 }
