@@ -143,10 +143,17 @@ namespace Velledex.EA.WinUIForms.TestCalc
                 {
                     PropertyChanged(this, new PropertyChangedEventArgs("EnabledCreateReport"));
                 }
+                EnabledCreateReportChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Raised with PropertyChanged: the PropertyNameChanged event through which a simple binding that does not
+        /// listen to INotifyPropertyChanged (Mono's) enables the Generate Report and Close button.
+        /// </summary>
+        public event EventHandler EnabledCreateReportChanged;
 
         #endregion
 

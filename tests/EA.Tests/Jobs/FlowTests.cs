@@ -126,7 +126,7 @@ namespace EA.Tests.Jobs
         /// Whether the page shows the text in a table cell: the tables write it in the embedded arial.ttf, two bytes a
         /// glyph, which the font's ToUnicode map names (texts whose glyphs PDF escapes are not looked for).
         /// </summary>
-        private static bool Shows(PdfReader reader, int page, string text)
+        internal static bool Shows(PdfReader reader, int page, string text)
         {
             string content = Encoding.GetEncoding(28591).GetString(reader.GetPageContent(page));
             var fonts = (PdfDictionary)PdfReader.GetPdfObject(((PdfDictionary)PdfReader.GetPdfObject(reader.GetPageN(page).Get(PdfName.Resources))).Get(PdfName.Font));

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using EA.Tests.WinUIForms;
+using iTextSharp.text.pdf;
 using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Velledex.Report.Pdf;
@@ -15,7 +16,7 @@ namespace EA.Tests.Jobs
     /// <summary>
     /// Job 13, the test calculation: Utilities > Test Calc on a configured flow (nitrogen) with the transmitter
     /// stand-in online; the setup, the loop and totalizer warnings and the test calculation form answered as the
-    /// user does, the fixed values typed key by key.
+    /// user does, the fixed values typed key by key; Generate Report and Close writes the point into the PDF report.
     /// </summary>
     [Collection("Main window")]
     public class TestCalcTests
@@ -51,6 +52,7 @@ namespace EA.Tests.Jobs
         [Fact]
         public void FixedValuesAreWrittenAndThePointIsAddedToTheReport()
         {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ea-test-calc-" + Guid.NewGuid().ToString("N") + ".pdf");
             window.Run(() =>
             {
                 MainFrame main = window.MainFrame;
@@ -68,6 +70,7 @@ namespace EA.Tests.Jobs
                     main.State.AppState.SetState(Pages.ConfInProgress);
                     float fixedDp = float.NaN;
                     string discharge = null;
+                    bool typed = false;
                     Exception failure = null;
                     var said = new List<string>();
                     var timer = new Timer { Interval = 50 };
@@ -75,13 +78,22 @@ namespace EA.Tests.Jobs
                     {
                         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && f != main).ToList())
                         {
-                            if (form.GetType().Name != "TestCalcForm")
+                            if (form is frmReport)
+                            {
+                                Field<TextBox>(form, "textFileName").Text = file;
+                                Field<Button>(form, "buttonGenerate").PerformClick();
+                            }
+                            else if (form.GetType().Name != "TestCalcForm")
                             {
                                 said.Add(form.GetType().Name);
                                 Buttons(form).First(b => b.Text == "OK" || b.Text == "Yes").PerformClick();
+                            }
+                            if (form.GetType().Name != "TestCalcForm" || typed)
+                            {
                                 continue;
                             }
                             timer.Stop();
+                            typed = true;
                             try
                             {
                                 Type(Field<TextBox>(form, "txtDiffPress"), "25");
@@ -93,13 +105,14 @@ namespace EA.Tests.Jobs
                                 var values = new float[4];
                                 SystemState.Instance.DeviceSvc.GetDeviceVariables(codes, new UnitsCode[4], values);
                                 fixedDp = values[0];
+                                Assert.True(Field<Button>(form, "btnGenerateAndClose").Enabled, "Generate Report and Close is disabled");
                             }
                             catch (Exception ex)
                             {
                                 failure = ex;
                             }
                             timer.Start();
-                            Field<Button>(form, "btnClose").PerformClick();
+                            form.BeginInvoke((Action)Field<Button>(form, failure == null ? "btnGenerateAndClose" : "btnClose").PerformClick);
                         }
                     };
                     timer.Start();
@@ -120,9 +133,15 @@ namespace EA.Tests.Jobs
                     Assert.Equal("25", point["DiffPressure"].Value);
                     Assert.Equal("100", point["AbsPressure"].Value);
                     Assert.Equal("0.600000", point["DischargeCoeff"].Value);
+                    // The configuration's eight pages, then the point's page (its inputs) and the page of the points.
+                    var reader = new PdfReader(file);
+                    Assert.Equal(10, reader.NumberOfPages);
+                    Assert.True(new[] { "25", "100", "70" }.All(input => FlowTests.Shows(reader, 9, input)));
+                    reader.Close();
                 }
                 finally
                 {
+                    System.IO.File.Delete(file);
                     TestCalcReportParams.Instanse.AssignToGenerateReport = false;
                     SystemState.Instance.DeviceSvc.FixedProcessTemperatureMode = temperature;
                     SystemState.Instance.DeviceSvc.Disconnect();
