@@ -112,7 +112,7 @@ namespace Velledex.Common.ConfigLogic
     }
 
     /// <summary>
-    /// Writes the operating range. Pressure is omitted for water and the two liquid categories, and
+    /// Writes the operating range. Pressure is omitted for the two liquid categories, and
     /// temperature is omitted for steam, so those values come back as defaults or as derived values
     /// on load.
     /// </summary>
@@ -120,8 +120,7 @@ namespace Velledex.Common.ConfigLogic
     {
       fluidXml.OperatingRange = new Convert.OperatingRange();
 
-      if (fluid.Category != (Int32)FluidCategories.Water &&
-          fluid.Category != (Int32)FluidCategories.LNGLiquid &&
+      if (fluid.Category != (Int32)FluidCategories.LNGLiquid &&
           fluid.Category != (Int32)FluidCategories.CryoLiquid)
       {
         fluidXml.OperatingRange.NominalPressure = fluid.PressureRange.SystemNominal;
@@ -180,9 +179,8 @@ namespace Velledex.Common.ConfigLogic
         fluid.SystemReferencePressure = fluidXml.ReferencePressureSpecified ? fluidXml.ReferencePressure : fluid.SystemReferencePressure;
         fluid.SystemReferenceTemperature = fluidXml.ReferenceTemperatureSpecified ? fluidXml.ReferenceTemperature : fluid.SystemReferenceTemperature;
 
-        //for water and lng we use static pressure
-        if (fluid.Category == (Int32)FluidCategories.Water ||
-            fluid.Category == (Int32)FluidCategories.LNGLiquid)
+        //for lng we use static pressure
+        if (fluid.Category == (Int32)FluidCategories.LNGLiquid)
         {
           fluid.PressureRange.SystemNominal = 14.696;
           fluid.PressureRange.SystemMinimum = 0.5;

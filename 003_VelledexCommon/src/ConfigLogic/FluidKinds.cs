@@ -4,9 +4,10 @@ namespace Velledex.Common.ConfigLogic
 {
     /// <summary>
     /// Fluid categories that the fluid converter treats on their own when it saves and loads the
-    /// operating range: saturated steam tracked by pressure (temperature follows the pressure), the
-    /// database liquids and the custom liquid (temperature alone), and the ISO 12213-3 pipeline gas
-    /// (wider relative density range). No category of the flow repository is a cryogenic liquid; 0 matches none.
+    /// operating range: saturated steam tracked by pressure (temperature follows the pressure), water
+    /// (its reference point follows the nominal one), the custom liquid (temperature alone), and the
+    /// ISO 12213-3 pipeline gas (wider relative density range). No category of the flow repository is a
+    /// cryogenic liquid; 0 matches none.
     /// </summary>
     public enum FluidCategories
     {
@@ -14,7 +15,7 @@ namespace Velledex.Common.ConfigLogic
         Steam = FluidCategory.SteamSaturatedPT,
         LNGLiquid = FluidCategory.CustomLiquidT,
         CryoLiquid = 0,
-        Water = FluidCategory.CoolPropLiquidPure
+        Water = FluidCategory.Water
     }
 
     /// <summary>

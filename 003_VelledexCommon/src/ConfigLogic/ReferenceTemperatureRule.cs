@@ -27,8 +27,8 @@ namespace Velledex.Common.ConfigLogic
         {
             bool true_bool = true;
 
-            // Skip check for SH_Steam and Custom Air
-            if (!FluidCategory.IsSteam(fluid.Category) && fluid.Category != 17)
+            // Skip check for steam and the database liquids (water among them), whose reference follows the nominal point
+            if (!FluidCategory.IsSteam(fluid.Category) && !FluidCategory.IsDbLiquid(fluid.Category))
             {
                 // The limits apply to SystemReferenceTemperature, meaning in system units.
                 double minValue = 14;

@@ -127,7 +127,8 @@ namespace EA.Tests.Jobs
                         var name = (ComboBox)Field(dialog, "fileNameComboBox");
                         click = (Button)Field(dialog, answer == "Cancel" ? "cancelButton" : "openSaveButton");
                         string folder = Path.IsPathRooted(answer) ? Path.GetDirectoryName(answer) : null;
-                        if (folder != null && (string)Field(view, "currentFolder") != folder)
+                        // A save dialog takes a typed folder as the file's name: it is given the whole path.
+                        if (folder != null && dialog is OpenFileDialog && (string)Field(view, "currentFolder") != folder)
                         {
                             name.Text = folder;
                             box.BeginInvoke((Action)click.PerformClick);
@@ -136,7 +137,7 @@ namespace EA.Tests.Jobs
                         said.Add(name.Text);
                         if (folder != null)
                         {
-                            name.Text = Path.GetFileName(answer);
+                            name.Text = dialog is OpenFileDialog ? Path.GetFileName(answer) : answer;
                         }
                     }
                     else
@@ -323,6 +324,29 @@ namespace EA.Tests.Jobs
                 string missing = Path.Combine(dir, "missing.smv");
                 said = Answer(() => Item("&File", "&Open").PerformClick(), Permitted(missing, "OK"));
                 Assert.Equal(missing + "\n\nFile or Path not Found  ", said.Last());
+            });
+        }
+
+        [Fact]
+        public void WaterSavedReopensWithItsOperatingConditions()
+        {
+            w.Run(() =>
+            {
+                Button next = FlowTests.ChooseFluid(Main, "Water", "100", "70").nextBtn;
+                next.PerformClick();
+                ((Button)Field(Field(Main, "fluidPropsPageCtrl"), "nextBtn")).PerformClick();
+                FlowTests.ChooseOrificeAndGoToSaveSend(Main);
+                string smv = SaveAs();
+                Answer(() => Item("&File", "&New").PerformClick(), "OK");
+
+                Answer(() => Item("&File", "&Open").PerformClick(), Permitted(smv));
+
+                Fluid water = Main.State.Fluid;
+                Assert.Equal(FluidIDConst.Water, water.ID);
+                // Water's reference point is its nominal one.
+                Assert.Equal(new[] { 100.0, 70, 100, 70 }, new[] { water.PressureRange.SystemNominal, water.TemperatureRange.SystemNominal, water.SystemReferencePressure, water.SystemReferenceTemperature });
+                Assert.Equal(EAStateConst.EAOfflineComplete, Main.State.AppState.GetCurrentState());
+                Assert.Equal(SaveSendScreen, Tab);
             });
         }
 

@@ -1001,7 +1001,7 @@ namespace Velledex.XML.BuiltInLogic
 			}
 
 			// f. Set reference P & T
-			if (FluidCategory.IsSteam(f.Category) || (f.Category == 17))
+			if (FluidCategory.IsSteam(f.Category) || FluidCategory.IsDbLiquid(f.Category))
 			{
 				f.SystemReferencePressure = f.PressureRange.SystemNominal;
 				f.SystemReferenceTemperature = f.TemperatureRange.SystemNominal;
