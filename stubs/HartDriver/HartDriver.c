@@ -148,6 +148,11 @@ static const write_spec writes[] = {
 /* Commands that keep no value here: the reply echoes the request data. */
 static const uint8_t echoes[] = { 38, 41, 42, 45, 46, 72, 82, 83, 133, 136, 138, 165, 174, 247 };
 
+/* The units each device variable is kept in, codes of EA's unit lists: DP inH2O at 68 degF, absolute and gage
+ * pressure psi, process and module temperature degC, flow rate lb/s (the unit of the flow configuration's mass flow
+ * limit), energy rate BTU/h, totalized flow kg (as command 164), scaled variable inH2O. Commands 9 and 54 start with them. */
+static const uint8_t variable_units[] = { 1, 6, 6, 32, 32, 80, 142, 61, 1 };
+
 typedef struct { int cmd, key; uint8_t data[32]; } record;
 static record store[MAX_RECORDS];
 static int stored;
@@ -175,6 +180,8 @@ static record *find(const read_spec *spec, int key)
    store[stored - 1].key = key;
    memcpy(store[stored - 1].data, spec->init, spec->len);
    if (spec->keyed) store[stored - 1].data[0] = (uint8_t)key;
+   if ((spec->cmd == 9 || spec->cmd == 54) && key < (int)sizeof variable_units)
+      store[stored - 1].data[spec->cmd == 9 ? 2 : 4] = variable_units[key];
    for (i = 0; spec->cmd == 205 && i < (int)(sizeof shipped / sizeof shipped[0]); i++)
       if (shipped[i].id == key) memcpy(store[stored - 1].data + 1, shipped[i].data, 28);
    return &store[stored - 1];
@@ -216,6 +223,10 @@ static int answer(uint8_t cmd, const uint8_t *data, int n, uint8_t *out)
    }
    if (spec != NULL) {
       memcpy(out + 2, find(spec, n > 0 ? data[0] : 0)->data, spec->len);
+      /* The flow rate's upper sensor limit is the flow configuration's (command 204): its mass or volumetric flow
+       * limit, by the flow output (command 169). */
+      if (cmd == 54 && n > 0 && data[0] == 5)
+         memcpy(out + 7, find(read_of(203), 0)->data + (find(read_of(168), 0)->data[0] ? 6 : 2), 4);
       return 2 + spec->len;
    }
    for (w = 0; w < sizeof writes / sizeof writes[0]; w++) {

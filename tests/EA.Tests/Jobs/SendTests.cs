@@ -207,6 +207,12 @@ namespace EA.Tests.Jobs
                     Assert.Equal(Resource("SendSuccess"), said[2]);
                     Assert.Equal(EAStateConst.EAOnlineSynchronized, Main.State.AppState.GetCurrentState());
                     AssertHoldsAir(Main.State.Fluid, Main.State.PrimaryElement);
+                    // The Save/Send page shows the flow limit the transmitter holds now (its flow rate's, command 54).
+                    string limit = (string)((ListBox)Field(Field(Main, "saveSendPageCtrl"), "listBoxFlow")).Items[2];
+                    double usl = SystemState.Instance.DeviceSvc.GetDeviceVariableInformation(DeviceVariableCode.FlowRate).UpperSensorLimit;
+                    Assert.True(usl > 0);
+                    Assert.InRange(double.Parse(limit.Split(' ')[2]) / usl, 0.99999, 1.00001);
+                    Assert.EndsWith(" " + Resource("MassFlowUnitLbPerSecond"), limit);
                 }
                 finally
                 {
