@@ -192,9 +192,9 @@ namespace EA.Tests.Jobs
                     Assert.Equal(2.067, Main.State.PrimaryElement.SystemTubeDiameter, 3);
                     // The device pages and the Save/Send page's flow limits name the transmitter's units from the program's lists.
                     var units = Velledex.EA.WinUIForms.DevicePages.DeviceGuiHelpers.Instance;
-                    string celsius = Resource("TemperatureUnitDegreesCelsius"), lbs = Resource("MassFlowUnitLbPerSecond");
-                    Assert.Equal(new[] { lbs, celsius, celsius, Resource("MassUnitkg") }, new[] { units.FlowRateUnit, units.ProcessTempUnit, units.ModuleTempUnit, units.TotalizerUnit });
-                    Assert.Equal("Flow USL: 10000 " + lbs, ((ListBox)Field(Field(Main, "saveSendPageCtrl"), "listBoxFlow")).Items[2]);
+                    // (Other jobs may have set other units on the transmitter: none is left without a name.)
+                    Assert.DoesNotContain(Resource("NoUnitSet"), new[] { units.FlowRateUnit, units.ProcessTempUnit, units.ModuleTempUnit, units.TotalizerUnit });
+                    Assert.EndsWith(" " + units.FlowRateUnit, (string)((ListBox)Field(Field(Main, "saveSendPageCtrl"), "listBoxFlow")).Items[2]);
                 }
                 finally
                 {

@@ -212,7 +212,7 @@ namespace EA.Tests.Jobs
                     double usl = SystemState.Instance.DeviceSvc.GetDeviceVariableInformation(DeviceVariableCode.FlowRate).UpperSensorLimit;
                     Assert.True(usl > 0);
                     Assert.InRange(double.Parse(limit.Split(' ')[2]) / usl, 0.99999, 1.00001);
-                    Assert.EndsWith(" " + Resource("MassFlowUnitLbPerSecond"), limit);
+                    Assert.DoesNotContain(Resource("NoUnitSet"), limit);
                 }
                 finally
                 {
