@@ -195,6 +195,7 @@ namespace Velledex.EA.WinUIForms
                             pe.PipeLineSize = std_GroupType2.cbLineSize.SelectedIndex + 1;
                             pe.SystemTubeDiameter = pe.CalculatePipeDiameter1195(std_GroupType2.cbLineSize.SelectedIndex + 1);
                             pe.CalculatedPipeDiameter = pe.SystemTubeDiameter;
+                            std_GroupType3.tbMTDiameter.Refresh();
                         }
                         else
                         {
@@ -447,6 +448,7 @@ namespace Velledex.EA.WinUIForms
                         // The chosen item's UserValue becomes the orifice diameter. The rebound
                         // editor then shows it.
                         page.Owner.State.PrimaryElement.UserOrificeDiameter = (double)((LineSizeInfo)std_GroupType8.cbOrificeDiameter.SelectedItem).UserValue;
+                        std_GroupType8.tbOrificeDiameter.Refresh();
 
                         SystemState.Instance.AppState.SetToIncomplete();
 
@@ -945,6 +947,7 @@ namespace Velledex.EA.WinUIForms
                         if (items.Size == (string)std_GroupType1.cbNPS.SelectedItem && items.Schedule == (string)std_GroupType1.cbPS.SelectedItem)
                         {
                             pe.SystemTubeDiameter = items.Diameter;
+                            std_GroupType3.tbMTDiameter.Refresh();
                             std_GroupType1.cbNPS.TabStop = false;
                             std_GroupType1.cbPS.TabStop = false;
                             if (std_GroupType3 != null)
@@ -2330,7 +2333,7 @@ namespace Velledex.EA.WinUIForms
                 }
                 else
                 {
-                    page.Owner.State.PrimaryElement.UserOrificeDiameter = (double)std_GroupType8.cbOrificeDiameter.SelectedValue;
+                    page.Owner.State.PrimaryElement.UserOrificeDiameter = (double)((LineSizeInfo)std_GroupType8.cbOrificeDiameter.SelectedValue).UserValue;
                 }
             }
 

@@ -201,6 +201,36 @@ namespace EA.Tests.Jobs
             });
         }
 
+        /// <summary>
+        /// The Integral Orifice 1195 Standard: its line size fills the pipe ID (shown, not typed: the box is disabled),
+        /// which enables Orifice Size; a standard plate picked, Next goes to the Save/Send page.
+        /// </summary>
+        [Fact]
+        public void IntegralOrifice1195StandardIsSizedByItsLineSize()
+        {
+            w.Run(() =>
+            {
+                MainFrame mainFrame = w.MainFrame;
+                Click(ChooseFluid(mainFrame, "Air", "100", "70").nextBtn);
+                Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
+                var page = Field<PrimaryElementPageCtrl>(mainFrame, "primaryElementPageCtrl");
+                Select(page, page.primaryElementTree, "primaryElementTree_AfterSelect", Nodes(page.primaryElementTree.Nodes).First(n => n.FullPath == @"Orifice\Integral Orifice 1195\Standard"));
+                var lineSize = Field<ComboBox>(page.block1195, "cbLineSize");
+                var plate = Field<ComboBox>(page.block1195, "cbOrificeDiameter");
+                lineSize.Focus();
+                lineSize.SelectedIndex = 1;
+                Assert.Equal("1.0970", Field<TextEdit>(page.block1195, "tbMTDiameter").Text);
+                Assert.True(plate.Enabled);
+
+                plate.Focus();
+                plate.SelectedIndex = 3;
+                Click(page.nextBtn);
+                Assert.Equal("Configure / Setup - Save/Send - Save / Send Configuration", Shown(mainFrame));
+                Assert.Equal(0.5 / 1.097, mainFrame.State.PrimaryElement.Beta, 6);
+                Assert.True(mainFrame.State.PrimaryElement.GenCd.Coeff2.Length > 0);
+            });
+        }
+
         [Fact]
         public void ANominalTemperatureThatIsNoNumberKeepsTheFluidPage()
         {
