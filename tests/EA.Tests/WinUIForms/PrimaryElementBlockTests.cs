@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Velledex.Common.Calc;
+using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Xunit;
 using static EA.Tests.WinUIForms.Ui;
@@ -129,6 +130,30 @@ namespace EA.Tests.WinUIForms
                 // Beta 0.5 passes.
                 pe.SystemOrificeDiameter = 2;
                 Assert.True(block.ValidateBlock());
+            });
+        }
+
+        /// <summary>
+        /// The four Integral Orifice 1195 elements take the pipe IDs of their own line sizes (0.5, 1 and 1.5 in) without the
+        /// flow repository's pipe-size warning.
+        /// </summary>
+        [Fact]
+        public void Integral1195PipeIdsOfItsLineSizesAreWithinTheElementsLimits()
+        {
+            w.Run(() =>
+            {
+                var page = (PrimaryElementPageCtrl)typeof(MainFrame).GetField("primaryElementPageCtrl", Internal).GetValue(w.MainFrame);
+                page.CreateControl();
+                var pe = w.MainFrame.State.PrimaryElement;
+                for (int id = 1; id <= 4; id++)
+                {
+                    page.primaryElementTree.SelectedNode = Find(page.primaryElementTree.Nodes, 2, 7, id);
+                    for (int lineSize = 1; lineSize <= 3; lineSize++)
+                    {
+                        pe.SystemTubeDiameter = pe.CalculatePipeDiameter1195(lineSize);
+                        Assert.Equal(PrimaryElement.ValidationResult.Ok, pe.ValidateTubeDim());
+                    }
+                }
             });
         }
     }
