@@ -41,11 +41,12 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
 
         /// <summary>
         /// Resets defaults first, so a repeated call never keeps labels from an earlier element; an
-        /// element matching no branch keeps the previous nameMeterTubeMaterial.
+        /// element matching no branch gets the orifice's labels.
         /// </summary>
         public void Init()
         {
             pipeMaterialVisible = true;
+            nameMeterTubeMaterial = "Orifice diameter:";
             referenceTempName = "Orifice Temperature";
             if (pe.Category == 2
                 && pe.Type == 20
