@@ -27,6 +27,15 @@ namespace DevExpress.XtraEditors
             control.DataBindings.CollectionChanged += (sender, e) =>
             {
                 var binding = e.Element as Binding;
+                // A BindingSource's current item that raises PropertyChanged refreshes its bindings in .NET (CurrentItemChanged);
+                // Mono's raises only ListChanged, so values set in code behind a page (File > Open) stayed unshown. One being typed in is left as typed.
+                var list = binding == null ? null : binding.DataSource as BindingSource;
+                if (e.Action == CollectionChangeAction.Add && list != null)
+                    list.ListChanged += (o, a) =>
+                    {
+                        if (a.ListChangedType == ListChangedType.ItemChanged && a.NewIndex == list.Position && !control.IsDisposed && control.IsHandleCreated && !control.ContainsFocus)
+                            control.BeginInvoke((Action)(() => Read(binding)));
+                    };
                 var source = binding == null ? null : binding.DataSource as INotifyPropertyChanged;
                 if (e.Action != CollectionChangeAction.Add || source == null)
                     return;

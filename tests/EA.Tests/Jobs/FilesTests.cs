@@ -347,6 +347,10 @@ namespace EA.Tests.Jobs
                 Assert.Equal(new[] { 100.0, 70, 100, 70 }, new[] { water.PressureRange.SystemNominal, water.TemperatureRange.SystemNominal, water.SystemReferencePressure, water.SystemReferenceTemperature });
                 Assert.Equal(EAStateConst.EAOfflineComplete, Main.State.AppState.GetCurrentState());
                 Assert.Equal(SaveSendScreen, Tab);
+                // Its fluid page shows the opened operating point (Configure Flow > Fluid Selection).
+                Application.DoEvents();
+                var block = ((FluidSelectionPageCtrl)Field(Main, "fluidSelectionPageCtrl")).OpCondCurrentBlock;
+                Assert.Equal("100.000", ((DevExpress.XtraEditors.TextEdit)Field(block, "pressNomEdit")).Text);
             });
         }
 
