@@ -24,6 +24,17 @@ namespace DevExpress.XtraEditors
     {
         internal static void Follow(Control control)
         {
+            // A binding removed (Remove, Clear) stays joined to its control and its object under Mono and still carries
+            // values between them (a page that binds its editor to another variable wrote one into the other); as in
+            // .NET, it carries none any more.
+            control.DataBindings.CollectionChanging += (sender, e) =>
+            {
+                if (e.Action == CollectionChangeAction.Remove)
+                    Detach((Binding)e.Element);
+                else if (e.Action == CollectionChangeAction.Refresh)
+                    foreach (Binding removed in control.DataBindings)
+                        Detach(removed);
+            };
             control.DataBindings.CollectionChanged += (sender, e) =>
             {
                 var binding = e.Element as Binding;
@@ -33,13 +44,19 @@ namespace DevExpress.XtraEditors
                 PropertyChangedEventHandler changed = null;
                 changed = (o, a) =>
                 {
-                    if (control.IsDisposed)
+                    if (control.IsDisposed || binding.ControlUpdateMode == ControlUpdateMode.Never)
                         source.PropertyChanged -= changed;
                     else if (control.IsHandleCreated && (string.IsNullOrEmpty(a.PropertyName) || a.PropertyName == binding.BindingMemberInfo.BindingField))
                         control.BeginInvoke((Action)(() => Read(binding)));
                 };
                 source.PropertyChanged += changed;
             };
+        }
+
+        private static void Detach(Binding binding)
+        {
+            binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+            binding.ControlUpdateMode = ControlUpdateMode.Never;
         }
 
         /// <summary>Reads the bound value into the control; it only shows, so the binding does not write it back (Mono's would, as if typed).</summary>

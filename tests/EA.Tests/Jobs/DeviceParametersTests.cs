@@ -234,6 +234,14 @@ namespace EA.Tests.Jobs
                 Assert.Equal("FT-101", Edit(page, "deviceTagEdit").Text.TrimEnd());
                 Assert.False(Device3051SMV.Instance.Tag.Changed);
                 Assert.Equal("FT-101", Device.CommonHartInformation.Tag.TrimEnd());
+
+                // The Process Variables page binds its damping box to the primary variable's (DP) in place of the flow
+                // rate's: the DP damping typed then leaves the flow damping as it is.
+                Page("Process Variables - Process Variables - Primary Variable", "primaryVariablePageCtrl");
+                page = Page(BasicSetup, "basicSetupPageCtrl");
+                Type(page, "diffPressDampingEdit", "0.7");
+                Assert.Equal(1.5, Device3051SMV.Instance.FlowRateDamping.Value);
+                Click(page, "cancelBtn");
             }));
         }
 
