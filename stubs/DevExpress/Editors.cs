@@ -25,8 +25,11 @@ namespace DevExpress.XtraEditors
         internal static void Follow(Control control)
         {
             // A binding removed (Remove, Clear) stays joined to its control and its object under Mono and still carries
-            // values between them (a page that binds its editor to another variable wrote one into the other); as in
-            // .NET, it carries none any more.
+            // values between them (a page that binds its editor to another variable wrote one into the other): it shows
+            // its object's values no more and writes the control's on each change no more. One that writes on validation
+            // still does so when its editor is validated (an editor unbound while its entry is wrong, as the blocks do,
+            // passes the corrected entry on before it is bound again; Mono's BindingSource binding would not show it
+            // otherwise).
             control.DataBindings.CollectionChanging += (sender, e) =>
             {
                 if (e.Action == CollectionChangeAction.Remove)
@@ -55,7 +58,8 @@ namespace DevExpress.XtraEditors
 
         private static void Detach(Binding binding)
         {
-            binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+            if (binding.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged)
+                binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
             binding.ControlUpdateMode = ControlUpdateMode.Never;
         }
 
