@@ -231,6 +231,33 @@ namespace EA.Tests.Jobs
             });
         }
 
+        /// <summary>
+        /// The 1195 with a calibration factor: its page collects no calibration points, so its Cd is the 1195's own;
+        /// line size 1 in and a plate give the Save/Send page and the Cd coefficients.
+        /// </summary>
+        [Fact]
+        public void IntegralOrifice1195WithCalibrationFactorGetsItsCoefficients()
+        {
+            w.Run(() =>
+            {
+                MainFrame mainFrame = w.MainFrame;
+                Click(ChooseFluid(mainFrame, "Air", "100", "70").nextBtn);
+                Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
+                var page = Field<PrimaryElementPageCtrl>(mainFrame, "primaryElementPageCtrl");
+                Select(page, page.primaryElementTree, "primaryElementTree_AfterSelect", Nodes(page.primaryElementTree.Nodes).First(n => n.FullPath == @"Orifice\Integral Orifice 1195\Cd with Calibration Factor"));
+                var lineSize = Field<ComboBox>(page.block1195CF, "cbLineSize");
+                lineSize.Focus();
+                lineSize.SelectedIndex = 1;
+                var plate = Field<ComboBox>(page.block1195CF, "cbOrificeDiameter");
+                plate.Focus();
+                plate.SelectedIndex = 3;
+                Type(Field<TextEdit>(page.block1195CF, "tbCalibrationFactor"), "1.02");
+                Click(page.nextBtn);
+                Assert.Equal("Configure / Setup - Save/Send - Save / Send Configuration", Shown(mainFrame));
+                Assert.True(mainFrame.State.PrimaryElement.GenCd.Coeff2.Length > 0);
+            });
+        }
+
         [Fact]
         public void ANominalTemperatureThatIsNoNumberKeepsTheFluidPage()
         {
