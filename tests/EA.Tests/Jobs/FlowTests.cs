@@ -232,11 +232,14 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
-        /// The 1195 with a calibration factor: its page collects no calibration points, so its Cd is the 1195's own;
-        /// line size 1 in and a plate give the Save/Send page and the Cd coefficients.
+        /// The calibrated 1195 variants: their pages collect no calibration points (the file keeps none for a 1195), so
+        /// both are sized by the line size (Calibrated Cd on the 1195 page) and take the 1195's own Cd; line size 1 in
+        /// and a plate give the Save/Send page and the Cd coefficients.
         /// </summary>
-        [Fact]
-        public void IntegralOrifice1195WithCalibrationFactorGetsItsCoefficients()
+        [Theory]
+        [InlineData("Calibrated Cd")]
+        [InlineData("Cd with Calibration Factor")]
+        public void IntegralOrifice1195CalibratedVariantsGetTheirCoefficients(string variant)
         {
             w.Run(() =>
             {
@@ -244,14 +247,16 @@ namespace EA.Tests.Jobs
                 Click(ChooseFluid(mainFrame, "Air", "100", "70").nextBtn);
                 Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
                 var page = Field<PrimaryElementPageCtrl>(mainFrame, "primaryElementPageCtrl");
-                Select(page, page.primaryElementTree, "primaryElementTree_AfterSelect", Nodes(page.primaryElementTree.Nodes).First(n => n.FullPath == @"Orifice\Integral Orifice 1195\Cd with Calibration Factor"));
-                var lineSize = Field<ComboBox>(page.block1195CF, "cbLineSize");
+                Select(page, page.primaryElementTree, "primaryElementTree_AfterSelect", Nodes(page.primaryElementTree.Nodes).First(n => n.FullPath == @"Orifice\Integral Orifice 1195\" + variant));
+                object block = page.block1195CF.Visible ? (object)page.block1195CF : page.block1195;
+                var lineSize = Field<ComboBox>(block, "cbLineSize");
                 lineSize.Focus();
                 lineSize.SelectedIndex = 1;
-                var plate = Field<ComboBox>(page.block1195CF, "cbOrificeDiameter");
+                var plate = Field<ComboBox>(block, "cbOrificeDiameter");
                 plate.Focus();
                 plate.SelectedIndex = 3;
-                Type(Field<TextEdit>(page.block1195CF, "tbCalibrationFactor"), "1.02");
+                if (block == page.block1195CF)
+                    Type(Field<TextEdit>(block, "tbCalibrationFactor"), "1.02");
                 Click(page.nextBtn);
                 Assert.Equal("Configure / Setup - Save/Send - Save / Send Configuration", Shown(mainFrame));
                 Assert.True(mainFrame.State.PrimaryElement.GenCd.Coeff2.Length > 0);
