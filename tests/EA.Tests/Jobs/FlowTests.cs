@@ -231,6 +231,38 @@ namespace EA.Tests.Jobs
             });
         }
 
+        /// <summary>
+        /// The calibrated 1195 variants: their pages collect no calibration points (the file keeps none for a 1195), so
+        /// both are sized by the line size (Calibrated Cd on the 1195 page) and take the 1195's own Cd; line size 1 in
+        /// and a plate give the Save/Send page and the Cd coefficients.
+        /// </summary>
+        [Theory]
+        [InlineData("Calibrated Cd")]
+        [InlineData("Cd with Calibration Factor")]
+        public void IntegralOrifice1195CalibratedVariantsGetTheirCoefficients(string variant)
+        {
+            w.Run(() =>
+            {
+                MainFrame mainFrame = w.MainFrame;
+                Click(ChooseFluid(mainFrame, "Air", "100", "70").nextBtn);
+                Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
+                var page = Field<PrimaryElementPageCtrl>(mainFrame, "primaryElementPageCtrl");
+                Select(page, page.primaryElementTree, "primaryElementTree_AfterSelect", Nodes(page.primaryElementTree.Nodes).First(n => n.FullPath == @"Orifice\Integral Orifice 1195\" + variant));
+                object block = page.block1195CF.Visible ? (object)page.block1195CF : page.block1195;
+                var lineSize = Field<ComboBox>(block, "cbLineSize");
+                lineSize.Focus();
+                lineSize.SelectedIndex = 1;
+                var plate = Field<ComboBox>(block, "cbOrificeDiameter");
+                plate.Focus();
+                plate.SelectedIndex = 3;
+                if (block == page.block1195CF)
+                    Type(Field<TextEdit>(block, "tbCalibrationFactor"), "1.02");
+                Click(page.nextBtn);
+                Assert.Equal("Configure / Setup - Save/Send - Save / Send Configuration", Shown(mainFrame));
+                Assert.True(mainFrame.State.PrimaryElement.GenCd.Coeff2.Length > 0);
+            });
+        }
+
         [Fact]
         public void ANominalTemperatureThatIsNoNumberKeepsTheFluidPage()
         {
