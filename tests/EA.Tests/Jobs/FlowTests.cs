@@ -126,6 +126,16 @@ namespace EA.Tests.Jobs
         /// Whether the page shows the text in a table cell: the tables write it in the embedded arial.ttf, two bytes a
         /// glyph, which the font's ToUnicode map names (texts whose glyphs PDF escapes are not looked for).
         /// </summary>
+        /// <summary>Air at 100 psia and 70 deg F, its fluid pages, and the primary element of the tree path chosen.</summary>
+        private static PrimaryElementPageCtrl AirToPrimaryElement(MainFrame mainFrame, string path)
+        {
+            Click(ChooseFluid(mainFrame, "Air", "100", "70").nextBtn);
+            Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
+            var page = Field<PrimaryElementPageCtrl>(mainFrame, "primaryElementPageCtrl");
+            Select(page, page.primaryElementTree, "primaryElementTree_AfterSelect", Nodes(page.primaryElementTree.Nodes).First(n => n.FullPath == path));
+            return page;
+        }
+
         internal static bool Shows(PdfReader reader, int page, string text)
         {
             string content = Encoding.GetEncoding(28591).GetString(reader.GetPageContent(page));
@@ -211,10 +221,7 @@ namespace EA.Tests.Jobs
             w.Run(() =>
             {
                 MainFrame mainFrame = w.MainFrame;
-                Click(ChooseFluid(mainFrame, "Air", "100", "70").nextBtn);
-                Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
-                var page = Field<PrimaryElementPageCtrl>(mainFrame, "primaryElementPageCtrl");
-                Select(page, page.primaryElementTree, "primaryElementTree_AfterSelect", Nodes(page.primaryElementTree.Nodes).First(n => n.FullPath == @"Orifice\Integral Orifice 1195\Standard"));
+                PrimaryElementPageCtrl page = AirToPrimaryElement(mainFrame, @"Orifice\Integral Orifice 1195\Standard");
                 var lineSize = Field<ComboBox>(page.block1195, "cbLineSize");
                 var plate = Field<ComboBox>(page.block1195, "cbOrificeDiameter");
                 lineSize.Focus();
@@ -244,10 +251,7 @@ namespace EA.Tests.Jobs
             w.Run(() =>
             {
                 MainFrame mainFrame = w.MainFrame;
-                Click(ChooseFluid(mainFrame, "Air", "100", "70").nextBtn);
-                Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
-                var page = Field<PrimaryElementPageCtrl>(mainFrame, "primaryElementPageCtrl");
-                Select(page, page.primaryElementTree, "primaryElementTree_AfterSelect", Nodes(page.primaryElementTree.Nodes).First(n => n.FullPath == @"Orifice\Integral Orifice 1195\" + variant));
+                PrimaryElementPageCtrl page = AirToPrimaryElement(mainFrame, @"Orifice\Integral Orifice 1195\" + variant);
                 object block = page.block1195CF.Visible ? (object)page.block1195CF : page.block1195;
                 var lineSize = Field<ComboBox>(block, "cbLineSize");
                 lineSize.Focus();
@@ -292,10 +296,7 @@ namespace EA.Tests.Jobs
             w.Run(() =>
             {
                 MainFrame mainFrame = w.MainFrame;
-                Click(ChooseFluid(mainFrame, "Air", "100", "70").nextBtn);
-                Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
-                var page = Field<PrimaryElementPageCtrl>(mainFrame, "primaryElementPageCtrl");
-                Select(page, page.primaryElementTree, "primaryElementTree_AfterSelect", Nodes(page.primaryElementTree.Nodes).First(n => n.FullPath == @"Orifice\ASME MFC-3M-2004\Flange Taps"));
+                PrimaryElementPageCtrl page = AirToPrimaryElement(mainFrame, @"Orifice\ASME MFC-3M-2004\Flange Taps");
                 Type(Field<TextEdit>(typeof(BlockBase).GetField("std_GroupType3", Internal).GetValue(page.blockGeneric), "tbMTDiameter"), "4");
                 TextEdit bore = Field<TextEdit>(typeof(BlockBase).GetField("std_GroupType10", Internal).GetValue(page.blockGeneric), "tbOrificeDiameter");
                 Type(bore, "1a1.25");

@@ -49,6 +49,22 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
+        /// The fluid at the nominal pressure and 70 deg F, then the value typed in its field: refused with the program's
+        /// range message in a dialog and on the field, and Next stays off.
+        /// </summary>
+        private void Refused(string fluid, string pressure, Func<FluidSelectionPageCtrl, TextEdit> field, string value)
+        {
+            w.Run(() =>
+            {
+                var page = (FluidSelectionPageCtrl)Flow("ChooseFluid", w.MainFrame, fluid, pressure, "70", null, null);
+                TextEdit edit = field(page);
+                Assert.Equal(Resource("ErrMessage1"), Dialogs.Answer("OK", () => Type(edit, value)));
+                Assert.Equal(Resource("ErrMessage18"), edit.ErrorText);
+                Assert.False(page.nextBtn.Enabled);
+            });
+        }
+
+        /// <summary>
         /// A nominal pressure of air beyond 0.5 to 6170 psia (the database gas block), then a density of the ideal gas
         /// beyond the band its pressure, temperature and compressibility give (the ideal gas block): each is refused
         /// with the program's range message, in a dialog and on the field.
@@ -56,23 +72,9 @@ namespace EA.Tests.Jobs
         [Fact]
         public void AValueOutOfItsRangeGetsTheProgramsMessage()
         {
-            w.Run(() =>
-            {
-                var page = (FluidSelectionPageCtrl)Flow("ChooseFluid", w.MainFrame, "Air", "100", "70", null, null);
-                TextEdit pressure = Field<TextEdit>(page.OpCondCurrentBlock, "pressNomEdit");
-                Assert.Equal(Resource("ErrMessage1"), Dialogs.Answer("OK", () => Type(pressure, "7000")));
-                Assert.Equal(Resource("ErrMessage18"), pressure.ErrorText);
-                Assert.False(page.nextBtn.Enabled);
-            });
+            Refused("Air", "100", page => Field<TextEdit>(page.OpCondCurrentBlock, "pressNomEdit"), "7000");
             w.Reset();
-            w.Run(() =>
-            {
-                var page = (FluidSelectionPageCtrl)Flow("ChooseFluid", w.MainFrame, "Ideal Gas", "30", "70", null, null);
-                TextEdit density = page.idealGasBlock.refIdealGasParameter;
-                Assert.Equal(Resource("ErrMessage1"), Dialogs.Answer("OK", () => Type(density, "5")));
-                Assert.Equal(Resource("ErrMessage18"), density.ErrorText);
-                Assert.False(page.nextBtn.Enabled);
-            });
+            Refused("Ideal Gas", "30", page => page.idealGasBlock.refIdealGasParameter, "5");
         }
 
         /// <summary>
@@ -82,14 +84,7 @@ namespace EA.Tests.Jobs
         [Fact]
         public void WaterAndMethaneOutOfTheirRangesGetTheProgramsMessages()
         {
-            w.Run(() =>
-            {
-                var page = (FluidSelectionPageCtrl)Flow("ChooseFluid", w.MainFrame, "Water", "100", "70", null, null);
-                TextEdit temperature = Field<TextEdit>(page.OpCondCurrentBlock, "tempNomEdit");
-                Assert.Equal(Resource("ErrMessage1"), Dialogs.Answer("OK", () => Type(temperature, "932")));
-                Assert.Equal(Resource("ErrMessage18"), temperature.ErrorText);
-                Assert.False(page.nextBtn.Enabled);
-            });
+            Refused("Water", "100", page => Field<TextEdit>(page.OpCondCurrentBlock, "tempNomEdit"), "932");
             w.Reset();
             w.Run(() =>
             {
