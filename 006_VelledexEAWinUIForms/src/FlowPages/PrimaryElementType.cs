@@ -23,9 +23,9 @@ namespace Velledex.EA.WinUIForms.FlowPages
         public const int NozzleGOST = PrimaryElementTypeIdConst.GOST;
 
         /// <summary>
-        /// V-Cone with a constant K (Other category).
+        /// Compact Annubar 405A (Annubar category): element 2 has a user defined K.
         /// </summary>
-        public const int CONE_DP = PrimaryElementTypeIdConst.StandardVCone;
+        public const int CONE_DP = PrimaryElementTypeIdConst.Annubar405A;
 
         /// <summary>
         /// The wedge meters (Wedge category): other wedge meter and Wedge Meter 9195.

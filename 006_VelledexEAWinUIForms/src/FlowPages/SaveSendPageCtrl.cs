@@ -376,7 +376,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
         }
 
         /// <summary>
-        /// The constant row takes ConstantK for a cone element with Id 2, is "&lt;null&gt;" for a
+        /// The constant row takes ConstantK for a 405A element with Id 2, is "&lt;null&gt;" for a
         /// NominalBeta conditioning orifice, and falls back to CalibrationFactor in every other
         /// case.
         /// </summary>

@@ -10,9 +10,9 @@ namespace Velledex.EA.Entities.PrimaryElementHelpers
         public const int CondOrifice9295 = PrimaryElementCategoryIdConst.ConditioningOrifice;
 
         /// <summary>
-        /// Cone meters stand in the "Other" category.
+        /// The Compact Annubar 405A stands in the Annubar category.
         /// </summary>
-        public const int FLANGES_CONE = PrimaryElementCategoryIdConst.Other;
+        public const int FLANGES_CONE = PrimaryElementCategoryIdConst.Annubar;
         public const int WEDGE_METERS = PrimaryElementCategoryIdConst.Wedge;
 
         /// <summary>

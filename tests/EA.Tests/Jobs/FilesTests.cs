@@ -127,11 +127,19 @@ namespace EA.Tests.Jobs
                         var name = (ComboBox)Field(dialog, "fileNameComboBox");
                         click = (Button)Field(dialog, answer == "Cancel" ? "cancelButton" : "openSaveButton");
                         string folder = Path.IsPathRooted(answer) ? Path.GetDirectoryName(answer) : null;
-                        // A save dialog takes a typed folder as the file's name: it is given the whole path.
-                        if (folder != null && dialog is OpenFileDialog && (string)Field(view, "currentFolder") != folder)
+                        // A save dialog takes a typed folder as the file's name: it goes to the folder as its Save in box
+                        // does (the folder it shows may not be there: Mono shows the Desktop when its last folder is gone).
+                        if (folder != null && (string)Field(view, "currentFolder") != folder)
                         {
-                            name.Text = folder;
-                            box.BeginInvoke((Action)click.PerformClick);
+                            if (dialog is OpenFileDialog)
+                            {
+                                name.Text = folder;
+                                box.BeginInvoke((Action)click.PerformClick);
+                            }
+                            else
+                            {
+                                view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, folder });
+                            }
                             return;
                         }
                         said.Add(name.Text);
@@ -393,6 +401,32 @@ namespace EA.Tests.Jobs
                 Assert.Contains("Information for Test Evaluation", lines);
                 Assert.Contains("P(nominal) - psia,5.000000000000000000e+002,Float", lines);
                 Assert.Contains(lines, l => l.StartsWith("Cr[2] x 2^31,") && l.EndsWith(",32-bit signed integer"));
+            });
+        }
+
+        /// <summary>
+        /// A V-Cone Standard (no line size) to the Save/Send page of -TEST: Export CSV writes its flow coefficient and cone diameter.
+        /// </summary>
+        [Fact]
+        public void CsvExportOfAVConeWritesItsFlowCoefficient()
+        {
+            TestMode = true;
+            w.Run(() =>
+            {
+                PrimaryElementPageCtrl page = FlowTests.AirToPrimaryElement(Main, @"Other\V-Cone Standard (Constant K)\V-Cone Standard (Constant K)");
+                FlowTests.Type((DevExpress.XtraEditors.TextEdit)Field(Field(page.blockOtherCone, "std_GroupType3"), "tbMTDiameter"), "4");
+                FlowTests.Type((DevExpress.XtraEditors.TextEdit)Field(Field(page.blockOtherCone, "std_GroupType10"), "tbOrificeDiameter"), "2.8");
+                FlowTests.Type((DevExpress.XtraEditors.TextEdit)Field(page.blockOtherCone, "tbCalibrationFactor"), "0.8");
+                FlowTests.Click(page.nextBtn);
+                Assert.Equal(SaveSendScreen, Tab);
+                string csv = Path.Combine(dir, "vcone.csv");
+
+                List<string> said = Answer(((DevExpress.XtraEditors.SimpleButton)Field(Field(Main, "saveSendPageCtrl"), "csvGenBtn")).PerformClick, csv, "OK");
+
+                Assert.Equal("Coefficients have been saved in " + csv, said[1]);
+                string[] lines = File.ReadAllLines(csv);
+                Assert.Contains("Constant Cd/K/KD^2 ,8.000000000000000400e-001,Float", lines);
+                Assert.Contains("MeterD - Internal ,2.8,Float", lines);
             });
         }
 

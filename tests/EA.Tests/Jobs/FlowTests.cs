@@ -42,7 +42,7 @@ namespace EA.Tests.Jobs
         /// <summary>
         /// Types the text into the field as a user does (a keystroke, the text, Tab to the next control).
         /// </summary>
-        private static void Type(TextEdit edit, string text)
+        internal static void Type(TextEdit edit, string text)
         {
             edit.Focus();
             typeof(Control).GetMethod("OnPreviewKeyDown", Internal).Invoke(edit, new object[] { new PreviewKeyDownEventArgs(Keys.D1) });
@@ -53,7 +53,7 @@ namespace EA.Tests.Jobs
         /// <summary>
         /// Clicks the button: it takes the focus, which validates the field left, then its click runs.
         /// </summary>
-        private static void Click(Button button)
+        internal static void Click(Button button)
         {
             Assert.True(button.Enabled, button.Parent.Name + "." + button.Name + " is disabled");
             button.Focus();
@@ -127,7 +127,7 @@ namespace EA.Tests.Jobs
         /// glyph, which the font's ToUnicode map names (texts whose glyphs PDF escapes are not looked for).
         /// </summary>
         /// <summary>Air at 100 psia and 70 deg F, its fluid pages, and the primary element of the tree path chosen.</summary>
-        private static PrimaryElementPageCtrl AirToPrimaryElement(MainFrame mainFrame, string path)
+        internal static PrimaryElementPageCtrl AirToPrimaryElement(MainFrame mainFrame, string path)
         {
             Click(ChooseFluid(mainFrame, "Air", "100", "70").nextBtn);
             Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
