@@ -127,7 +127,10 @@ namespace DevExpress.XtraNavBar
         }
     }
 
-    /// <summary>A group of links; <see cref="SelectedLink"/> set, in code or by a click, raises the bar's SelectedLinkChanged.</summary>
+    /// <summary>
+    /// A group of links; <see cref="SelectedLink"/> set, in code or by a click, raises the bar's SelectedLinkChanged.
+    /// One link of the whole bar is selected (AllowSelectedLink): selecting it clears the other groups' selected link.
+    /// </summary>
     public class NavBarGroup : Component
     {
         private bool visible = true;
@@ -174,6 +177,11 @@ namespace DevExpress.XtraNavBar
                 selectedLink = value;
                 if (NavBar == null)
                     return;
+                foreach (NavBarGroup group in NavBar.Groups)
+                {
+                    if (group != this)
+                        group.selectedLink = null;
+                }
                 NavBar.Refresh();
                 NavBar.OnSelectedLinkChanged(new NavBarSelectedLinkChangedEventArgs(this, value));
             }

@@ -1,3 +1,4 @@
+using System.Linq;
 using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Xunit;
@@ -45,6 +46,35 @@ namespace EA.Tests.WinUIForms
                     key?.DeleteValue("EA_PATH", false);
                 }
             }
+        }
+
+        /// <summary>
+        /// Clicks the navigation bar's button with the caption, as a user does, and lets the bar lay its buttons out.
+        /// </summary>
+        private void Navigate(string caption)
+        {
+            DevExpress.XtraNavBar.NavBarControl bar = w.MainFrame.navBar;
+            var button = bar.Controls.Cast<System.Windows.Forms.Control>().First(c => c.Text == caption);
+            typeof(System.Windows.Forms.Control).GetMethod("InvokeOnClick", Internal).Invoke(bar, new object[] { button, System.EventArgs.Empty });
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        [Fact]
+        public void AGroupOfTheNavigationBarOpensItsPageEachTimeItIsClicked()
+        {
+            w.Run(() =>
+            {
+                const string primaryVariable = "Process Variables - Process Variables - Primary Variable";
+                var tabs = (DevExpress.XtraTab.XtraTabControl)typeof(MainFrame).GetField("deviceConfigTabs", Internal).GetValue(w.MainFrame);
+                Navigate("Process Variables");
+                Assert.Equal(primaryVariable, tabs.SelectedTabPage.Tag);
+                Navigate("Configure / Setup");
+                Assert.StartsWith("Configure / Setup", (string)tabs.SelectedTabPage.Tag);
+
+                // Back to the group: its link was selected before another group's, and opens its page again.
+                Navigate("Process Variables");
+                Assert.Equal(primaryVariable, tabs.SelectedTabPage.Tag);
+            });
         }
 
         [Fact]
