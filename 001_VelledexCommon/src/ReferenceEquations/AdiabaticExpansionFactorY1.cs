@@ -22,14 +22,15 @@ namespace Velledex.Common.ReferenceEquations
 
         public override void Calculate()
         {
-            if (phase == "LIQUID")
+            // At zero drop the last factor below is 0/0; its limit, and Y1's, is 1.
+            if (phase == "LIQUID" || deltaP == 0)
             {
                 result = 1.0;
                 return;
             }
 
             // deltaP is the fractional pressure drop, so temp is the downstream-to-upstream
-            // pressure ratio. At zero drop the last factor is 0/0 and gives NaN, not 1.
+            // pressure ratio.
             double temp = 1.0 - deltaP;
             // kappa of 1 divides by zero in the leading factor.
             result = isentropicExponent / (isentropicExponent - 1.0) * Math.Pow(temp, 2.0 / isentropicExponent) * ((1.0 - Math.Pow(betaRatio, 4.0)) / (1.0 - Math.Pow(betaRatio, 4.0) * Math.Pow(temp, 2.0 / isentropicExponent))) * ((1.0 - Math.Pow(temp, (isentropicExponent - 1.0) / isentropicExponent)) / (1.0 - temp));
