@@ -27,8 +27,12 @@ namespace Velledex.Common.Chebychev
             {
                 foreach (double t in new[] { fluid.tmin, fluid.tmax })
                 {
-                    reMax = Math.Max(reMax, CalcRe(finder, fluid.dPMax, p, t));
-                    reMin = Math.Min(reMin, CalcRe(finder, dpMin, p, t));
+                    // A corner is left out where it has no flow (NaN: the adiabatic Y1 has none
+                    // for a drop above the pressure) or a Reynolds number of 1 or less, where
+                    // the fit variable 1/log2(Re) does not hold.
+                    double high = CalcRe(finder, fluid.dPMax, p, t), low = CalcRe(finder, dpMin, p, t);
+                    reMax = high > 1 ? Math.Max(reMax, high) : reMax;
+                    reMin = low > 1 ? Math.Min(reMin, low) : reMin;
                 }
             }
 
