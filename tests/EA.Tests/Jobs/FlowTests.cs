@@ -213,10 +213,13 @@ namespace EA.Tests.Jobs
 
         /// <summary>
         /// The Integral Orifice 1195 Standard: its line size fills the pipe ID (shown, not typed: the box is disabled),
-        /// which enables Orifice Size; a standard plate picked, Next goes to the Save/Send page.
+        /// which enables Orifice Size; a standard plate picked, Next goes to the Save/Send page. The smallest plate of the
+        /// 0.5 in line (beta 0.015) gets the small-beta warning, and OK goes on; the Cd and Y1 coefficients are numbers.
         /// </summary>
-        [Fact]
-        public void IntegralOrifice1195StandardIsSizedByItsLineSize()
+        [Theory]
+        [InlineData(1, 3, "1.0970", 0.5 / 1.097, null)]
+        [InlineData(0, 0, "0.6640", 0.01 / 0.664, "ErrMessage25")]
+        public void IntegralOrifice1195StandardIsSizedByItsLineSize(int line, int bore, string pipeId, double beta, string warning)
         {
             w.Run(() =>
             {
@@ -225,16 +228,17 @@ namespace EA.Tests.Jobs
                 var lineSize = Field<ComboBox>(page.block1195, "cbLineSize");
                 var plate = Field<ComboBox>(page.block1195, "cbOrificeDiameter");
                 lineSize.Focus();
-                lineSize.SelectedIndex = 1;
-                Assert.Equal("1.0970", Field<TextEdit>(page.block1195, "tbMTDiameter").Text);
+                lineSize.SelectedIndex = line;
+                Assert.Equal(pipeId, Field<TextEdit>(page.block1195, "tbMTDiameter").Text);
                 Assert.True(plate.Enabled);
 
                 plate.Focus();
-                plate.SelectedIndex = 3;
-                Click(page.nextBtn);
+                plate.SelectedIndex = bore;
+                Assert.Equal(warning == null ? null : Resource(warning), Dialogs.Answer("OK", () => Click(page.nextBtn)));
                 Assert.Equal("Configure / Setup - Save/Send - Save / Send Configuration", Shown(mainFrame));
-                Assert.Equal(0.5 / 1.097, mainFrame.State.PrimaryElement.Beta, 6);
-                Assert.True(mainFrame.State.PrimaryElement.GenCd.Coeff2.Length > 0);
+                Assert.Equal(beta, mainFrame.State.PrimaryElement.Beta, 6);
+                Assert.NotEmpty(mainFrame.State.PrimaryElement.GenCd.Coeff2);
+                Assert.DoesNotContain(mainFrame.State.PrimaryElement.GenCd.Coeff2.Concat(mainFrame.State.Fluid.Y1.Coeff1), double.IsNaN);
             });
         }
 
