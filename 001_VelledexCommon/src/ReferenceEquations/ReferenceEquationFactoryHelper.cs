@@ -7,7 +7,7 @@ namespace Velledex.Common.ReferenceEquations {
 			try {
 				var f = new ReferenceEquationFactory();
 				return f.Create(refEqName, fluid, pe);
-			} catch (ArgumentNullException ex) {
+			} catch (ArgumentException ex) {
 				throw new ReferenceEquationException("Reference equation could not be found.", ex);
 			} catch (TypeLoadException ex) {
 				throw new ReferenceEquationException("Reference equation could not be found. " + "Argument is '" + refEqName + "'", ex);

@@ -267,6 +267,34 @@ namespace EA.Tests.Jobs
             });
         }
 
+        /// <summary>
+        /// The Annubar 485, sized by a 6 in schedule 40 pipe and sensor size T1, reaches the Save/Send page; File > New
+        /// then clears it without a fault, and the 485 is configured again.
+        /// </summary>
+        [Fact]
+        public void AnAnnubar485IsClearedByFileNewAndConfiguredAgain()
+        {
+            for (int i = 0; i < 2; i++)
+            {
+                w.Run(() =>
+                {
+                    PrimaryElementPageCtrl page = AirToPrimaryElement(w.MainFrame, @"Annubar\Annubar 485\Sensor Size 1");
+                    foreach (string name in new[] { "cbNPS", "cbPS", "cbSensorSize" })
+                    {
+                        var box = Field<ComboBox>(page.block485, name);
+                        box.Focus();
+                        box.SelectedIndex = name == "cbSensorSize" ? 0 : box.Items.IndexOf(name == "cbNPS" ? "6 in" : "40");
+                        // A pick in the list commits it (SelectionChangeCommitted), as a click does.
+                        typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", Internal).Invoke(box, new object[] { EventArgs.Empty });
+                    }
+                    Assert.Equal("6.0650", Field<TextEdit>(page.block485, "tbMTDiameter").Text);
+                    Click(page.nextBtn);
+                    Assert.Equal("Configure / Setup - Save/Send - Save / Send Configuration", Shown(w.MainFrame));
+                });
+                w.Reset();
+            }
+        }
+
         [Fact]
         public void ANominalTemperatureThatIsNoNumberKeepsTheFluidPage()
         {
