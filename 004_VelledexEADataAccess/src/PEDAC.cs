@@ -423,7 +423,7 @@ namespace Velledex.EA.DataAccess
                 }
                 foreach (XmlNode schedule in schedules)
                 {
-                    // Size names must start with a number before the first space, e.g. "0.75 in"
+                    // Size names must start with a number before the first space, e.g. "0.75 Inch"
                     // gives 0.75.
                     double nominalSize = double.Parse(size.Split(new char[] { ' ' })[0], Info);
                     // PEs available like Orifices allow scheduling for 2 inch and above

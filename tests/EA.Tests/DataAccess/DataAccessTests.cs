@@ -71,8 +71,8 @@ namespace EA.Tests.DataAccess
 
             Assert.Equal("FlangeTapOrificeMeterCd7_8", pe.DischargeCoefficient.EquationName);
             Assert.Equal(5, pe.AllPeMaterials.Count);
-            Assert.Contains("2 in", pe.PipeSizes);
-            Assert.DoesNotContain("1 in", pe.PipeSizes);
+            Assert.Contains("2 Inch", pe.PipeSizes);
+            Assert.DoesNotContain("1 Inch", pe.PipeSizes);
             Assert.Equal("ASME MFC-3M-2004", pe.Names.TypeName);
         }
 
