@@ -224,8 +224,8 @@ namespace DevExpress.XtraEditors
     /// A text editor with a value. <see cref="EditValue"/> set in code or by a binding shows its text
     /// through Properties.DisplayFormat (Properties.EditFormat while focused); typing makes the text
     /// the new value. Either way <see cref="EditValueChanging"/> may change or cancel the value (a
-    /// cancelled keystroke is undone) and <see cref="EditValueChanged"/> follows. Typing sets
-    /// <see cref="IsModified"/>; a passed validation clears it and makes the value the
+    /// cancelled keystroke is undone) and <see cref="EditValueChanged"/> follows. A text change while
+    /// the editor has focus sets <see cref="IsModified"/>; a passed validation clears it and makes the value the
     /// <see cref="OldEditValue"/>.
     /// </summary>
     public class TextEdit : TextBox
@@ -413,7 +413,8 @@ namespace DevExpress.XtraEditors
             if (!settingText)
             {
                 bool wasModified = IsModified;
-                IsModified = true;
+                // Only a change while the editor has focus counts; text set in code on another control's event does not.
+                IsModified |= Focused;
                 if (!ChangeValue(Text))
                 {
                     IsModified = wasModified;
