@@ -27,8 +27,12 @@ namespace Velledex.Common.Chebychev
             {
                 foreach (double t in new[] { fluid.tmin, fluid.tmax })
                 {
-                    reMax = Math.Max(reMax, CalcRe(finder, fluid.dPMax, p, t));
-                    reMin = Math.Min(reMin, CalcRe(finder, dpMin, p, t));
+                    // A corner whose differential pressure passes its static pressure has no adiabatic
+                    // expansion factor (NaN, so no Reynolds number): it sets neither end of the range.
+                    double re = CalcRe(finder, fluid.dPMax, p, t);
+                    reMax = re > reMax ? re : reMax;
+                    re = CalcRe(finder, dpMin, p, t);
+                    reMin = re < reMin ? re : reMin;
                 }
             }
 

@@ -267,6 +267,38 @@ namespace EA.Tests.Jobs
             });
         }
 
+        /// <summary>
+        /// The Wedge Meter 9195: a nominal pipe size picked offers the 9195's schedules (the page reads the size from
+        /// its name), Sch 40 fills the pipe ID and both stay shown; an open segment height typed, Next goes to the
+        /// Save/Send page with Cd coefficients (air's range reaches corners where the differential pressure passes the
+        /// static pressure).
+        /// </summary>
+        [Fact]
+        public void WedgeMeter9195IsSizedByItsPipeSizeAndSchedule()
+        {
+            w.Run(() =>
+            {
+                MainFrame mainFrame = w.MainFrame;
+                PrimaryElementPageCtrl page = AirToPrimaryElement(mainFrame, @"Wedge\Wedge Meter 9195\Wedge Meter 9195");
+                Control block = page.sizingPanel.Controls.OfType<Block9195Wedge>().Single();
+                var size = Field<ComboBox>(block, "cbNPS");
+                var schedule = Field<ComboBox>(block, "cbPS");
+                size.Focus();
+                size.SelectedIndex = 2;
+                schedule.Focus();
+                schedule.SelectedIndex = 0;
+                Assert.Equal("4 Inch", size.Text);
+                Assert.Equal("Sch 40", schedule.Text);
+                Assert.Equal(4.075, mainFrame.State.PrimaryElement.UserTubeDiameter, 6);
+
+                Type(Field<TextEdit>(block, "tbOrificeDiameter"), "1.6");
+                Click(page.nextBtn);
+                Assert.Equal("Configure / Setup - Save/Send - Save / Send Configuration", Shown(mainFrame));
+                double[] cd = mainFrame.State.PrimaryElement.GenCd.Coeff2;
+                Assert.True(cd.Length > 0 && !cd.Any(double.IsNaN));
+            });
+        }
+
         [Fact]
         public void ANominalTemperatureThatIsNoNumberKeepsTheFluidPage()
         {
