@@ -417,7 +417,7 @@ namespace Velledex.EA.WinUIForms.DevicePages
             this.upperRangeValueLabel = new DevExpress.XtraEditors.LabelControl();
             this.upperRangeValueLabel.AccessibleName = "upperRangeValueLabel";
             this.upperRangeValueLabel.Name = "upperRangeValueLabel";
-            this.upperRangeValueLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Horizontal;
+            this.upperRangeValueLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
             this.upperRangeValueLabel.Size = new System.Drawing.Size(100, 20);
             this.upperRangeValueLabel.Text = "Upper Range Value (20 mA):";
             this.upperRangeValueLabel.ForeColor = System.Drawing.Color.FromArgb(43, 48, 69);
@@ -465,7 +465,7 @@ namespace Velledex.EA.WinUIForms.DevicePages
             this.lowerRangeValueLabel = new DevExpress.XtraEditors.LabelControl();
             this.lowerRangeValueLabel.AccessibleName = "lowerRangeValueLabel";
             this.lowerRangeValueLabel.Name = "lowerRangeValueLabel";
-            this.lowerRangeValueLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Horizontal;
+            this.lowerRangeValueLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
             this.lowerRangeValueLabel.Size = new System.Drawing.Size(100, 20);
             this.lowerRangeValueLabel.Text = "Lower Range Value (4 mA):";
             this.lowerRangeValueLabel.ForeColor = System.Drawing.Color.FromArgb(43, 48, 69);

@@ -259,6 +259,7 @@ namespace EA.Tests.Jobs
                     var values = new float[1];
                     AdditionalStatus status;
                     float current;
+                    Velledex.EA.Communication.RangeValues range;
                     lock (Device3051SMV.Instance.DeviceCommLock)
                     {
                         svc.GetDeviceVariablesWithStatus(new[] { DeviceVariableCode.DifferentialPressure }, units, values, new DeviceVariableStatus[1]);
@@ -267,6 +268,7 @@ namespace EA.Tests.Jobs
                         svc.SetDeviceVariable(DeviceVariableCode.DifferentialPressure, DeviceVariableCommandCode.SimulateDeviceVariable, units[0], values[0], DeviceVariableStatus.GoodNotLimited);
                         current = svc.GetLoopCurrentAndPercentOfRange()[0];
                         status = svc.GetAdditionalTransmitterStatus();
+                        range = svc.PrimaryVariableRanges;
                     }
 
                     typeof(MainFrame).GetMethod("ActivateScreen", Internal).Invoke(Main, new object[] { "Process Variables - Process Variables - Primary Variable" });
@@ -275,6 +277,13 @@ namespace EA.Tests.Jobs
                     Assert.True(Until(() => Math.Abs(double.Parse(pv.Text) - values[0]) < 0.01), "the primary variable shows " + pv.Text);
                     Assert.True(Until(() => ((Control)Field(page, "flowStatusEdit")).Text == "Good, Not Limited"));
                     Assert.Equal(current, double.Parse(((Control)Field(page, "analogOutputEdit")).Text), 3);
+                    // The range the transmitter holds shows in its boxes, and nothing in front of a box (its label) covers it.
+                    foreach (var box in new[] { Tuple.Create("upperRangeValueEdit", range.MaximumValue), Tuple.Create("lowerRangeValueEdit", range.MinimumValue) })
+                    {
+                        var edit = (Control)Field(page, box.Item1);
+                        Assert.Equal(box.Item2, double.Parse(edit.Text), 3);
+                        Assert.DoesNotContain(edit.Parent.Controls.Cast<Control>().TakeWhile(c => c != edit), c => c.Visible && c.Bounds.IntersectsWith(edit.Bounds));
+                    }
 
                     // The stand-in reports no additional status (command 48): the status pages light nothing, each page
                     // shows the device good, and the status bar shows it online.
