@@ -5,8 +5,8 @@ using Velledex.Common.ConfigLogic;
 namespace Velledex.Common.PrimaryElementRules
 {
     /// <summary>
-    /// Accepts for the 405A Annubar only the line sizes it is made for: 2, 3, 4, 6 and 8 inches.
-    /// Other elements always pass.
+    /// Accepts for the 405A Annubar only the line size codes it is made for: 1 to 7 (2, 3, 4, 6, 8,
+    /// 10 and 12 inches), as CalculateMeterD405A reads them. Other elements always pass.
     /// </summary>
     public class LineSize405ARule : PrimaryElementRule, IValidate
     {
@@ -23,15 +23,13 @@ namespace Velledex.Common.PrimaryElementRules
             }
         }
 
-        private static readonly int[] lineSizes405A = { 2, 3, 4, 6, 8 };
-
         public bool Validate()
         {
             bool valid = true;
 
             if (primaryElement.Category == PrimaryElementCategoryIdConst.Annubar &&
                 primaryElement.Type == PrimaryElementTypeIdConst.Annubar405A &&
-                Array.IndexOf(lineSizes405A, primaryElement.OrificeLineSize) < 0)
+                (primaryElement.OrificeLineSize < 1 || primaryElement.OrificeLineSize > 7))
             {
                 msg = string.Format(Properties.Resources.ErrorTitle);
                 valid = false;

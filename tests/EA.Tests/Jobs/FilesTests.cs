@@ -430,6 +430,46 @@ namespace EA.Tests.Jobs
             });
         }
 
+        /// <summary>
+        /// A Compact Annubar 405A on a meter tube of the ID typed, its line size picked (index 0 is 2 in), to the
+        /// Save/Send page; with userK, Enter User Defined K ticked and that K typed.
+        /// </summary>
+        private void Annubar405AToSaveSend(string tubeId, int lineSize, string userK = null)
+        {
+            PrimaryElementPageCtrl page = FlowTests.AirToPrimaryElement(Main, @"Annubar\Compact Annubar 405A\Compact Annubar 405A");
+            FlowTests.Type((DevExpress.XtraEditors.TextEdit)Field(Field(page.block405A, "std_GroupType3"), "tbMTDiameter"), tubeId);
+            var size = (ComboBox)Field(page.block405A, "cbElemSize");
+            size.Focus();
+            size.SelectedIndex = lineSize;
+            if (userK != null)
+            {
+                var box = (CheckBox)Field(page.block405A, "chbUseUserDefinedK");
+                box.Focus();
+                box.Checked = true;
+                FlowTests.Type((DevExpress.XtraEditors.TextEdit)Field(page.block405A, "tbCalibrationFactor"), userK);
+            }
+            FlowTests.Click(page.nextBtn);
+            Assert.Equal(SaveSendScreen, Tab);
+        }
+
+        [Fact]
+        public void ACompactAnnubar405AAt2InSavedReopens()
+        {
+            w.Run(() =>
+            {
+                Annubar405AToSaveSend("2.067", 0);
+                string smv = SaveAs();
+                Answer(() => Item("&File", "&New").PerformClick(), "OK");
+
+                Answer(() => Item("&File", "&Open").PerformClick(), Permitted(smv));
+
+                Assert.Equal(new[] { 1, 12, 1, 1 }, new[] { Main.State.PrimaryElement.Category, Main.State.PrimaryElement.Type, Main.State.PrimaryElement.Id, Main.State.PrimaryElement.OrificeLineSize });
+                Assert.Equal(2.067, Main.State.PrimaryElement.SystemTubeDiameter, 6);
+                Assert.Equal(SaveSendScreen, Tab);
+                Assert.True(AppConfiguration.Instance.IsOpen);
+            });
+        }
+
         [Fact]
         public void HelpMenuAndPageHelpButtonsShowTheirTopicsOfEAHelp()
         {

@@ -141,7 +141,7 @@ namespace EA.Tests.Common.ConfigLogic
                 Category = PrimaryElementCategoryIdConst.Annubar, Type = PrimaryElementTypeIdConst.Annubar405A, OrificeLineSize = 6
             };
             Assert.True(new LineSize405ARule(annubar).Validate());
-            annubar.OrificeLineSize = 5;
+            annubar.OrificeLineSize = 8;
             Assert.False(new LineSize405ARule(annubar).Validate());
 
             PrimaryElement gost = new PrimaryElement { Category = PrimaryElementCategoryIdConst.Orifice, Type = PrimaryElementTypeIdConst.GOST };
