@@ -471,6 +471,27 @@ namespace EA.Tests.Jobs
         }
 
         [Fact]
+        public void CsvExportOfACompactAnnubar405AWithAUserDefinedKWritesItsK()
+        {
+            TestMode = true;
+            w.Run(() =>
+            {
+                Annubar405AToSaveSend("4.026", 2, "0.6");
+                Assert.Equal(new[] { 1, 12, 2 }, new[] { Main.State.PrimaryElement.Category, Main.State.PrimaryElement.Type, Main.State.PrimaryElement.Id });
+                Assert.True(Main.State.PrimaryElement.GenCd.Coeff2.Length > 0);
+                string csv = Path.Combine(dir, "annubar.csv");
+
+                List<string> said = Answer(((DevExpress.XtraEditors.SimpleButton)Field(Field(Main, "saveSendPageCtrl"), "csvGenBtn")).PerformClick, csv, "OK");
+
+                Assert.Equal("Coefficients have been saved in " + csv, said[1]);
+                string[] lines = File.ReadAllLines(csv);
+                Assert.Contains("Constant Cd/K/KD^2 ,5.999999999999999800e-001,Float", lines);
+                // The 4 in line size's meter ID, not the tube's.
+                Assert.Contains("MeterD - Internal ,3.826, ", lines);
+            });
+        }
+
+        [Fact]
         public void HelpMenuAndPageHelpButtonsShowTheirTopicsOfEAHelp()
         {
             string log = Path.Combine(dir, "help.log");
