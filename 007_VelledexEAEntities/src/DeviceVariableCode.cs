@@ -700,4 +700,35 @@ namespace Velledex.EA.Entities
         /// </summary>
         Field251 = None
     }
+
+    /// <summary>
+    /// The one name of each device variable code, as the variable labels take it
+    /// (DeviceGuiHelpers.GetVariableName splits it into words). Enum.ToString returns any one of
+    /// the names of a value, and most values above have many.
+    /// </summary>
+    public static class DeviceVariableCodeName
+    {
+        /// <summary>
+        /// The name of the code; a number that no code has is written as a number, as ToString does.
+        /// </summary>
+        public static string Of(DeviceVariableCode code)
+        {
+            switch (code)
+            {
+                case DeviceVariableCode.DiffPress: return nameof(DeviceVariableCode.DiffPress);
+                case DeviceVariableCode.StaticPress: return nameof(DeviceVariableCode.StaticPress);
+                case DeviceVariableCode.StaticPressGage: return nameof(DeviceVariableCode.StaticPressGage);
+                case DeviceVariableCode.ProcessTemp: return nameof(DeviceVariableCode.ProcessTemp);
+                case DeviceVariableCode.ModuleTemp: return nameof(DeviceVariableCode.ModuleTemp);
+                case DeviceVariableCode.FlowRate: return nameof(DeviceVariableCode.FlowRate);
+                case DeviceVariableCode.EnergyRate: return nameof(DeviceVariableCode.EnergyRate);
+                case DeviceVariableCode.Totalized: return nameof(DeviceVariableCode.Totalized);
+                case DeviceVariableCode.ScaledVariable: return nameof(DeviceVariableCode.ScaledVariable);
+                case DeviceVariableCode.Reserved: return nameof(DeviceVariableCode.Reserved);
+                case DeviceVariableCode.NotUsed: return nameof(DeviceVariableCode.NotUsed);
+                case DeviceVariableCode.None: return nameof(DeviceVariableCode.None);
+                default: return ((byte)code).ToString();
+            }
+        }
+    }
 }

@@ -211,7 +211,7 @@ namespace Velledex.EA.WinUIForms.DevicePages
             }
 
             //Add a space before the second word
-            var strVariable = new StringBuilder(variable.ToString());
+            var strVariable = new StringBuilder(DeviceVariableCodeName.Of(variable));
             // The scan starts at index 1 so the leading capital is skipped. A space goes before
             // the first later character that is at or below 'Z', and then the loop stops. For
             // example, "DiffPress" becomes "Diff Press", but "StaticPressGage" becomes "Static

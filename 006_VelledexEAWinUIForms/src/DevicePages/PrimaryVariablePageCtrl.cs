@@ -251,7 +251,7 @@ namespace Velledex.EA.WinUIForms.DevicePages
             this.flowRateLabel = new DevExpress.XtraEditors.LabelControl();
             this.flowRateLabel.AccessibleName = "flowRateLabel";
             this.flowRateLabel.Name = "flowRateLabel";
-            this.flowRateLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Horizontal;
+            this.flowRateLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
             this.flowRateLabel.Size = new System.Drawing.Size(100, 20);
             this.flowRateLabel.Text = "Flow Rate:";
             this.flowRateLabel.ForeColor = System.Drawing.Color.FromArgb(43, 48, 69);
@@ -299,7 +299,7 @@ namespace Velledex.EA.WinUIForms.DevicePages
             this.flowStatusLabel = new DevExpress.XtraEditors.LabelControl();
             this.flowStatusLabel.AccessibleName = "flowStatusLabel";
             this.flowStatusLabel.Name = "flowStatusLabel";
-            this.flowStatusLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Horizontal;
+            this.flowStatusLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
             this.flowStatusLabel.Size = new System.Drawing.Size(100, 20);
             this.flowStatusLabel.Text = "Flow Status:";
             this.flowStatusLabel.ForeColor = System.Drawing.Color.FromArgb(43, 48, 69);

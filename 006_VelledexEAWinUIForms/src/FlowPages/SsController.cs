@@ -426,7 +426,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
                     }
                     catch (System.Collections.Generic.KeyNotFoundException)
                     {
-                        varItems[0] += Device3051SMV.Instance.VarMapPrimary.Value.ToString();
+                        varItems[0] += DeviceVariableCodeName.Of(Device3051SMV.Instance.VarMapPrimary.Value.Value);
                     }
                     try
                     {
@@ -438,7 +438,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
                     }
                     catch (System.Collections.Generic.KeyNotFoundException)
                     {
-                        varItems[1] += Device3051SMV.Instance.VarMap2.Value.ToString();
+                        varItems[1] += DeviceVariableCodeName.Of(Device3051SMV.Instance.VarMap2.Value.Value);
                     }
                     try
                     {
@@ -449,7 +449,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
                     }
                     catch (System.Collections.Generic.KeyNotFoundException)
                     {
-                        varItems[2] += Device3051SMV.Instance.VarMap3.Value.ToString();
+                        varItems[2] += DeviceVariableCodeName.Of(Device3051SMV.Instance.VarMap3.Value.Value);
                     }
                     try
                     {
@@ -460,7 +460,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
                     }
                     catch (System.Collections.Generic.KeyNotFoundException)
                     {
-                        varItems[3] += Device3051SMV.Instance.VarMap4.Value.ToString();
+                        varItems[3] += DeviceVariableCodeName.Of(Device3051SMV.Instance.VarMap4.Value.Value);
                     }
                 }
                 page.listBoxVars.Items.Clear();

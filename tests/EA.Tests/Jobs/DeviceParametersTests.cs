@@ -275,6 +275,26 @@ namespace EA.Tests.Jobs
         }
 
         [Fact]
+        public void ThePrimaryVariablePageNamesTheVariableMappedToItBesideItsBoxes()
+        {
+            w.Run(() =>
+            {
+                // Offline, Basic Setup maps the primary variable to the gage pressure.
+                var combo = Field<ComboBox>(Page(BasicSetup, "basicSetupPageCtrl"), "analogOutputPrimaryVariableCombo");
+                combo.SelectedIndex = combo.FindStringExact("Gage Pressure");
+
+                // Its labels read the variable's one name, split into words, and neither covers its box.
+                Control page = Page("Process Variables - Process Variables - Primary Variable", "primaryVariablePageCtrl");
+                Assert.Equal("Static PressGage:", Field<Control>(page, "flowRateLabel").Text);
+                Assert.Equal("Static PressGage Status:", Field<Control>(page, "flowStatusLabel").Text);
+                foreach (Control edit in new[] { Field<Control>(page, "flowRateEdit"), Field<Control>(page, "flowStatusEdit") })
+                {
+                    Assert.DoesNotContain(edit.Parent.Controls.Cast<Control>(), c => c != edit && c.Visible && c.Bounds.IntersectsWith(edit.Bounds));
+                }
+            });
+        }
+
+        [Fact]
         public void AValueOutOfRangeIsRefusedByThePageAndOneTheTransmitterRefusesIsReported()
         {
             w.Run(() => Online(() =>
