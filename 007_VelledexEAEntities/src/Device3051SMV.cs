@@ -2397,33 +2397,38 @@ namespace Velledex.EA.Entities
             get { return deviceCommLock; }
         }
 
+        /// <summary>
+        /// True while ResetToDefault or NotifyAllProperties shows the parameters' values again. A view bound to a
+        /// parameter writes back the choice it shows meanwhile (under Mono a unit list shows its first entry, g/s or
+        /// g, for a value that it lacks, and shows it again when its list is rebuilt): that is no edit, and the
+        /// parameter drops it.
+        /// </summary>
+        internal bool Showing { get; private set; }
+
         public void ResetToDefault()
         {
-
-            // The empty index array reads non-indexed properties; this class declares no indexer.
-            object[] indexes = new object[] { };
-            foreach (PropertyInfo propInfo in this.GetType().GetProperties())
+            Showing = true;
+            try
             {
-                // Reads values from Instance rather than this, so the reset always acts on the
-                // shared object.
-                IDeviceProperty value = propInfo.GetValue(Instance, indexes) as IDeviceProperty;
-                if (value != null)
+                // The empty index array reads non-indexed properties; this class declares no indexer.
+                object[] indexes = new object[] { };
+                foreach (PropertyInfo propInfo in this.GetType().GetProperties())
                 {
-                    value.Reset();
+                    // Reads values from Instance rather than this, so the reset always acts on the
+                    // shared object.
+                    IDeviceProperty value = propInfo.GetValue(Instance, indexes) as IDeviceProperty;
+                    if (value != null)
+                    {
+                        value.Reset();
+                    }
                 }
+                // Set after the loop so FlowRateOutput ends as MassFlow whatever Reset leaves; this
+                // matches its field start value.
+                FlowRateOutput.Set(FlowOutput.MassFlow);
             }
-            // Set after the loop so FlowRateOutput ends as MassFlow whatever Reset leaves; this
-            // matches its field start value.
-            FlowRateOutput.Set(FlowOutput.MassFlow);
-            // A view bound to a parameter writes the choice it showed back when its list is rebuilt for the reset
-            // values; that is no edit, so it is reset again.
-            foreach (PropertyInfo propInfo in this.GetType().GetProperties())
+            finally
             {
-                IDeviceProperty value = propInfo.GetValue(Instance, indexes) as IDeviceProperty;
-                if (value != null && value != FlowRateOutput && value.Changed)
-                {
-                    value.Reset();
-                }
+                Showing = false;
             }
         }
 
@@ -2621,22 +2626,30 @@ namespace Velledex.EA.Entities
         /// </summary>
         public void NotifyAllProperties()
         {
-            object[] indexes = new object[] { };
-            foreach (PropertyInfo propInfo in this.GetType().GetProperties())
+            Showing = true;
+            try
             {
-                if (propInfo.Name.Equals("Changed"))
+                object[] indexes = new object[] { };
+                foreach (PropertyInfo propInfo in this.GetType().GetProperties())
                 {
-                    continue;
+                    if (propInfo.Name.Equals("Changed"))
+                    {
+                        continue;
+                    }
+                    IDeviceProperty dp = propInfo.GetValue(Instance, indexes) as IDeviceProperty;
+                    if (dp != null)
+                    {
+                        dp.Notify();
+                        // DoEvents after each Notify lets the UI handle pending messages during the
+                        // fill. Other event handlers, user input among them, can therefore run before
+                        // the loop ends.
+                        Application.DoEvents();
+                    }
                 }
-                IDeviceProperty dp = propInfo.GetValue(Instance, indexes) as IDeviceProperty;
-                if (dp != null)
-                {
-                    dp.Notify();
-                    // DoEvents after each Notify lets the UI handle pending messages during the
-                    // fill. Other event handlers, user input among them, can therefore run before
-                    // the loop ends.
-                    Application.DoEvents();
-                }
+            }
+            finally
+            {
+                Showing = false;
             }
         }
 

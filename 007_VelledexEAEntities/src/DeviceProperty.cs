@@ -72,6 +72,7 @@ namespace Velledex.EA.Entities
         private bool lastReadStatus;
         private bool readOnly;
         private bool modifyColorToYellow;
+        private bool notifying;       // Views are being told of this property (OnPropertyChanged)
         /// <summary>
         /// None means Changed is worked out by comparing value with oldValue. Changed and
         /// NotChanged override that comparison until a setter or reset puts the flag back to None.
@@ -159,15 +160,24 @@ namespace Velledex.EA.Entities
         /// <param name="propname">the name of the property that has been changed</param>
         protected void OnPropertyChanged(string propname)
         {
-            // Checked on every call, so handlers added after construction are honoured.
-            if (allowNotifications && PropertyChanged != null)
+            bool outer = notifying;
+            notifying = true;
+            try
             {
-                PropertyChanged(this, new PropertyChangedEventArgs(propname));
+                // Checked on every call, so handlers added after construction are honoured.
+                if (allowNotifications && PropertyChanged != null)
+                {
+                    PropertyChanged(this, new PropertyChangedEventArgs(propname));
+                }
+                if (allowNotifications && (propname == IdValue || propname == IdHighlightColor))
+                {
+                    ValueChanged?.Invoke(this, EventArgs.Empty);
+                    HighlightColorChanged?.Invoke(this, EventArgs.Empty);
+                }
             }
-            if (allowNotifications && (propname == IdValue || propname == IdHighlightColor))
+            finally
             {
-                ValueChanged?.Invoke(this, EventArgs.Empty);
-                HighlightColorChanged?.Invoke(this, EventArgs.Empty);
+                notifying = outer;
             }
         }
 
@@ -218,6 +228,14 @@ namespace Velledex.EA.Entities
 
             set
             {
+                // What a view writes back while this parameter tells it of its value (Mono's binding writes what its
+                // control then shows, a unit list's first entry for a value it lacks; .NET's binding writes nothing
+                // while it shows a value), or while the device's values are shown again, is no edit.
+                if (notifying || Device3051SMV.Instance.Showing)
+                {
+                    return;
+                }
+
                 // Takes the device-wide entity lock, so the lock's owner instance must exist
                 // before any value is assigned. The comparison and the backup into prevValue
                 // happen as one step.

@@ -138,7 +138,7 @@ typedef struct { uint8_t cmd, target, from, off; } write_spec;
 static const write_spec writes[] = {
    { 6, 7, 0, 0 }, { 17, 12, 0, 0 }, { 18, 13, 0, 0 }, { 19, 16, 0, 0 }, { 22, 20, 0, 0 },
    { 34, 15, 0, 11 }, { 35, 15, 0, 2 }, { 40, 2, 0, 0 }, { 44, 15, 0, 2 }, { 44, 1, 0, 0 },
-   { 51, 50, 0, 0 }, { 53, 54, 1, 4 }, { 55, 54, 1, 13 }, { 79, 9, 2, 2 },
+   { 51, 50, 0, 0 }, { 53, 54, 1, 4 }, { 53, 9, 1, 2 }, { 55, 54, 1, 13 }, { 79, 9, 2, 2 },
    { 107, 105, 0, 2 }, { 108, 105, 0, 1 }, { 109, 105, 0, 0 },
    { 129, 128, 0, 0 }, { 132, 128, 0, 3 }, { 135, 134, 0, 0 }, { 143, 142, 0, 0 }, { 149, 148, 1, 1 },
    { 166, 164, 0, 1 }, { 167, 164, 0, 2 }, { 169, 168, 0, 0 }, { 170, 168, 0, 1 }, { 173, 172, 0, 0 },
@@ -150,7 +150,8 @@ static const uint8_t echoes[] = { 38, 41, 42, 45, 46, 72, 82, 83, 133, 136, 138,
 
 /* The units each device variable is kept in, codes of EA's unit lists: DP inH2O at 68 degF, absolute and gage
  * pressure psi, process and module temperature degC, flow rate lb/s (the unit of the flow configuration's mass flow
- * limit), energy rate BTU/h, totalized flow kg (as command 164), scaled variable inH2O. Commands 9 and 54 start with them. */
+ * limit), energy rate BTU/h, totalized flow kg (as command 164), scaled variable inH2O. Commands 9 and 54 start with them,
+ * and command 186 as the base of each variable's custom unit. */
 static const uint8_t variable_units[] = { 1, 6, 6, 32, 32, 80, 142, 61, 1 };
 
 typedef struct { int cmd, key; uint8_t data[32]; } record;
@@ -180,8 +181,8 @@ static record *find(const read_spec *spec, int key)
    store[stored - 1].key = key;
    memcpy(store[stored - 1].data, spec->init, spec->len);
    if (spec->keyed) store[stored - 1].data[0] = (uint8_t)key;
-   if ((spec->cmd == 9 || spec->cmd == 54) && key < (int)sizeof variable_units)
-      store[stored - 1].data[spec->cmd == 9 ? 2 : 4] = variable_units[key];
+   if ((spec->cmd == 9 || spec->cmd == 54 || spec->cmd == 186) && key < (int)sizeof variable_units)
+      store[stored - 1].data[spec->cmd == 9 ? 2 : spec->cmd == 54 ? 4 : 1] = variable_units[key];
    for (i = 0; spec->cmd == 205 && i < (int)(sizeof shipped / sizeof shipped[0]); i++)
       if (shipped[i].id == key) memcpy(store[stored - 1].data + 1, shipped[i].data, 28);
    return &store[stored - 1];

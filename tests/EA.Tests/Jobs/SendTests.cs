@@ -45,6 +45,12 @@ namespace EA.Tests.Jobs
             get { return (SaveSendPageCtrl)Field(Main, "saveSendPageCtrl"); }
         }
 
+        private Control Screen(string screen, string page)
+        {
+            typeof(MainFrame).GetMethod("ActivateScreen", Internal).Invoke(Main, new object[] { screen });
+            return (Control)Field(Main, page);
+        }
+
         private ToolStripMenuItem Item(string menu, string caption)
         {
             return Main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == menu)
@@ -254,6 +260,51 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
+        /// Receive, a new orifice bore sent, then a new Connect + Receive, with Variables > Flow and Basic Setup open (issue
+        /// 32): what their views write back is no edit, so no device change is left unsent (the unit lists wrote g/s and
+        /// g, the flow limit's box the limit it was shown) and they show the units the transmitter holds; a flow rate
+        /// unit applied on Basic Setup is what a new Receive reads.
+        /// </summary>
+        [Fact]
+        public void TheUnitPagesShowTheTransmittersUnitsAfterASendAndAReceive()
+        {
+            w.Run(() =>
+            {
+                Action receive = () => Search<SelectDevice>(() => Item("&File", "Connec&t").PerformClick(), "OK");
+                receive();
+                byte[][] shipped = Transmitter.Save();
+                try
+                {
+                    var baseUnit = (ComboBox)Field(Screen("Configure / Setup - Variables - Flow", "flowPageCtrl"), "baseUnitCombo");
+                    Control basic = Screen("Configure / Setup - Basic Setup - Basic Setup", "basicSetupPageCtrl");
+                    var flowUnit = (ComboBox)Field(basic, "flowRateUnitCombo");
+                    var pe = (PrimaryElementPageCtrl)Screen("Configure / Setup - Configure Flow - Primary Element Selection", "primaryElementPageCtrl");
+                    Type((TextEdit)Field(Field(pe.blockGeneric, "std_GroupType10"), "tbOrificeDiameter"), "1.2");
+                    Click(pe.nextBtn);
+                    Answer(() => Item("&File", "S&end").PerformClick(), "Yes", "OK");
+
+                    Assert.False(Device3051SMV.Instance.Changed);
+                    Assert.Equal(Device3051SMV.Instance.FlowRateCustomUnitCode.Value, baseUnit.SelectedValue);
+                    receive();
+
+                    Assert.False(Device3051SMV.Instance.Changed);
+                    Assert.Equal(new object[] { 80, 61 }, new[] { flowUnit.SelectedValue, ((ComboBox)Field(basic, "totalizerUnitCombo")).SelectedValue });
+                    flowUnit.SelectedValue = 81;
+                    Answer(() => Field<SimpleButton>(basic, "applyButton").PerformClick(), "Yes");
+                    receive();
+                    Assert.Equal(81, flowUnit.SelectedValue);
+                    Assert.False(Device3051SMV.Instance.Changed);
+                }
+                finally
+                {
+                    Field(Main, "controller").GetType().GetMethod("SetOffline").Invoke(Field(Main, "controller"), null);
+                    Transmitter.Restore(shipped);
+                    Transmitter.Units(5, 80);
+                }
+            });
+        }
+
+        /// <summary>
         /// The device found in the Send To dialog no longer answers when Send is clicked (here its polling address
         /// changed meanwhile): the program says the device is offline, Disconnect ends the attempt, nothing is sent.
         /// </summary>
@@ -324,6 +375,11 @@ namespace EA.Tests.Jobs
             public static void Poll(byte address)
             {
                 Frame(6, 1, address);
+            }
+
+            public static void Units(byte variable, byte units)
+            {
+                Frame(53, 2, variable, units);
             }
 
             public static void Restore(byte[][] saved)
