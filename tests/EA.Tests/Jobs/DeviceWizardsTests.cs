@@ -114,6 +114,7 @@ namespace EA.Tests.Jobs
         {
             Online(main =>
             {
+                FlowOutput before = SystemState.Instance.DeviceSvc.FlowOutputConfiguration.FlowOutputParameter;
                 var pages = Wizard(main, "basicSetupPageCtrl", "flowRateConfigureBtn", (w, page) =>
                 {
                     if (page == "xtraTabPageSelectFlow")
@@ -124,6 +125,8 @@ namespace EA.Tests.Jobs
 
                 Assert.Equal(new[] { "xtraTabPageWarn", "xtraTabPageSelectFlow", "xtraTabPageWarnChanging", "xtraTabPageTurnTotalizerOn", "xtraTabPageNote", "xtraTabPageComplete" }, pages);
                 Assert.Equal(FlowOutput.Volumetric, SystemState.Instance.DeviceSvc.FlowOutputConfiguration.FlowOutputParameter);
+                // The transmitter computes the flow it did before (in its flow rate unit) for the tests that follow.
+                SystemState.Instance.DeviceSvc.SetFlowOutputParameter(before);
             });
         }
 
