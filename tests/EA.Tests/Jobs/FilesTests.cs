@@ -436,7 +436,7 @@ namespace EA.Tests.Jobs
         /// </summary>
         private void Annubar405AToSaveSend(string tubeId, int lineSize, string userK = null)
         {
-            PrimaryElementPageCtrl page = FlowTests.AirToPrimaryElement(Main, @"Annubar\Compact Annubar 405A\Compact Annubar 405A");
+            PrimaryElementPageCtrl page = FlowTests.AirToPrimaryElement(Main, @"Annubar\Compact Annubar 405A");
             FlowTests.Type((DevExpress.XtraEditors.TextEdit)Field(Field(page.block405A, "std_GroupType3"), "tbMTDiameter"), tubeId);
             var size = (ComboBox)Field(page.block405A, "cbElemSize");
             size.Focus();

@@ -300,6 +300,32 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
+        /// The Annubar 585 is one node of the tree, its sensor size picked on its page; Enter User Defined K ticked
+        /// makes it element 2, whose Cd is the K typed: Next reaches the Save/Send page with 0.6 as the nominal Cd.
+        /// </summary>
+        [Fact]
+        public void AnAnnubar585WithAUserDefinedKGetsItsKAsItsCd()
+        {
+            w.Run(() =>
+            {
+                PrimaryElementPageCtrl page = AirToPrimaryElement(w.MainFrame, @"Annubar\Annubar 585");
+                Type(Field<TextEdit>(page.block585, "tbMTDiameter"), "4.026");
+                var size = Field<ComboBox>(page.block585, "cbSensorSize");
+                size.Focus();
+                size.SelectedIndex = 0;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", Internal).Invoke(size, new object[] { EventArgs.Empty });
+                var userK = Field<CheckBox>(page.block585, "chbUseUserDefinedK");
+                userK.Focus();
+                userK.Checked = true;
+                Type(Field<TextEdit>(page.block585, "tbCalibrationFactor"), "0.6");
+                Click(page.nextBtn);
+                Assert.Equal("Configure / Setup - Save/Send - Save / Send Configuration", Shown(w.MainFrame));
+                Assert.Equal(2, w.MainFrame.State.PrimaryElement.Id);
+                Assert.Equal(0.6, w.MainFrame.State.Fluid.IniCd, 6);
+            });
+        }
+
+        /// <summary>
         /// The Wedge Meter 9195: a nominal pipe size picked offers the 9195's schedules (the page reads the size from
         /// its name), Sch 40 fills the pipe ID and both stay shown; an open segment height typed, Next goes to the
         /// Save/Send page with Cd coefficients (air's range reaches corners where the differential pressure passes the
