@@ -47,7 +47,7 @@ namespace DevExpress.XtraEditors
                 if (e.Action == CollectionChangeAction.Add && list != null)
                     list.ListChanged += (o, a) =>
                     {
-                        if (a.ListChangedType == ListChangedType.ItemChanged && a.NewIndex == list.Position && !control.IsDisposed && control.IsHandleCreated && !control.ContainsFocus)
+                        if (a.ListChangedType == ListChangedType.ItemChanged && binding.ControlUpdateMode != ControlUpdateMode.Never && a.NewIndex == list.Position && !control.IsDisposed && control.IsHandleCreated && !control.ContainsFocus)
                             control.BeginInvoke((Action)(() => Read(binding)));
                     };
                 var source = binding == null ? null : binding.DataSource as INotifyPropertyChanged;

@@ -84,9 +84,9 @@ namespace Velledex.Common.ReferenceEquations
         public override double Calculate(double reynoldsNumber, double temperature)
         {
             this.reynolds = reynoldsNumber;
-            // Takes the expansion at the given temperature out of pipeD before Calculate expands
-            // it again to tnom.
-            pipeD = pipeD / (1.0 + CalcAlpha(temperature, pipeAlpha) * (temperature - referencePipeT));
+            // Takes the expansion at the given temperature out of the element's pipe diameter
+            // before Calculate expands it again to tnom.
+            pipeD = pe.pipeD / (1.0 + CalcAlpha(temperature, pipeAlpha) * (temperature - referencePipeT));
             if (reynoldsNumber < 10)
             {
                 //if Re is less than 10, use 10 instead of Re.

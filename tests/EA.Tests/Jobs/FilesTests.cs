@@ -452,6 +452,38 @@ namespace EA.Tests.Jobs
             Assert.Equal(SaveSendScreen, Tab);
         }
 
+        /// <summary>
+        /// The 405A's K box shows the K of its Cd equation: at 4 in on a 4.026 in tube 0.5391 + 0.4519 u + 0.0979 u²
+        /// with u = 4.026 / 3.826 - 1, 0.5630; after Enter User Defined K ticked and unticked, and after Open.
+        /// </summary>
+        [Fact]
+        public void TheCompactAnnubar405AShowsTheKOfItsCdEquation()
+        {
+            w.Run(() =>
+            {
+                Annubar405AToSaveSend("4.026", 2);
+                var page = (PrimaryElementPageCtrl)Field(Main, "primaryElementPageCtrl");
+                var k = (DevExpress.XtraEditors.TextEdit)Field(page.block405A, "tbCalibrationFactor");
+                var userK = (CheckBox)Field(page.block405A, "chbUseUserDefinedK");
+                ActivateScreen("Configure / Setup - Configure Flow - Primary Element Selection");
+                Application.DoEvents();
+                Assert.Equal("0.5630", k.Text);
+                userK.Focus();
+                userK.Checked = true;
+                userK.Checked = false;
+                Application.DoEvents();
+                Assert.Equal("0.5630", k.Text);
+
+                FlowTests.Click(page.nextBtn);
+                string smv = SaveAs();
+                Answer(() => Item("&File", "&New").PerformClick(), "OK");
+                Answer(() => Item("&File", "&Open").PerformClick(), Permitted(smv));
+                ActivateScreen("Configure / Setup - Configure Flow - Primary Element Selection");
+                Application.DoEvents();
+                Assert.Equal("0.5630", k.Text);
+            });
+        }
+
         [Fact]
         public void ACompactAnnubar405AAt2InSavedReopens()
         {
