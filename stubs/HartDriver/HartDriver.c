@@ -154,6 +154,11 @@ static const uint8_t echoes[] = { 38, 41, 42, 45, 46, 72, 82, 83, 133, 136, 138,
  * and command 186 as the base of each variable's custom unit. */
 static const uint8_t variable_units[] = { 1, 6, 6, 32, 32, 80, 142, 61, 1 };
 
+/* A new flow output (command 169: mass, volumetric) puts the flow rate (5) and the totalized flow (7, also command
+ * 164's unit) in units of its kind, as the base of their custom units too: lb/s or ft3/s (the units of the flow
+ * configuration's mass and volumetric flow limits, command 203), kg or ft3. */
+static const uint8_t output_units[2][2] = { { 80, 61 }, { 26, 112 } };
+
 typedef struct { int cmd, key; uint8_t data[32]; } record;
 static record store[MAX_RECORDS];
 static int stored;
@@ -211,6 +216,12 @@ static int answer(uint8_t cmd, const uint8_t *data, int n, uint8_t *out)
       float urv = be_float(data + 1), lrv = be_float(data + 5), usl = be_float(limits + 4), lsl = be_float(limits + 8);
       out[0] = lrv > usl ? 9 : lrv < lsl ? 10 : urv > usl ? 11 : urv < lsl ? 12 : 0;
       if (out[0] != 0) return 2;
+   }
+   if (cmd == 169 && n > 0 && data[0] < 2 && data[0] != find(read_of(168), 0)->data[0]) {
+      for (i = 0; i < 2; i++)
+         find(read_of(9), 5 + 2 * i)->data[2] = find(read_of(54), 5 + 2 * i)->data[4]
+            = find(read_of(186), 5 + 2 * i)->data[1] = output_units[data[0]][i];
+      find(read_of(164), 0)->data[6] = output_units[data[0]][1];
    }
    if (cmd == 9 || cmd == 33) {
       /* Device variables by code: 9 gives extended status then 8 bytes each, 33 code, units, value. */

@@ -125,6 +125,10 @@ namespace EA.Tests.Jobs
 
                 Assert.Equal(new[] { "xtraTabPageWarn", "xtraTabPageSelectFlow", "xtraTabPageWarnChanging", "xtraTabPageTurnTotalizerOn", "xtraTabPageNote", "xtraTabPageComplete" }, pages);
                 Assert.Equal(FlowOutput.Volumetric, SystemState.Instance.DeviceSvc.FlowOutputConfiguration.FlowOutputParameter);
+                // Basic Setup's volumetric unit lists show the units the transmitter gave its flow rate and totalizer.
+                object basic = Field<object>(main, "basicSetupPageCtrl");
+                Assert.Equal(Device3051SMV.Instance.FlowRateUnitCode.Value, Field<ComboBox>(basic, "flowRateUnitCombo").SelectedValue);
+                Assert.Equal(Device3051SMV.Instance.TotalizerUnitCode.Value, Field<ComboBox>(basic, "totalizerUnitCombo").SelectedValue);
                 // The transmitter computes the flow it did before (in its flow rate unit) for the tests that follow.
                 SystemState.Instance.DeviceSvc.SetFlowOutputParameter(before);
             });
