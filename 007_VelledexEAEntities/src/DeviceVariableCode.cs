@@ -4,7 +4,9 @@ namespace Velledex.EA.Entities
     /// Device variable of the transmitter, as numbered in the device variable commands (9, 33, 50, 51,
     /// 53, 54, 55, 79, 105). Codes 0 to 8 are the transmitter's own variables. The primary, secondary,
     /// tertiary and fourth variable names stand for device variables 0 to 3, the order in which the
-    /// device lists them (the readers index their value arrays with these codes). 250 and 251 are the
+    /// device lists them (the readers index their value arrays with these codes); SV and the
+    /// DeviceVariableCode* names are the flow rate and totalized flow, whose custom units the flow
+    /// page and the flow configuration's send read and write under them. 250 and 251 are the
     /// HART "not used" and "none" codes. The combo boxes list every value, so each value must have a
     /// label in DeviceGuiHelpers.DeviceVariableMap or be left out there.
     /// </summary>
@@ -136,9 +138,9 @@ namespace Velledex.EA.Entities
         PrimaryDeviceVariable = DifferentialPressure,
 
         /// <summary>
-        /// Same value as <see cref="DifferentialPressure"/>.
+        /// Same value as <see cref="FlowRate"/>.
         /// </summary>
-        DeviceVariableCodePrimaryVariable = DifferentialPressure,
+        DeviceVariableCodePrimaryVariable = FlowRate,
 
         /// <summary>
         /// Same value as <see cref="DifferentialPressure"/>.
@@ -251,14 +253,14 @@ namespace Velledex.EA.Entities
         SecondaryDeviceVariable = AbsolutePressure,
 
         /// <summary>
-        /// Same value as <see cref="AbsolutePressure"/>.
+        /// Same value as <see cref="TotalizedFlow"/>.
         /// </summary>
-        DeviceVariableCodeSecondaryVariable = AbsolutePressure,
+        DeviceVariableCodeSecondaryVariable = TotalizedFlow,
 
         /// <summary>
-        /// Same value as <see cref="AbsolutePressure"/>.
+        /// Same value as <see cref="FlowRate"/>.
         /// </summary>
-        SV = AbsolutePressure,
+        SV = FlowRate,
 
         /// <summary>
         /// Same value as <see cref="GagePressure"/>.

@@ -262,8 +262,9 @@ namespace EA.Tests.Jobs
         /// <summary>
         /// Receive, a new orifice bore sent, then a new Connect + Receive, with Variables > Flow and Basic Setup open (issue
         /// 32): what their views write back is no edit, so no device change is left unsent (the unit lists wrote g/s and
-        /// g, the flow limit's box the limit it was shown) and they show the units the transmitter holds; a flow rate
-        /// unit applied on Basic Setup is what a new Receive reads.
+        /// g, the flow limit's box the limit it was shown) and they show the units the transmitter holds, also the
+        /// custom flow unit applied on Variables > Flow before; a flow rate unit applied on Basic Setup is what a new
+        /// Receive reads.
         /// </summary>
         [Fact]
         public void TheUnitPagesShowTheTransmittersUnitsAfterASendAndAReceive()
@@ -275,7 +276,13 @@ namespace EA.Tests.Jobs
                 byte[][] shipped = Transmitter.Save();
                 try
                 {
-                    var baseUnit = (ComboBox)Field(Screen("Configure / Setup - Variables - Flow", "flowPageCtrl"), "baseUnitCombo");
+                    Control flow = Screen("Configure / Setup - Variables - Flow", "flowPageCtrl");
+                    var baseUnit = (ComboBox)Field(flow, "baseUnitCombo");
+                    baseUnit.SelectedValue = 73;
+                    Type((TextEdit)Field(flow, "labelEdit"), "MYU");
+                    Type((TextEdit)Field(flow, "conversionFactorEdit"), "2");
+                    Answer(() => Field<SimpleButton>(flow, "applyButton").PerformClick(), "Yes", "OK");
+                    Assert.Equal(73, baseUnit.SelectedValue);
                     Control basic = Screen("Configure / Setup - Basic Setup - Basic Setup", "basicSetupPageCtrl");
                     var flowUnit = (ComboBox)Field(basic, "flowRateUnitCombo");
                     var pe = (PrimaryElementPageCtrl)Screen("Configure / Setup - Configure Flow - Primary Element Selection", "primaryElementPageCtrl");
@@ -289,6 +296,7 @@ namespace EA.Tests.Jobs
 
                     Assert.False(Device3051SMV.Instance.Changed);
                     Assert.Equal(new object[] { 80, 61 }, new[] { flowUnit.SelectedValue, ((ComboBox)Field(basic, "totalizerUnitCombo")).SelectedValue });
+                    Assert.Equal(new object[] { 73, "MYU", 2.0 }, new[] { baseUnit.SelectedValue, Device3051SMV.Instance.FlowRateCustomUnitLabel.Value, Device3051SMV.Instance.FlowRateCustomFactor.Value });
                     flowUnit.SelectedValue = 81;
                     Answer(() => Field<SimpleButton>(basic, "applyButton").PerformClick(), "Yes");
                     receive();
@@ -350,7 +358,8 @@ namespace EA.Tests.Jobs
 
         /// <summary>
         /// The transmitter stand-in's flow configuration through its AMS frame entry (hart_frame): the records that a
-        /// flow send writes (command 206 blocks, command 204 flow data, command 109 burst mode), saved and written back.
+        /// flow send writes (command 206 blocks, command 204 flow data, command 109 burst mode, command 187 the flow rate's
+        /// custom unit), saved and written back.
         /// </summary>
         private static class Transmitter
         {
@@ -369,7 +378,7 @@ namespace EA.Tests.Jobs
 
             public static byte[][] Save()
             {
-                return Blocks.Select(b => Frame(205, 1, (byte)b)).Concat(new[] { Frame(203, 0), Frame(105, 0) }).ToArray();
+                return Blocks.Select(b => Frame(205, 1, (byte)b)).Concat(new[] { Frame(203, 0), Frame(105, 0), Frame(186, 1, 5) }).ToArray();
             }
 
             public static void Poll(byte address)
@@ -390,6 +399,7 @@ namespace EA.Tests.Jobs
                 }
                 Frame(new byte[] { 204, (byte)saved[Blocks.Length].Length }.Concat(saved[Blocks.Length]).ToArray());
                 Frame(109, 1, saved[Blocks.Length + 1][0]);
+                Frame(new byte[] { 187, 11 }.Concat(saved[Blocks.Length + 2]).ToArray());
             }
         }
     }
