@@ -159,6 +159,9 @@ namespace EA.Tests.Jobs
                 SystemState.Instance.DeviceSvc.SetTotalizerParameter(before);
                 Assert.Equal(before == FlowSelect.Energy ? FlowSelect.FlowRate : FlowSelect.Energy, info.TotalizerParameter);
                 Assert.Equal(TotalFlowControl.Run, info.TotalizerMode);
+                // The wizard reads the flow rate's custom unit again with the totalizer's.
+                Assert.Equal((int)SystemState.Instance.DeviceSvc.GetCustomUnits(DeviceVariableCode.FlowRate).BaseUnit.Unit,
+                    Device3051SMV.Instance.FlowRateCustomUnitCode.Value);
             });
         }
 

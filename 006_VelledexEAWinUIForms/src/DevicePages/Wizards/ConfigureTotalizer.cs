@@ -326,7 +326,7 @@ namespace Velledex.EA.WinUIForms.DevicePages.Wizards
             try
             {
                 // Both custom-unit reads run under one lock. The totalizer reading is applied
-                // before the primary-variable reading reuses inDto.
+                // before the flow rate reading reuses inDto.
                 lock (Velledex.EA.Entities.Device3051SMV.Instance.DeviceCommLock)
                 {
                     Velledex.EA.Communication.CustomUnitDto inDto = SystemState.Instance.DeviceSvc.GetCustomUnits(Velledex.EA.Entities.DeviceVariableCode.TotalizerValue);
@@ -343,7 +343,7 @@ namespace Velledex.EA.WinUIForms.DevicePages.Wizards
                     }
 
                     Velledex.EA.Entities.Device3051SMV.Instance.TotalizerCustomUnitLabel.Set(inDto.UnitString);
-                    inDto = SystemState.Instance.DeviceSvc.GetCustomUnits(Velledex.EA.Entities.DeviceVariableCode.PrimaryVariable);
+                    inDto = SystemState.Instance.DeviceSvc.GetCustomUnits(Velledex.EA.Entities.DeviceVariableCode.FlowRate);
                     Velledex.EA.Entities.Device3051SMV.Instance.FlowRateCustomUnitCode.Set((int)inDto.BaseUnit.Unit);
                     // if the dto unit string is empty and the unit is 'other' then show blanks for the factor
                     if (String.IsNullOrEmpty(inDto.UnitString) && inDto.BaseUnit.Unit == 250) // other
