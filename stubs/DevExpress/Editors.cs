@@ -47,8 +47,15 @@ namespace DevExpress.XtraEditors
                 if (e.Action == CollectionChangeAction.Add && list != null)
                     list.ListChanged += (o, a) =>
                     {
+                        // Read while the item changes, as .NET's binding does, so that the handlers of a page not shown run
+                        // before the code that changed it goes on; a change made on another thread is read on the control's.
                         if (a.ListChangedType == ListChangedType.ItemChanged && binding.ControlUpdateMode != ControlUpdateMode.Never && a.NewIndex == list.Position && !control.IsDisposed && control.IsHandleCreated && !control.ContainsFocus)
-                            control.BeginInvoke((Action)(() => Read(binding)));
+                        {
+                            if (control.InvokeRequired)
+                                control.BeginInvoke((Action)(() => Read(binding)));
+                            else
+                                Read(binding);
+                        }
                     };
                 var source = binding == null ? null : binding.DataSource as INotifyPropertyChanged;
                 if (e.Action != CollectionChangeAction.Add || source == null)

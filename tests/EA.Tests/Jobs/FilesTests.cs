@@ -502,6 +502,37 @@ namespace EA.Tests.Jobs
             });
         }
 
+        /// <summary>
+        /// A saved 405A opened, its primary element page shown, then File > New: an Annubar 585 configured afterwards
+        /// (its meter tube ID typed again after its sensor size) has Next enabled and reaches the Save/Send page.
+        /// </summary>
+        [Fact]
+        public void AnAnnubar585AfterNewFollowingAnOpened405AGoesOn()
+        {
+            w.Run(() =>
+            {
+                Annubar405AToSaveSend("4.026", 2);
+                string smv = SaveAs();
+                Answer(() => Item("&File", "&New").PerformClick(), "OK");
+                Answer(() => Item("&File", "&Open").PerformClick(), Permitted(smv));
+                ActivateScreen("Configure / Setup - Configure Flow - Primary Element Selection");
+                Answer(() => Item("&File", "&New").PerformClick(), "OK");
+                FlowTests.Click((Button)Field(Field(Main, "fluidSelectionPageCtrl"), "backBtn"));
+
+                PrimaryElementPageCtrl page = FlowTests.AirToPrimaryElement(Main, @"Annubar\Annubar 585");
+                var tube = (DevExpress.XtraEditors.TextEdit)Field(page.block585, "tbMTDiameter");
+                FlowTests.Type(tube, "4.1");
+                var size = (ComboBox)Field(page.block585, "cbSensorSize");
+                size.Focus();
+                size.SelectedIndex = 0;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", Internal).Invoke(size, new object[] { EventArgs.Empty });
+                FlowTests.Type(tube, "4.026");
+                Application.DoEvents();
+                FlowTests.Click(page.nextBtn);
+                Assert.Equal(SaveSendScreen, Tab);
+            });
+        }
+
         [Fact]
         public void CsvExportOfACompactAnnubar405AWithAUserDefinedKWritesItsK()
         {

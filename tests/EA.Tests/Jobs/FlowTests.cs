@@ -326,6 +326,28 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
+        /// From a complete Compact Annubar 405A to the Annubar 585 in the tree: the 585 shows empty and Next is disabled,
+        /// also once the 405A's page, now hidden, has shown the 585's values.
+        /// </summary>
+        [Fact]
+        public void AnotherElementChosenAfterACompleteOneShowsNextDisabled()
+        {
+            w.Run(() =>
+            {
+                PrimaryElementPageCtrl page = AirToPrimaryElement(w.MainFrame, @"Annubar\Compact Annubar 405A");
+                Type(Field<TextEdit>(Field<object>(page.block405A, "std_GroupType3"), "tbMTDiameter"), "4.026");
+                var size = Field<ComboBox>(page.block405A, "cbElemSize");
+                size.Focus();
+                size.SelectedIndex = 2;
+                Assert.True(page.nextBtn.Enabled);
+                Select(page, page.primaryElementTree, "primaryElementTree_AfterSelect", Nodes(page.primaryElementTree.Nodes).First(n => n.FullPath == @"Annubar\Annubar 585"));
+                Application.DoEvents();
+                Assert.Equal(string.Empty, Field<TextEdit>(page.block585, "tbMTDiameter").Text);
+                Assert.False(page.nextBtn.Enabled);
+            });
+        }
+
+        /// <summary>
         /// The Wedge Meter 9195: a nominal pipe size picked offers the 9195's schedules (the page reads the size from
         /// its name), Sch 40 fills the pipe ID and both stay shown; an open segment height typed, Next goes to the
         /// Save/Send page with Cd coefficients (air's range reaches corners where the differential pressure passes the
