@@ -44,12 +44,9 @@ typedef struct { uint8_t cmd, keyed, len; const char *init; } read_spec;
 static const read_spec reads[] = {
    /* 0: expansion, manufacturer 0x60 (ManufacturerCode.Pelvato), device type 73, preambles, revisions, flags, device id 0x01E240, ... */
    { 0, 0, 17, "\xfe\x60\x49\x05\x06\x01\x01\x08\x00\x01\xe2\x40\x05\x07\x00\x00\x00" },
-   /* 1: PV units, PV */
-   { 1, 0, 5, "\x01\x41\x48\x00\x00" },
-   /* 2: loop current mA, percent of range */
-   { 2, 0, 8, "\x41\x40\x00\x00\x42\x48\x00\x00" },
-   /* 3: loop current, PV..QV units and values */
-   { 3, 0, 24, "\x41\x40\x00\x00\x01\x41\x48\x00\x00\x01\x41\x20\x00\x00\x06\x41\x6b\x33\x33\x20\x41\xa0\x00\x00" },
+   /* 2: loop current mA, percent of range, answered by loop() (so are 1, PV units and PV, and 3, loop current and PV..QV
+    * units and values, from command 9's records); the record keeps command 40's fixed current, 0 when none */
+   { 2, 0, 8, "\x00\x00\x00\x00\x00\x00\x00\x00" },
    /* 7: polling address, loop current mode */
    { 7, 0, 2, "\x00\x01" },
    /* 8: PV..QV classifications */
@@ -137,7 +134,7 @@ static const flow_block shipped[] = {
 typedef struct { uint8_t cmd, target, from, off; } write_spec;
 static const write_spec writes[] = {
    { 6, 7, 0, 0 }, { 17, 12, 0, 0 }, { 18, 13, 0, 0 }, { 19, 16, 0, 0 }, { 22, 20, 0, 0 },
-   { 34, 15, 0, 11 }, { 35, 15, 0, 2 }, { 40, 2, 0, 0 }, { 44, 15, 0, 2 }, { 44, 1, 0, 0 },
+   { 34, 15, 0, 11 }, { 35, 15, 0, 2 }, { 40, 2, 0, 0 }, { 44, 15, 0, 2 },
    { 51, 50, 0, 0 }, { 53, 54, 1, 4 }, { 53, 9, 1, 2 }, { 55, 54, 1, 13 }, { 79, 9, 2, 2 },
    { 107, 105, 0, 2 }, { 108, 105, 0, 1 }, { 109, 105, 0, 0 },
    { 129, 128, 0, 0 }, { 132, 128, 0, 3 }, { 135, 134, 0, 0 }, { 143, 142, 0, 0 }, { 149, 148, 1, 1 },
@@ -201,6 +198,31 @@ static float be_float(const uint8_t *p)
    return f;
 }
 
+static void put_float(uint8_t *p, float f)
+{
+   uint32_t u;
+   memcpy(&u, &f, sizeof u);
+   p[0] = (uint8_t)(u >> 24); p[1] = (uint8_t)(u >> 16); p[2] = (uint8_t)(u >> 8); p[3] = (uint8_t)u;
+}
+
+/* Command 9's record of the device variable in a slot of command 50 (0 = PV). */
+static record *dynamic(int slot)
+{
+   return find(read_of(9), find(read_of(50), 0)->data[slot]);
+}
+
+/* The loop current (mA) and percent of range: the PV between the range values (command 15), the current between
+ * the saturation levels (command 142), or the fixed current of command 40. */
+static void loop(uint8_t *out)
+{
+   const uint8_t *range = find(read_of(15), 0)->data + 3, *levels = find(read_of(142), 0)->data;
+   float lrv = be_float(range + 4), percent = (be_float(dynamic(0)->data + 3) - lrv) / (be_float(range) - lrv) * 100;
+   float ma = 4 + percent * 0.16f, fixed = be_float(find(read_of(2), 0)->data);
+   ma = ma > be_float(levels + 8) ? be_float(levels + 8) : ma < be_float(levels + 12) ? be_float(levels + 12) : ma;
+   put_float(out, fixed != 0 ? fixed : ma);
+   put_float(out + 4, percent);
+}
+
 /* Answers one command: writes response code, device status and data to out, returns their count. */
 static int answer(uint8_t cmd, const uint8_t *data, int n, uint8_t *out)
 {
@@ -232,6 +254,14 @@ static int answer(uint8_t cmd, const uint8_t *data, int n, uint8_t *out)
          else { out[2 + len] = r->data[0]; out[3 + len] = r->data[2]; memcpy(out + 4 + len, r->data + 3, 4); len += 6; }
       }
       return 2 + len;
+   }
+   if (cmd == 1 || cmd == 2 || cmd == 3) {
+      loop(out + 2);
+      for (i = 0; i < (cmd == 3 ? 4 : cmd == 1); i++) {
+         out[cmd == 3 ? 6 + 5 * i : 2] = dynamic(i)->data[2];
+         memcpy(out + (cmd == 3 ? 7 + 5 * i : 3), dynamic(i)->data + 3, 4);
+      }
+      return cmd == 1 ? 7 : cmd == 2 ? 10 : 26;
    }
    if (spec != NULL) {
       memcpy(out + 2, find(spec, n > 0 ? data[0] : 0)->data, spec->len);

@@ -258,7 +258,6 @@ namespace EA.Tests.Jobs
                     var units = new UnitsCode[1];
                     var values = new float[1];
                     AdditionalStatus status;
-                    float current;
                     Velledex.EA.Communication.RangeValues range;
                     lock (Device3051SMV.Instance.DeviceCommLock)
                     {
@@ -266,7 +265,6 @@ namespace EA.Tests.Jobs
                         // The transmitter's differential pressure (its primary variable) changes, as the fixed value wizard sets it.
                         values[0] += 12.5f;
                         svc.SetDeviceVariable(DeviceVariableCode.DifferentialPressure, DeviceVariableCommandCode.SimulateDeviceVariable, units[0], values[0], DeviceVariableStatus.GoodNotLimited);
-                        current = svc.GetLoopCurrentAndPercentOfRange()[0];
                         status = svc.GetAdditionalTransmitterStatus();
                         range = svc.PrimaryVariableRanges;
                     }
@@ -276,7 +274,11 @@ namespace EA.Tests.Jobs
                     var pv = (Control)Field(page, "flowRateEdit");
                     Assert.True(Until(() => Math.Abs(double.Parse(pv.Text) - values[0]) < 0.01), "the primary variable shows " + pv.Text);
                     Assert.True(Until(() => ((Control)Field(page, "flowStatusEdit")).Text == "Good, Not Limited"));
-                    Assert.Equal(current, double.Parse(((Control)Field(page, "analogOutputEdit")).Text), 3);
+                    // The loop current and percent of range follow the primary variable between the range values.
+                    double percent = (values[0] - range.MinimumValue) / (range.MaximumValue - range.MinimumValue) * 100;
+                    var output = new[] { (Control)Field(page, "analogOutputEdit"), (Control)Field(page, "percentRangeEdit") };
+                    Assert.True(Until(() => Math.Abs(double.Parse(output[1].Text) - percent) < 0.01), "the percent of range shows " + output[1].Text);
+                    Assert.Equal(4 + 0.16 * percent, double.Parse(output[0].Text), 3);
                     // The range the transmitter holds shows in its boxes, and nothing in front of a box (its label) covers it.
                     foreach (var box in new[] { Tuple.Create("upperRangeValueEdit", range.MaximumValue), Tuple.Create("lowerRangeValueEdit", range.MinimumValue) })
                     {
