@@ -1,7 +1,7 @@
 namespace Velledex.EA.Entities
 {
     /// <summary>
-    /// How a device variable write (command 79) acts: back to normal, a fixed value, or a simulation.
+    /// How a device variable write (command 79) acts, as HART's command code: back to normal (0) or a fixed value (1).
     /// </summary>
     public enum DeviceVariableCommandCode : byte
     {
@@ -16,13 +16,13 @@ namespace Velledex.EA.Entities
         Fixed = 1,
 
         /// <summary>
-        /// The written value is simulated.
+        /// Same value as <see cref="Fixed"/>: the fixed value wizard fixes the variable at the written value.
         /// </summary>
-        SimulateDeviceVariable = 2,
+        SimulateDeviceVariable = Fixed,
 
         /// <summary>
-        /// The analog output is fixed.
+        /// Same value as <see cref="Default"/>: the fixed value wizard returns the variable to normal output.
         /// </summary>
-        CurrentOutput = 3
+        CurrentOutput = Default
     }
 }
