@@ -135,7 +135,7 @@ typedef struct { uint8_t cmd, target, from, off; } write_spec;
 static const write_spec writes[] = {
    { 6, 7, 0, 0 }, { 17, 12, 0, 0 }, { 18, 13, 0, 0 }, { 19, 16, 0, 0 }, { 22, 20, 0, 0 },
    { 34, 15, 0, 11 }, { 35, 15, 0, 2 }, { 40, 2, 0, 0 }, { 44, 15, 0, 2 },
-   { 51, 50, 0, 0 }, { 53, 54, 1, 4 }, { 53, 9, 1, 2 }, { 55, 54, 1, 13 }, { 79, 9, 2, 2 },
+   { 51, 50, 0, 0 }, { 53, 54, 1, 4 }, { 53, 9, 1, 2 }, { 55, 54, 1, 13 },
    { 107, 105, 0, 2 }, { 108, 105, 0, 1 }, { 109, 105, 0, 0 },
    { 129, 128, 0, 0 }, { 132, 128, 0, 3 }, { 135, 134, 0, 0 }, { 143, 142, 0, 0 }, { 149, 148, 1, 1 },
    { 166, 164, 0, 1 }, { 167, 164, 0, 2 }, { 169, 168, 0, 0 }, { 170, 168, 0, 1 }, { 173, 172, 0, 0 },
@@ -143,7 +143,7 @@ static const write_spec writes[] = {
 };
 
 /* Commands that keep no value here: the reply echoes the request data. */
-static const uint8_t echoes[] = { 38, 41, 42, 45, 46, 72, 82, 83, 133, 136, 138, 165, 174, 247 };
+static const uint8_t echoes[] = { 38, 41, 42, 45, 46, 72, 79, 82, 83, 133, 136, 138, 165, 174, 247 };
 
 /* The units each device variable is kept in, codes of EA's unit lists: DP inH2O at 68 degF, absolute and gage
  * pressure psi, process and module temperature degC, flow rate lb/s (the unit of the flow configuration's mass flow
@@ -238,6 +238,14 @@ static int answer(uint8_t cmd, const uint8_t *data, int n, uint8_t *out)
       float urv = be_float(data + 1), lrv = be_float(data + 5), usl = be_float(limits + 4), lsl = be_float(limits + 8);
       out[0] = lrv > usl ? 9 : lrv < lsl ? 10 : urv > usl ? 11 : urv < lsl ? 12 : 0;
       if (out[0] != 0) return 2;
+   }
+   if (cmd == 79 && n >= 8) {
+      /* A fixed value (command code 1: units, value, status) puts the variable's own aside; normal (0) brings them back. */
+      record *r = find(read_of(9), data[0]);
+      if (data[1] > 1) { out[0] = 2; return 2; }
+      if (data[1] && !r->data[14]) memcpy(r->data + 8, r->data + 2, 6);
+      if (data[1] || r->data[14]) memcpy(r->data + 2, data[1] ? data + 2 : r->data + 8, 6);
+      r->data[14] = data[1];
    }
    if (cmd == 169 && n > 0 && data[0] < 2 && data[0] != find(read_of(168), 0)->data[0]) {
       for (i = 0; i < 2; i++)

@@ -259,6 +259,10 @@ namespace EA.Tests.Jobs
         {
             Online(main =>
             {
+                var codes = new[] { DeviceVariableCode.DifferentialPressure };
+                var measured = new[] { new UnitsCode[1], new UnitsCode[1] };
+                var values = new[] { new float[1], new float[1] };
+                SystemState.Instance.DeviceSvc.GetDeviceVariablesWithStatus(codes, measured[0], values[0], new DeviceVariableStatus[1]);
                 var fixedValue = Wizard(main, "transmitterFunctionalTestPageCtrl", "configureFixedDifferentialPressureBtn", (w, page) =>
                 {
                     if (page == "xtraTabPageEnterValue")
@@ -277,6 +281,9 @@ namespace EA.Tests.Jobs
                 });
 
                 Assert.Contains("xtraTabPageShowValue", fixedValue);
+                // The wizard's end gives the transmitter back its own differential pressure, in its own unit.
+                SystemState.Instance.DeviceSvc.GetDeviceVariablesWithStatus(codes, measured[1], values[1], new DeviceVariableStatus[1]);
+                Assert.Equal(new[] { measured[0][0].Unit, values[0][0] }, new[] { measured[1][0].Unit, values[1][0] });
                 Assert.Equal(new[] { "xtraTabPageWarn", "xtraTabPageSelect", "xtraTabPageValueFixed", "xtraTabPageSelect", "xtraTabPageSetBack", "xtraTabPageNote", "xtraTabPageComplete" }, loop);
             });
         }
