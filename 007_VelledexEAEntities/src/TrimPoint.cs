@@ -1,24 +1,25 @@
 namespace Velledex.EA.Entities
 {
     /// <summary>
-    /// Which point a sensor or analog output trim sets.
+    /// Which point a sensor or analog output trim sets; a sensor trim sends it to the transmitter as HART's trim point
+    /// code (command 82: 1 lower, 2 upper).
     /// </summary>
     public enum TrimPoint
     {
         /// <summary>
         /// The lower (zero) trim point.
         /// </summary>
-        Lower = 0,
+        Lower = 1,
 
         /// <summary>
         /// The upper trim point.
         /// </summary>
-        Upper = 1,
+        Upper = 2,
 
         /// <summary>
         /// The 4 mA point of an analog output trim.
         /// </summary>
-        FourmA = 2,
+        FourmA = 3,
 
         /// <summary>
         /// Same value as <see cref="Lower"/>.
