@@ -71,7 +71,7 @@ static const read_spec reads[] = {
    { 50, 0, 4, "\x00\x01\x02\x03" },
    /* 54 (per device variable): code, serial, units, upper/lower limit, damping, minimum span, classification, family */
    { 54, 1, 23, "\x00\x01\xe2\x40\x01\x43\x7a\x00\x00\xc3\x7a\x00\x00\x3e\xcc\xcc\xcd\x3f\x80\x00\x00\x00\xfa" },
-   /* 80 (per device variable): code, units, lower/upper trim point */
+   /* 80 (per device variable): code, units, lower/upper trim point (the factory's 0 and 250) */
    { 80, 1, 10, "\x00\x01\x00\x00\x00\x00\x43\x7a\x00\x00" },
    /* 105: burst mode, command, slots 0-3 */
    { 105, 0, 6, "\x00\x01\x00\x01\x02\x03" },
@@ -147,8 +147,8 @@ static const uint8_t echoes[] = { 38, 41, 42, 45, 46, 72, 79, 82, 83, 133, 136, 
 
 /* The units each device variable is kept in, codes of EA's unit lists: DP inH2O at 68 degF, absolute and gage
  * pressure psi, process and module temperature degC, flow rate lb/s (the unit of the flow configuration's mass flow
- * limit), energy rate BTU/h, totalized flow kg (as command 164), scaled variable inH2O. Commands 9 and 54 start with them,
- * and command 186 as the base of each variable's custom unit. */
+ * limit), energy rate BTU/h, totalized flow kg (as command 164), scaled variable inH2O. Commands 9, 54 and 80 start with
+ * them, and command 186 as the base of each variable's custom unit. */
 static const uint8_t variable_units[] = { 1, 6, 6, 32, 32, 80, 142, 61, 1 };
 
 /* A new flow output (command 169: mass, volumetric) puts the flow rate (5) and the totalized flow (7, also command
@@ -183,7 +183,7 @@ static record *find(const read_spec *spec, int key)
    store[stored - 1].key = key;
    memcpy(store[stored - 1].data, spec->init, spec->len);
    if (spec->keyed) store[stored - 1].data[0] = (uint8_t)key;
-   if ((spec->cmd == 9 || spec->cmd == 54 || spec->cmd == 186) && key < (int)sizeof variable_units)
+   if ((spec->cmd == 9 || spec->cmd == 54 || spec->cmd == 80 || spec->cmd == 186) && key < (int)sizeof variable_units)
       store[stored - 1].data[spec->cmd == 9 ? 2 : spec->cmd == 54 ? 4 : 1] = variable_units[key];
    for (i = 0; spec->cmd == 205 && i < (int)(sizeof shipped / sizeof shipped[0]); i++)
       if (shipped[i].id == key) memcpy(store[stored - 1].data + 1, shipped[i].data, 28);
@@ -246,6 +246,18 @@ static int answer(uint8_t cmd, const uint8_t *data, int n, uint8_t *out)
       if (data[1] && !r->data[14]) memcpy(r->data + 8, r->data + 2, 6);
       if (data[1] || r->data[14]) memcpy(r->data + 2, data[1] ? data + 2 : r->data + 8, 6);
       r->data[14] = data[1];
+   }
+   if (cmd == 82 && n >= 7) {
+      /* A trim point (1 lower, 2 upper) goes into command 80's record; 83 forgets the record, so the factory trim
+       * points read back. */
+      record *r = find(read_of(80), data[0]);
+      if (data[1] != 1 && data[1] != 2) { out[0] = 2; return 2; }
+      r->data[1] = data[2];
+      memcpy(r->data + (data[1] == 1 ? 2 : 6), data + 3, 4);
+   }
+   if (cmd == 83 && n > 0) {
+      record *r = find(read_of(80), data[0]);
+      *r = store[--stored];
    }
    if (cmd == 169 && n > 0 && data[0] < 2 && data[0] != find(read_of(168), 0)->data[0]) {
       for (i = 0; i < 2; i++)

@@ -195,6 +195,17 @@ namespace EA.Tests.Jobs
             Online(main =>
             {
                 var zero = Wizard(main, "differentialPressureCalibrationPageCtrl", "zeroTrimBtn");
+                var upper = Wizard(main, "differentialPressureCalibrationPageCtrl", "upperSensorTrimBtn", (w, page) =>
+                {
+                    if (page == "xtraTabPageEnterValue")
+                    {
+                        Enter(w, "textValue", "240");
+                    }
+                });
+                // The trim points the transmitter holds read back: the zero trim's lower one and the upper one.
+                Assert.Equal(new double?[] { 0, 240 }, new[] { Device3051SMV.Instance.DiffPressLowerTrim.Value, Device3051SMV.Instance.DiffPressUpperTrim.Value });
+                Wizard(main, "differentialPressureCalibrationPageCtrl", "recallFactoryTrimBtn");
+                Assert.Equal(250, Device3051SMV.Instance.DiffPressUpperTrim.Value);
                 var lower = Wizard(main, "staticPressureCalibrationPageCtrl", "lowerSensorTrimBtn", (w, page) =>
                 {
                     if (page == "xtraTabPageEnterValue")
@@ -224,6 +235,7 @@ namespace EA.Tests.Jobs
                 });
 
                 Assert.Contains("xtraTabPageDone", zero);
+                Assert.Contains("xtraTabPageDone", upper);
                 Assert.Contains("xtraTabPageDone", lower);
                 Assert.Contains("xtraTabPageDone", recall);
                 Assert.Contains("xtraTabPageShowValues", constants);
