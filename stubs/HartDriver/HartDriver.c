@@ -75,9 +75,9 @@ static const read_spec reads[] = {
    { 80, 1, 10, "\x00\x01\x00\x00\x00\x00\x43\x7a\x00\x00" },
    /* 105: burst mode, command, slots 0-3 */
    { 105, 0, 6, "\x00\x01\x00\x01\x02\x03" },
-   /* 128: static data codes (flange, materials, remote seals none, module, ranges, calibration types, options:
-    * the DP, AP and process temperature sensors present) */
-   { 128, 0, 17, "\x01\x02\x0a\x02\xfb\xfb\xfb\x00\x01\x02\x00\x01\x01\x00\x00\x02\x0b" },
+   /* 128: static data codes (flange, materials, remote seals none: their type, fill, isolator and number, module, ranges,
+    * calibration types, options: the DP, AP and process temperature sensors present) */
+   { 128, 0, 17, "\x01\x02\x0a\x02\xfb\xfb\xfb\xfb\x01\x02\x00\x01\x01\x00\x00\x02\x0b" },
    /* 134: Callendar-Van Dusen A, B, C, R0 */
    { 134, 0, 16, "\x3b\x80\x11\x32\xb5\x1b\x05\x7f\xac\x93\x2d\x1d\x42\xc8\x00\x00" },
    /* 142: upper/lower alarm, upper/lower saturation levels */

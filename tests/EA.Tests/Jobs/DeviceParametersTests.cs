@@ -202,6 +202,9 @@ namespace EA.Tests.Jobs
         {
             w.Run(() => Online(() =>
             {
+                // The transmitter has no remote seals: the Materials of Construction page names their number.
+                var seals = Field<ComboBox>(Page("Configure / Setup - Device - Materials of Construction", "materialsConstructionPageCtrl"), "numberCombo");
+                Assert.Equal(Resource("RemSealNumberCodeNone"), seals.Text);
                 Control page = Page(BasicSetup, "basicSetupPageCtrl");
                 Assert.Equal("SMV", Edit(page, "deviceTagEdit").Text.TrimEnd());
                 Type(page, "deviceTagEdit", "FT-101");
