@@ -44,12 +44,9 @@ typedef struct { uint8_t cmd, keyed, len; const char *init; } read_spec;
 static const read_spec reads[] = {
    /* 0: expansion, manufacturer 0x60 (ManufacturerCode.Pelvato), device type 73, preambles, revisions, flags, device id 0x01E240, ... */
    { 0, 0, 17, "\xfe\x60\x49\x05\x06\x01\x01\x08\x00\x01\xe2\x40\x05\x07\x00\x00\x00" },
-   /* 1: PV units, PV */
-   { 1, 0, 5, "\x01\x41\x48\x00\x00" },
-   /* 2: loop current mA, percent of range */
-   { 2, 0, 8, "\x41\x40\x00\x00\x42\x48\x00\x00" },
-   /* 3: loop current, PV..QV units and values */
-   { 3, 0, 24, "\x41\x40\x00\x00\x01\x41\x48\x00\x00\x01\x41\x20\x00\x00\x06\x41\x6b\x33\x33\x20\x41\xa0\x00\x00" },
+   /* 2: loop current mA, percent of range, answered by loop() (so are 1, PV units and PV, and 3, loop current and PV..QV
+    * units and values, from command 9's records); the record keeps command 40's fixed current, 0 when none */
+   { 2, 0, 8, "\x00\x00\x00\x00\x00\x00\x00\x00" },
    /* 7: polling address, loop current mode */
    { 7, 0, 2, "\x00\x01" },
    /* 8: PV..QV classifications */
@@ -74,13 +71,13 @@ static const read_spec reads[] = {
    { 50, 0, 4, "\x00\x01\x02\x03" },
    /* 54 (per device variable): code, serial, units, upper/lower limit, damping, minimum span, classification, family */
    { 54, 1, 23, "\x00\x01\xe2\x40\x01\x43\x7a\x00\x00\xc3\x7a\x00\x00\x3e\xcc\xcc\xcd\x3f\x80\x00\x00\x00\xfa" },
-   /* 80 (per device variable): code, units, lower/upper trim point */
+   /* 80 (per device variable): code, units, lower/upper trim point (the factory's 0 and 250) */
    { 80, 1, 10, "\x00\x01\x00\x00\x00\x00\x43\x7a\x00\x00" },
    /* 105: burst mode, command, slots 0-3 */
    { 105, 0, 6, "\x00\x01\x00\x01\x02\x03" },
-   /* 128: static data codes (flange, materials, remote seals none, module, ranges, calibration types, options:
-    * the DP, AP and process temperature sensors present) */
-   { 128, 0, 17, "\x01\x02\x0a\x02\xfb\xfb\xfb\x00\x01\x02\x00\x01\x01\x00\x00\x02\x0b" },
+   /* 128: static data codes (flange, materials, remote seals none: their type, fill, isolator and number, module, ranges,
+    * calibration types, options: the DP, AP and process temperature sensors present) */
+   { 128, 0, 17, "\x01\x02\x0a\x02\xfb\xfb\xfb\xfb\x01\x02\x00\x01\x01\x00\x00\x02\x0b" },
    /* 134: Callendar-Van Dusen A, B, C, R0 */
    { 134, 0, 16, "\x3b\x80\x11\x32\xb5\x1b\x05\x7f\xac\x93\x2d\x1d\x42\xc8\x00\x00" },
    /* 142: upper/lower alarm, upper/lower saturation levels */
@@ -137,8 +134,8 @@ static const flow_block shipped[] = {
 typedef struct { uint8_t cmd, target, from, off; } write_spec;
 static const write_spec writes[] = {
    { 6, 7, 0, 0 }, { 17, 12, 0, 0 }, { 18, 13, 0, 0 }, { 19, 16, 0, 0 }, { 22, 20, 0, 0 },
-   { 34, 15, 0, 11 }, { 35, 15, 0, 2 }, { 40, 2, 0, 0 }, { 44, 15, 0, 2 }, { 44, 1, 0, 0 },
-   { 51, 50, 0, 0 }, { 53, 54, 1, 4 }, { 53, 9, 1, 2 }, { 55, 54, 1, 13 }, { 79, 9, 2, 2 },
+   { 34, 15, 0, 11 }, { 35, 15, 0, 2 }, { 40, 2, 0, 0 }, { 44, 15, 0, 2 },
+   { 51, 50, 0, 0 }, { 53, 54, 1, 4 }, { 53, 9, 1, 2 }, { 55, 54, 1, 13 },
    { 107, 105, 0, 2 }, { 108, 105, 0, 1 }, { 109, 105, 0, 0 },
    { 129, 128, 0, 0 }, { 132, 128, 0, 3 }, { 135, 134, 0, 0 }, { 143, 142, 0, 0 }, { 149, 148, 1, 1 },
    { 166, 164, 0, 1 }, { 167, 164, 0, 2 }, { 169, 168, 0, 0 }, { 170, 168, 0, 1 }, { 173, 172, 0, 0 },
@@ -146,12 +143,12 @@ static const write_spec writes[] = {
 };
 
 /* Commands that keep no value here: the reply echoes the request data. */
-static const uint8_t echoes[] = { 38, 41, 42, 45, 46, 72, 82, 83, 133, 136, 138, 165, 174, 247 };
+static const uint8_t echoes[] = { 38, 41, 42, 45, 46, 72, 79, 82, 83, 133, 136, 138, 165, 174, 247 };
 
 /* The units each device variable is kept in, codes of EA's unit lists: DP inH2O at 68 degF, absolute and gage
  * pressure psi, process and module temperature degC, flow rate lb/s (the unit of the flow configuration's mass flow
- * limit), energy rate BTU/h, totalized flow kg (as command 164), scaled variable inH2O. Commands 9 and 54 start with them,
- * and command 186 as the base of each variable's custom unit. */
+ * limit), energy rate BTU/h, totalized flow kg (as command 164), scaled variable inH2O. Commands 9, 54 and 80 start with
+ * them, and command 186 as the base of each variable's custom unit. */
 static const uint8_t variable_units[] = { 1, 6, 6, 32, 32, 80, 142, 61, 1 };
 
 /* A new flow output (command 169: mass, volumetric) puts the flow rate (5) and the totalized flow (7, also command
@@ -186,7 +183,7 @@ static record *find(const read_spec *spec, int key)
    store[stored - 1].key = key;
    memcpy(store[stored - 1].data, spec->init, spec->len);
    if (spec->keyed) store[stored - 1].data[0] = (uint8_t)key;
-   if ((spec->cmd == 9 || spec->cmd == 54 || spec->cmd == 186) && key < (int)sizeof variable_units)
+   if ((spec->cmd == 9 || spec->cmd == 54 || spec->cmd == 80 || spec->cmd == 186) && key < (int)sizeof variable_units)
       store[stored - 1].data[spec->cmd == 9 ? 2 : spec->cmd == 54 ? 4 : 1] = variable_units[key];
    for (i = 0; spec->cmd == 205 && i < (int)(sizeof shipped / sizeof shipped[0]); i++)
       if (shipped[i].id == key) memcpy(store[stored - 1].data + 1, shipped[i].data, 28);
@@ -199,6 +196,31 @@ static float be_float(const uint8_t *p)
    float f;
    memcpy(&f, &u, sizeof f);
    return f;
+}
+
+static void put_float(uint8_t *p, float f)
+{
+   uint32_t u;
+   memcpy(&u, &f, sizeof u);
+   p[0] = (uint8_t)(u >> 24); p[1] = (uint8_t)(u >> 16); p[2] = (uint8_t)(u >> 8); p[3] = (uint8_t)u;
+}
+
+/* Command 9's record of the device variable in a slot of command 50 (0 = PV). */
+static record *dynamic(int slot)
+{
+   return find(read_of(9), find(read_of(50), 0)->data[slot]);
+}
+
+/* The loop current (mA) and percent of range: the PV between the range values (command 15), the current between
+ * the saturation levels (command 142), or the fixed current of command 40. */
+static void loop(uint8_t *out)
+{
+   const uint8_t *range = find(read_of(15), 0)->data + 3, *levels = find(read_of(142), 0)->data;
+   float lrv = be_float(range + 4), percent = (be_float(dynamic(0)->data + 3) - lrv) / (be_float(range) - lrv) * 100;
+   float ma = 4 + percent * 0.16f, fixed = be_float(find(read_of(2), 0)->data);
+   ma = ma > be_float(levels + 8) ? be_float(levels + 8) : ma < be_float(levels + 12) ? be_float(levels + 12) : ma;
+   put_float(out, fixed != 0 ? fixed : ma);
+   put_float(out + 4, percent);
 }
 
 /* Answers one command: writes response code, device status and data to out, returns their count. */
@@ -217,6 +239,26 @@ static int answer(uint8_t cmd, const uint8_t *data, int n, uint8_t *out)
       out[0] = lrv > usl ? 9 : lrv < lsl ? 10 : urv > usl ? 11 : urv < lsl ? 12 : 0;
       if (out[0] != 0) return 2;
    }
+   if (cmd == 79 && n >= 8) {
+      /* A fixed value (command code 1: units, value, status) puts the variable's own aside; normal (0) brings them back. */
+      record *r = find(read_of(9), data[0]);
+      if (data[1] > 1) { out[0] = 2; return 2; }
+      if (data[1] && !r->data[14]) memcpy(r->data + 8, r->data + 2, 6);
+      if (data[1] || r->data[14]) memcpy(r->data + 2, data[1] ? data + 2 : r->data + 8, 6);
+      r->data[14] = data[1];
+   }
+   if (cmd == 82 && n >= 7) {
+      /* A trim point (1 lower, 2 upper) goes into command 80's record; 83 forgets the record, so the factory trim
+       * points read back. */
+      record *r = find(read_of(80), data[0]);
+      if (data[1] != 1 && data[1] != 2) { out[0] = 2; return 2; }
+      r->data[1] = data[2];
+      memcpy(r->data + (data[1] == 1 ? 2 : 6), data + 3, 4);
+   }
+   if (cmd == 83 && n > 0) {
+      record *r = find(read_of(80), data[0]);
+      *r = store[--stored];
+   }
    if (cmd == 169 && n > 0 && data[0] < 2 && data[0] != find(read_of(168), 0)->data[0]) {
       for (i = 0; i < 2; i++)
          find(read_of(9), 5 + 2 * i)->data[2] = find(read_of(54), 5 + 2 * i)->data[4]
@@ -232,6 +274,14 @@ static int answer(uint8_t cmd, const uint8_t *data, int n, uint8_t *out)
          else { out[2 + len] = r->data[0]; out[3 + len] = r->data[2]; memcpy(out + 4 + len, r->data + 3, 4); len += 6; }
       }
       return 2 + len;
+   }
+   if (cmd == 1 || cmd == 2 || cmd == 3) {
+      loop(out + 2);
+      for (i = 0; i < (cmd == 3 ? 4 : cmd == 1); i++) {
+         out[cmd == 3 ? 6 + 5 * i : 2] = dynamic(i)->data[2];
+         memcpy(out + (cmd == 3 ? 7 + 5 * i : 3), dynamic(i)->data + 3, 4);
+      }
+      return cmd == 1 ? 7 : cmd == 2 ? 10 : 26;
    }
    if (spec != NULL) {
       memcpy(out + 2, find(spec, n > 0 ? data[0] : 0)->data, spec->len);

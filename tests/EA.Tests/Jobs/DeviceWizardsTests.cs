@@ -195,6 +195,17 @@ namespace EA.Tests.Jobs
             Online(main =>
             {
                 var zero = Wizard(main, "differentialPressureCalibrationPageCtrl", "zeroTrimBtn");
+                var upper = Wizard(main, "differentialPressureCalibrationPageCtrl", "upperSensorTrimBtn", (w, page) =>
+                {
+                    if (page == "xtraTabPageEnterValue")
+                    {
+                        Enter(w, "textValue", "240");
+                    }
+                });
+                // The trim points the transmitter holds read back: the zero trim's lower one and the upper one.
+                Assert.Equal(new double?[] { 0, 240 }, new[] { Device3051SMV.Instance.DiffPressLowerTrim.Value, Device3051SMV.Instance.DiffPressUpperTrim.Value });
+                Wizard(main, "differentialPressureCalibrationPageCtrl", "recallFactoryTrimBtn");
+                Assert.Equal(250, Device3051SMV.Instance.DiffPressUpperTrim.Value);
                 var lower = Wizard(main, "staticPressureCalibrationPageCtrl", "lowerSensorTrimBtn", (w, page) =>
                 {
                     if (page == "xtraTabPageEnterValue")
@@ -224,6 +235,7 @@ namespace EA.Tests.Jobs
                 });
 
                 Assert.Contains("xtraTabPageDone", zero);
+                Assert.Contains("xtraTabPageDone", upper);
                 Assert.Contains("xtraTabPageDone", lower);
                 Assert.Contains("xtraTabPageDone", recall);
                 Assert.Contains("xtraTabPageShowValues", constants);
@@ -259,6 +271,10 @@ namespace EA.Tests.Jobs
         {
             Online(main =>
             {
+                var codes = new[] { DeviceVariableCode.DifferentialPressure };
+                var measured = new[] { new UnitsCode[1], new UnitsCode[1] };
+                var values = new[] { new float[1], new float[1] };
+                SystemState.Instance.DeviceSvc.GetDeviceVariablesWithStatus(codes, measured[0], values[0], new DeviceVariableStatus[1]);
                 var fixedValue = Wizard(main, "transmitterFunctionalTestPageCtrl", "configureFixedDifferentialPressureBtn", (w, page) =>
                 {
                     if (page == "xtraTabPageEnterValue")
@@ -277,6 +293,9 @@ namespace EA.Tests.Jobs
                 });
 
                 Assert.Contains("xtraTabPageShowValue", fixedValue);
+                // The wizard's end gives the transmitter back its own differential pressure, in its own unit.
+                SystemState.Instance.DeviceSvc.GetDeviceVariablesWithStatus(codes, measured[1], values[1], new DeviceVariableStatus[1]);
+                Assert.Equal(new[] { measured[0][0].Unit, values[0][0] }, new[] { measured[1][0].Unit, values[1][0] });
                 Assert.Equal(new[] { "xtraTabPageWarn", "xtraTabPageSelect", "xtraTabPageValueFixed", "xtraTabPageSelect", "xtraTabPageSetBack", "xtraTabPageNote", "xtraTabPageComplete" }, loop);
             });
         }
