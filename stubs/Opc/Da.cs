@@ -3,7 +3,8 @@
 // reached through hart_frame of libAmsHartDriverInterface.so, so the HART modem path and this path talk to
 // one transmitter. Items: "/DeviceID/<id>/Param/HART_Frame" (write [cmd, bc, data...], read
 // [cmd, bc, RC, status, data...]) and "/DeviceID/<id>/Param/<name>/Value", read from the transmitter's
-// replies to the HART commands in the table below and boxed as the types EA unboxes.
+// replies to the HART commands in the table below and boxed as the types EA unboxes. <id> is the transmitter's
+// HART device id (command 0) in decimal: items of any other device are unknown to the server.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -167,7 +168,7 @@ namespace Opc.Da
     /// </summary>
     internal static class AmsDevice
     {
-        private static readonly Regex itemName = new Regex("^/DeviceID/[^/]+/Param/(HART_Frame|(?<name>[^/]+)/Value)$");
+        private static readonly Regex itemName = new Regex("^/DeviceID/(?<id>[^/]+)/Param/(HART_Frame|(?<name>[^/]+)/Value)$");
 
         /// <summary>
         /// Device variable code (the index, as DeviceVariableCode) of each variable-information prefix, read
@@ -224,7 +225,16 @@ namespace Opc.Da
         internal static bool IsKnown(string name)
         {
             Match m = itemName.Match(name ?? "");
-            return m.Success && (!m.Groups["name"].Success || parameters.ContainsKey(m.Groups["name"].Value));
+            return m.Success && m.Groups["id"].Value == DeviceId() && (!m.Groups["name"].Success || parameters.ContainsKey(m.Groups["name"].Value));
+        }
+
+        /// <summary>
+        /// The id of the one device served: the transmitter's HART device id (command 0), in decimal.
+        /// </summary>
+        private static string DeviceId()
+        {
+            byte[] reply = Send(new byte[] { 0, 0 });
+            return reply == null || reply.Length < 16 ? null : ((reply[13] << 16) | (reply[14] << 8) | reply[15]).ToString();
         }
 
         internal static bool IsFrame(string name)

@@ -13,7 +13,7 @@ namespace EA.Tests.HartProtocol
         [Fact]
         public void SnapOnReadsParameterItemsAndHartFrames()
         {
-            using (var hart = new OpcHart3051("1"))
+            using (var hart = new OpcHart3051("123456"))
             {
                 hart.Connect("localhost");
 
