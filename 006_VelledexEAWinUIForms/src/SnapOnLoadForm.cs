@@ -55,13 +55,13 @@ namespace Velledex.EA.WinUIForms
             string serverName,
             MainFrame owner)
         {
-            // The worker starts as soon as the form is constructed, not when it is shown.
             this.deviceId = deviceId;
             this.server = serverName;
             this.Owner = owner;
             this.InitializeComponent();
 
-            this.backgroundWorker.RunWorkerAsync();
+            // Started once the dialog is shown: the worker reports its errors through the dialog's window.
+            this.Load += (s, e) => this.backgroundWorker.RunWorkerAsync();
 
             // Communication errors raised by the device service come back through OnReadError,
             // which decides whether the operation is retried.

@@ -127,6 +127,41 @@ namespace EA.Tests.Jobs
             });
         }
 
+        /// <summary>
+        /// A device id that AMS does not know: its OPC server has no items of it, so the program says the device is
+        /// idle, and Exit ends the start.
+        /// </summary>
+        [Fact]
+        public void SnapOnOfADeviceAmsDoesNotKnowSaysTheDeviceIsIdle()
+        {
+            window.Run(() =>
+            {
+                MainFrame main = window.MainFrame;
+                AppMode = ApplicationMode.SnapOnOnline;
+                SnapOnLoadForm load = new SnapOnLoadForm("999", "localhost", main) { TopLevel = true, ControlBox = false };
+                try
+                {
+                    // As on a busy machine: the dialog shows after its worker has met the device.
+                    System.Threading.SpinWait.SpinUntil(() => !Field<System.ComponentModel.BackgroundWorker>(load, "backgroundWorker").IsBusy, 5000);
+                    DialogResult result = DialogResult.None;
+                    Dialogs.Answer("Exit", () => result = load.ShowDialog(main));
+
+                    // Abort, or Cancel when the stopped load's end comes first: either way Initialize ends the start.
+                    Assert.Contains(result, new[] { DialogResult.Abort, DialogResult.Cancel });
+                    Assert.Equal(Resource("DeviceNotRespondSnapOn"), Field<Label>(ErrorDialog.Instance, "labelError").Text);
+                    Assert.False(Device3051SMV.Instance.IsOnline);
+                }
+                finally
+                {
+                    AppMode = ApplicationMode.StandAlone;
+                    EventInfo readError = SystemState.Instance.DeviceSvc.GetType().GetEvent("ReadError");
+                    readError.RemoveEventHandler(SystemState.Instance.DeviceSvc, Delegate.CreateDelegate(readError.EventHandlerType, load, "OnReadError"));
+                    load.Dispose();
+                    SystemState.Instance.DeviceSvc.Disconnect();
+                }
+            });
+        }
+
         [Fact]
         public void SnapOnOfflineShowsTheFlowConfigurationOnly()
         {
