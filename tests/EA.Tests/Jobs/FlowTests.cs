@@ -379,6 +379,26 @@ namespace EA.Tests.Jobs
             });
         }
 
+        /// <summary>
+        /// The Other Wedge Meter: its meter tube ID and open segment height typed, the page shows the wedge's discharge
+        /// coefficient, and Next reaches the Save/Send page with Cd coefficients that are numbers.
+        /// </summary>
+        [Fact]
+        public void AnOtherWedgeMeterGetsItsCdCoefficients()
+        {
+            w.Run(() =>
+            {
+                PrimaryElementPageCtrl page = AirToPrimaryElement(w.MainFrame, @"Wedge\Other Wedge Meter\Other Wedge Meter");
+                Type(Field<TextEdit>(page.blockOtherWedge, "tbMTDiameter"), "4.026");
+                Type(Field<TextEdit>(page.blockOtherWedge, "tbOrificeDiameter"), "1.6");
+                Assert.Equal("0.7152", Field<TextEdit>(page.blockOtherWedge, "tbDischargeCoeff").Text);
+                Click(page.nextBtn);
+                Assert.Equal("Configure / Setup - Save/Send - Save / Send Configuration", Shown(w.MainFrame));
+                double[] cd = w.MainFrame.State.PrimaryElement.GenCd.Coeff2;
+                Assert.True(cd.Length > 0 && !cd.Any(double.IsNaN));
+            });
+        }
+
         [Fact]
         public void ANominalTemperatureThatIsNoNumberKeepsTheFluidPage()
         {
