@@ -96,6 +96,7 @@ namespace Velledex.Common
                 ed2RefEq = pe.ed2RefEq;
                 cdRefEq = pe.cdRefEq;
                 reynoldsRefEq = pe.reynoldsRefEq;
+                GostData = pe.GostData;
                 
 
                 /* Begin SAR CN90009048 */
