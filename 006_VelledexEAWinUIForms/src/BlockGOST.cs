@@ -68,6 +68,15 @@ namespace Velledex.EA.WinUIForms
             edit.AccessibleName = accessibleName;
             edit.EnterMoveNextControl = true;
             edit.Dock = DockStyle.Fill;
+            // A value typed makes the flow configuration incomplete and sets the page's Next from the fields.
+            edit.TextChanged += (sender, e) =>
+            {
+                if (edit.IsEditorActive)
+                {
+                    SystemState.Instance.AppState.SetToIncomplete();
+                }
+                RequestManageState();
+            };
             this.layout2.Controls.Add(edit, 2, row);
             this.layout2.SetColumnSpan(edit, 2);
 

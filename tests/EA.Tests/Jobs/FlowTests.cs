@@ -399,6 +399,29 @@ namespace EA.Tests.Jobs
             });
         }
 
+        /// <summary>
+        /// The GOST 8.586-2005 flange tap orifice: with its sizes, the pipe roughness, the initial radius and the
+        /// intercontrol interval typed, Next is enabled and reaches the Save/Send page with Cd coefficients.
+        /// </summary>
+        [Fact]
+        public void AGostOrificeGoesOnOnceItsGostValuesAreTyped()
+        {
+            w.Run(() =>
+            {
+                PrimaryElementPageCtrl page = AirToPrimaryElement(w.MainFrame, @"Orifice\GOST 8.586-2005\Flange Taps");
+                Type(Field<TextEdit>(page.blockGOST, "tbMTDiameter"), "4.026");
+                Type(Field<TextEdit>(page.blockGOST, "tbOrificeDiameter"), "2");
+                Type(Field<TextEdit>(page.blockGOST, "tbPipeRoughness"), "1200");
+                Type(Field<TextEdit>(page.blockGOST, "tbInitialRadius"), "1600");
+                Assert.False(page.nextBtn.Enabled);
+                Type(Field<TextEdit>(page.blockGOST, "tbIntercontrolInterval"), "1");
+                Click(page.nextBtn);
+                Assert.Equal("Configure / Setup - Save/Send - Save / Send Configuration", Shown(w.MainFrame));
+                double[] cd = w.MainFrame.State.PrimaryElement.GenCd.Coeff2;
+                Assert.True(cd.Length > 0 && !cd.Any(double.IsNaN));
+            });
+        }
+
         [Fact]
         public void ANominalTemperatureThatIsNoNumberKeepsTheFluidPage()
         {
