@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Velledex.Common.Calc;
 using Velledex.EA.WinUIControls;
 
 namespace Velledex.EA.WinUIForms
@@ -55,6 +56,9 @@ namespace Velledex.EA.WinUIForms
             this.std_GroupType14 = new GroupType14(this.lblPipeRoughness, this.tbPipeRoughness, this.lblPipeRoughnessUnit);
             this.std_GroupType15 = new GroupType15(this.lblInitialRadius, this.tbInitialRadius, this.lblInitialRadiusUnit);
             this.std_GroupType16 = new GroupType16(this.lblIntercontrolInterval, this.tbIntercontrolInterval, this.lblIntercontrolIntervalUnit);
+            // Their units as BlockBase shows them when the units change: micro-inches where lengths are in inches.
+            Load += (sender, e) => lblPipeRoughnessUnit.Text = lblInitialRadiusUnit.Text =
+                Units.GetCurrentUnit(Units.CategoryLength).ShortName.Equals("in") ? Units.LengthMicroIn.ShortName : Units.GetCurrentUnit(Units.CategoryLength).ShortName;
         }
 
         private void AddRow(int row, Label name, string text, EATextEdit edit, string accessibleName, Label unit)

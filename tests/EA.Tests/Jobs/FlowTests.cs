@@ -400,8 +400,9 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
-        /// The GOST 8.586-2005 flange tap orifice: with its sizes, the pipe roughness, the initial radius and the
-        /// intercontrol interval typed, Next is enabled and reaches the Save/Send page with Cd coefficients.
+        /// The GOST 8.586-2005 flange tap orifice: its pipe roughness is asked in micro-inches; with its sizes, the pipe
+        /// roughness, the initial radius and the intercontrol interval typed, Next is enabled and reaches the Save/Send
+        /// page with Cd coefficients.
         /// </summary>
         [Fact]
         public void AGostOrificeGoesOnOnceItsGostValuesAreTyped()
@@ -411,6 +412,7 @@ namespace EA.Tests.Jobs
                 PrimaryElementPageCtrl page = AirToPrimaryElement(w.MainFrame, @"Orifice\GOST 8.586-2005\Flange Taps");
                 Type(Field<TextEdit>(page.blockGOST, "tbMTDiameter"), "4.026");
                 Type(Field<TextEdit>(page.blockGOST, "tbOrificeDiameter"), "2");
+                Assert.Equal(Velledex.Common.Calc.Units.LengthMicroIn.ShortName, Field<Label>(page.blockGOST, "lblPipeRoughnessUnit").Text);
                 Type(Field<TextEdit>(page.blockGOST, "tbPipeRoughness"), "1200");
                 Type(Field<TextEdit>(page.blockGOST, "tbInitialRadius"), "1600");
                 Assert.False(page.nextBtn.Enabled);
