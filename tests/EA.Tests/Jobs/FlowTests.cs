@@ -379,6 +379,51 @@ namespace EA.Tests.Jobs
             });
         }
 
+        /// <summary>
+        /// The Other Wedge Meter: its meter tube ID and open segment height typed, the page shows the wedge's discharge
+        /// coefficient, and Next reaches the Save/Send page with Cd coefficients that are numbers.
+        /// </summary>
+        [Fact]
+        public void AnOtherWedgeMeterGetsItsCdCoefficients()
+        {
+            w.Run(() =>
+            {
+                PrimaryElementPageCtrl page = AirToPrimaryElement(w.MainFrame, @"Wedge\Other Wedge Meter\Other Wedge Meter");
+                Type(Field<TextEdit>(page.blockOtherWedge, "tbMTDiameter"), "4.026");
+                Type(Field<TextEdit>(page.blockOtherWedge, "tbOrificeDiameter"), "1.6");
+                Assert.Equal("0.7152", Field<TextEdit>(page.blockOtherWedge, "tbDischargeCoeff").Text);
+                Click(page.nextBtn);
+                Assert.Equal("Configure / Setup - Save/Send - Save / Send Configuration", Shown(w.MainFrame));
+                double[] cd = w.MainFrame.State.PrimaryElement.GenCd.Coeff2;
+                Assert.True(cd.Length > 0 && !cd.Any(double.IsNaN));
+            });
+        }
+
+        /// <summary>
+        /// The GOST 8.586-2005 flange tap orifice: its pipe roughness is asked in micro-inches; with its sizes, the pipe
+        /// roughness, the initial radius and the intercontrol interval typed, Next is enabled and reaches the Save/Send
+        /// page with Cd coefficients.
+        /// </summary>
+        [Fact]
+        public void AGostOrificeGoesOnOnceItsGostValuesAreTyped()
+        {
+            w.Run(() =>
+            {
+                PrimaryElementPageCtrl page = AirToPrimaryElement(w.MainFrame, @"Orifice\GOST 8.586-2005\Flange Taps");
+                Type(Field<TextEdit>(page.blockGOST, "tbMTDiameter"), "4.026");
+                Type(Field<TextEdit>(page.blockGOST, "tbOrificeDiameter"), "2");
+                Assert.Equal(Velledex.Common.Calc.Units.LengthMicroIn.ShortName, Field<Label>(page.blockGOST, "lblPipeRoughnessUnit").Text);
+                Type(Field<TextEdit>(page.blockGOST, "tbPipeRoughness"), "1200");
+                Type(Field<TextEdit>(page.blockGOST, "tbInitialRadius"), "1600");
+                Assert.False(page.nextBtn.Enabled);
+                Type(Field<TextEdit>(page.blockGOST, "tbIntercontrolInterval"), "1");
+                Click(page.nextBtn);
+                Assert.Equal("Configure / Setup - Save/Send - Save / Send Configuration", Shown(w.MainFrame));
+                double[] cd = w.MainFrame.State.PrimaryElement.GenCd.Coeff2;
+                Assert.True(cd.Length > 0 && !cd.Any(double.IsNaN));
+            });
+        }
+
         [Fact]
         public void ANominalTemperatureThatIsNoNumberKeepsTheFluidPage()
         {
