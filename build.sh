@@ -8,6 +8,15 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! fc-list
 fi
 # The PDF report's tables load arial.ttf from the fonts folder (~/.fonts under Mono): Liberation Sans has its metrics.
 mkdir -p ~/.fonts && ln -sf /usr/share/fonts/truetype/liberation/LiberationSans-Regular.ttf ~/.fonts/arial.ttf
+# The forms' fonts (Microsoft Sans Serif, Tahoma 8.25) fall back to the wider DejaVu Sans (7x14 against the 6x13 the
+# designers scale from), and Mono scales an inherited form's controls twice: Liberation Sans has the 6x13 metrics.
+mkdir -p ~/.config/fontconfig && cat > ~/.config/fontconfig/fonts.conf <<'CONF'
+<?xml version="1.0"?>
+<fontconfig>
+  <alias binding="same"><family>Microsoft Sans Serif</family><prefer><family>Liberation Sans</family></prefer></alias>
+  <alias binding="same"><family>Tahoma</family><prefer><family>Liberation Sans</family></prefer></alias>
+</fontconfig>
+CONF
 dotnet build EA.sln -c Release -nologo -v q
 export MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)

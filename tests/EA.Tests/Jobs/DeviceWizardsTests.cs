@@ -77,7 +77,8 @@ namespace EA.Tests.Jobs
                         continue;
                     }
                     string page = Field<XtraTabControl>(wizard, "tabControl").SelectedTabPage.Name;
-                    shown.Add(page);
+                    // A page whose Cancel button lies outside the wizard's window is shown as cut off.
+                    shown.Add(wizard.ClientRectangle.Contains(Field<Button>(wizard, "buttonCancel").Bounds) ? page : page + " (cut off)");
                     if (shown.Count > 20)
                     {
                         wizard.Close();
