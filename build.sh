@@ -10,7 +10,7 @@ fi
 mkdir -p ~/.fonts && ln -sf /usr/share/fonts/truetype/liberation/LiberationSans-Regular.ttf ~/.fonts/arial.ttf
 # The forms' fonts (Microsoft Sans Serif, Tahoma 8.25) fall back to the wider DejaVu Sans (7x14 against the 6x13 the
 # designers scale from), and Mono scales an inherited form's controls twice: Liberation Sans has the 6x13 metrics.
-mkdir -p ~/.config/fontconfig && cat > ~/.config/fontconfig/fonts.conf <<'CONF'
+mkdir -p ~/.config/fontconfig/conf.d && cat > ~/.config/fontconfig/conf.d/60-ea-fonts.conf <<'CONF'
 <?xml version="1.0"?>
 <fontconfig>
   <alias binding="same"><family>Microsoft Sans Serif</family><prefer><family>Liberation Sans</family></prefer></alias>
