@@ -326,6 +326,30 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
+        /// The Diamond II+ with a user defined K is one node of the tree, its series picked on its page (element and
+        /// sensor size 1 to 5): Series #45/#46 in a 10 in pipe with K 0.6 reaches the Save/Send page with 0.6 as the Cd.
+        /// </summary>
+        [Fact]
+        public void ADiamondIIPlusWithAUserDefinedKGetsItsKAsItsCd()
+        {
+            w.Run(() =>
+            {
+                PrimaryElementPageCtrl page = AirToPrimaryElement(w.MainFrame, @"Annubar\Annubar Diamond II+ User Defined K");
+                Type(Field<TextEdit>(page.blockAnnubarII, "tbMTDiameter"), "10");
+                var series = Field<ComboBox>(page.blockAnnubarII, "cbSensorSize");
+                series.Focus();
+                series.SelectedIndex = 4;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", Internal).Invoke(series, new object[] { EventArgs.Empty });
+                Type(Field<TextEdit>(page.blockAnnubarII, "tbCalibrationFactor"), "0.6");
+                Click(page.nextBtn);
+                Assert.Equal("Configure / Setup - Save/Send - Save / Send Configuration", Shown(w.MainFrame));
+                Assert.Equal(5, w.MainFrame.State.PrimaryElement.Id);
+                Assert.Equal("Series #45/#46", w.MainFrame.State.PrimaryElement.SensorName);
+                Assert.Equal(0.6, w.MainFrame.State.Fluid.IniCd, 6);
+            });
+        }
+
+        /// <summary>
         /// From a complete Compact Annubar 405A to the Annubar 585 in the tree: the 585 shows empty and Next is disabled,
         /// also once the 405A's page, now hidden, has shown the 585's values.
         /// </summary>
