@@ -212,6 +212,29 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
+        /// On a new start, the primary element page's Next stays off until an element is picked: nothing else sets it
+        /// before a block is shown, so the start's button is the one the page's resources make (File > New turns it off
+        /// only through a block shown earlier).
+        /// </summary>
+        [Fact]
+        public void PrimaryElementNextIsOffOnANewStartUntilAnElementIsPicked()
+        {
+            w.Run(() =>
+            {
+                MainFrame mainFrame = w.MainFrame;
+                var page = Field<PrimaryElementPageCtrl>(mainFrame, "primaryElementPageCtrl");
+                // The start's Next: a new button, enabled, given the page's resources as InitializeComponent does.
+                page.nextBtn.Enabled = true;
+                new System.ComponentModel.ComponentResourceManager(typeof(PrimaryElementPageCtrl)).ApplyResources(page.nextBtn, "nextBtn");
+
+                Click(ChooseFluid(mainFrame, "Air", "100", "80").nextBtn);
+                Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
+                Assert.Equal("Configure / Setup - Configure Flow - Primary Element Selection", Shown(mainFrame));
+                Assert.False(page.nextBtn.Enabled);
+            });
+        }
+
+        /// <summary>
         /// The Integral Orifice 1195 Standard: its line size fills the pipe ID (shown, not typed: the box is disabled),
         /// which enables Orifice Size; a standard plate picked, Next goes to the Save/Send page. The smallest plate of the
         /// 0.5 in line (beta 0.015) gets the small-beta warning, and OK goes on; the Cd and Y1 coefficients are numbers.
