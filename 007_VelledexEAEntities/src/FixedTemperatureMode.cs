@@ -37,9 +37,9 @@ namespace Velledex.EA.Entities
         Current = Off,
 
         /// <summary>
-        /// Same value as <see cref="Off"/>.
+        /// Same value as <see cref="On"/>: the device computes with the fixed value.
         /// </summary>
-        Calculated = Off,
+        Calculated = On,
 
         /// <summary>
         /// Same value as <see cref="On"/>.

@@ -68,7 +68,7 @@ namespace EA.Tests.Jobs
                 {
                     SystemState.Instance.DeviceSvc.LoadDeviceConfiguration(Device3051SMV.Instance, SystemState.Instance.Fluid);
                     main.State.AppState.SetState(Pages.ConfInProgress);
-                    float fixedDp = float.NaN;
+                    float fixedDp = float.NaN, fixedT = float.NaN;
                     string discharge = null;
                     bool typed = false;
                     Exception failure = null;
@@ -101,10 +101,11 @@ namespace EA.Tests.Jobs
                                 Type(Field<TextBox>(form, "txtProcTemp"), "70");
                                 Field<Button>(form, "btnCalculateAddToReport").PerformClick();
                                 discharge = Field<TextBox>(form, "txtDischargeCoeff").Text;
-                                var codes = new[] { DeviceVariableCode.PrimaryVariable, DeviceVariableCode.NotUsed, DeviceVariableCode.NotUsed, DeviceVariableCode.NotUsed };
+                                var codes = new[] { DeviceVariableCode.PrimaryVariable, DeviceVariableCode.TertiaryVariable, DeviceVariableCode.NotUsed, DeviceVariableCode.NotUsed };
                                 var values = new float[4];
                                 SystemState.Instance.DeviceSvc.GetDeviceVariables(codes, new UnitsCode[4], values);
                                 fixedDp = values[0];
+                                fixedT = values[1];
                                 Assert.True(Field<Button>(form, "btnGenerateAndClose").Enabled, "Generate Report and Close is disabled");
                             }
                             catch (Exception ex)
@@ -127,6 +128,8 @@ namespace EA.Tests.Jobs
 
                     Assert.Equal(new[] { "TestCalcSetup", "LoopWarning", "LoopWarning", "TotalizerWarning", "MessageBoxForm" }, said);
                     Assert.Equal(25f, fixedDp);
+                    // The transmitter's temperature sensor is in use (its fixed mode off): the temperature is fixed too.
+                    Assert.Equal(70f, fixedT);
                     // The discharge coefficient the transmitter computes, read back.
                     Assert.Equal("0.600000", discharge);
                     var point = TestCalcReportParams.Instanse.ListValues.Single();
