@@ -270,6 +270,8 @@ namespace DevExpress.XtraTab
                 {
                     if (!page.PageVisible)
                     {
+                        // Out of the tab control it has no parent to hide it: a page without a tab is not shown.
+                        page.Hide();
                         base.TabPages.Remove(page);
                         continue;
                     }

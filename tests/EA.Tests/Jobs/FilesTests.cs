@@ -246,6 +246,23 @@ namespace EA.Tests.Jobs
             });
         }
 
+        /// <summary>
+        /// After the import, the AGA GCM 1 page shown again through its tab has its values, so its Next is enabled.
+        /// </summary>
+        [Fact]
+        public void TheAgaGcm1PageOfAnImportHasNextEnabled()
+        {
+            w.Run(() =>
+            {
+                Import(string.Format(Export, 68));
+
+                ActivateScreen("Configure / Setup - Configure Flow - AGA GCM 1");
+                Application.DoEvents();
+                Assert.Equal("0.600000", ((Control)Field(Field(Main, "agaGcm1PageCtrl"), "tbRelativeDensity")).Text);
+                Assert.True(((Button)Field(Field(Main, "agaGcm1PageCtrl"), "nextBtn")).Enabled);
+            });
+        }
+
         [Fact]
         public void ImportOfAnExportOutsideTheFactoryRulesIsRefused()
         {

@@ -297,6 +297,7 @@ namespace EA.Tests.Jobs
                     Assert.False(Device3051SMV.Instance.Changed);
                     Assert.Equal(new object[] { 80, 61 }, new[] { flowUnit.SelectedValue, ((ComboBox)Field(basic, "totalizerUnitCombo")).SelectedValue });
                     Assert.Equal(new object[] { 73, "MYU", 2.0 }, new[] { baseUnit.SelectedValue, Device3051SMV.Instance.FlowRateCustomUnitLabel.Value, Device3051SMV.Instance.FlowRateCustomFactor.Value });
+                    Screen("Configure / Setup - Basic Setup - Basic Setup", "basicSetupPageCtrl");
                     flowUnit.SelectedValue = 81;
                     Answer(() => Field<SimpleButton>(basic, "applyButton").PerformClick(), "Yes");
                     receive();
