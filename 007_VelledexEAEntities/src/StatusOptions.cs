@@ -135,14 +135,15 @@ namespace Velledex.EA.Entities
         RtdShortCutDetected = 0x01000000,
 
         /// <summary>
-        /// The absolute pressure is below its lower limit.
+        /// Same value as <see cref="GagePressureSensor"/>: with the absolute pressure bit it shows the static pressure
+        /// page's absolute and gage fields, as the polling's mask 12 reads both.
         /// </summary>
-        AbsolutePressureLowerTripped = 0x02000000,
+        AbsolutePressureLowerTripped = GagePressureSensor,
 
         /// <summary>
-        /// The absolute pressure is above its upper limit.
+        /// Same value as <see cref="AbsolutePressureSensor"/> (see <see cref="AbsolutePressureLowerTripped"/>).
         /// </summary>
-        AbsolutePressureUpperTripped = 0x04000000,
+        AbsolutePressureUpperTripped = AbsolutePressureSensor,
 
         /// <summary>
         /// The density spread is exceeded.

@@ -47,8 +47,8 @@ namespace Velledex.EA.WinUIForms.DevicePages
 
         private void WireConditionals()
         {
-            // Absolute and gage fields show when status is unknown or either absolute pressure
-            // trip flag is set, and hide otherwise.
+            // Absolute and gage fields show when status is unknown or an absolute or gage pressure
+            // sensor is present, and hide otherwise.
             Device3051SMV.Instance.AuxStatusDataStatus.PropertyChanged += (a, e) =>
             {
                 var st = Device3051SMV.Instance.AuxStatusDataStatus.Value;

@@ -298,6 +298,21 @@ namespace EA.Tests.Jobs
         }
 
         [Fact]
+        public void TheStaticPressurePageShowsTheFieldsOfTheReceivedAbsolutePressureSensor()
+        {
+            w.Run(() => Online(() =>
+            {
+                // The transmitter has an absolute pressure sensor (command 128): the page shows its value, status and the
+                // sensor limits received.
+                Control page = Page("Configure / Setup - Variables - Static Pressure", "staticPressurePageCtrl");
+                Assert.True(Edit(page, "absolutePressureEdit").Visible);
+                Assert.True(Edit(page, "absolutePressureStatusEdit").Visible);
+                Assert.True(Edit(page, "absoluteUpperSensorLimitEdit").Visible);
+                Assert.Equal(250, double.Parse(Edit(page, "absoluteUpperSensorLimitEdit").Text));
+            }));
+        }
+
+        [Fact]
         public void AValueOutOfRangeIsRefusedByThePageAndOneTheTransmitterRefusesIsReported()
         {
             w.Run(() => Online(() =>
