@@ -90,14 +90,15 @@ namespace Velledex.EA.Entities
         Temperature_Arrays_in_Use = 0x00008000,
 
         /// <summary>
-        /// Value conversion warning.
+        /// Same value as <see cref="AbsolutePressureSensor"/>: with the gage conversion bit it shows the static pressure
+        /// calibration page's absolute and gage fields, and it picks the absolute range for the trims there.
         /// </summary>
-        ValueConversionWarning = 0x00010000,
+        ValueConversionWarning = AbsolutePressureSensor,
 
         /// <summary>
-        /// Gage conversion warning.
+        /// Same value as <see cref="GagePressureSensor"/> (see <see cref="ValueConversionWarning"/>).
         /// </summary>
-        GageConversionWarning = 0x00020000,
+        GageConversionWarning = GagePressureSensor,
 
         /// <summary>
         /// Mass flow warning.

@@ -51,8 +51,8 @@ namespace Velledex.EA.WinUIForms.DevicePages
 
         private void OnUpperSensorTrimClick(object sender, EventArgs e)
         {
-            // Range 2 input is picked only when the status is known and has no value conversion
-            // warning. An unknown status falls back to range 1. The same test is repeated in each
+            // Range 2 input is picked only when the status is known and has no absolute pressure
+            // sensor. An unknown status falls back to range 1. The same test is repeated in each
             // trim handler, so all four wizards must stay in step.
             DeviceVariableCode input;
             if (Device3051SMV.Instance.AuxStatusDataStatus.Value.HasValue && ((Device3051SMV.Instance.AuxStatusDataStatus.Value.Value & StatusOptions.ValueConversionWarning) == StatusOptions.None))
@@ -139,7 +139,7 @@ namespace Velledex.EA.WinUIForms.DevicePages
                 var status = Device3051SMV.Instance.AuxStatusDataStatus.Value;
                 // The absolute and gage rows stay visible when the status is unknown, so nothing
                 // is hidden before the first status read. Otherwise they show only while a gage or
-                // value conversion warning is set.
+                // absolute pressure sensor is present.
                 var elementVisible = !status.HasValue
                     || ((status.Value & StatusOptions.GageConversionWarning) == StatusOptions.GageConversionWarning)
                     || ((status.Value & StatusOptions.ValueConversionWarning) == StatusOptions.ValueConversionWarning);
@@ -174,7 +174,7 @@ namespace Velledex.EA.WinUIForms.DevicePages
                 ChangeEditboxFormat(absoluteMinimumSpanEdit, DeviceVariableCode.PrimaryRange1Input);
                 ChangeEditboxFormat(atmosphericPressureEdit, DeviceVariableCode.PrimaryRange1Input);
                 // The trim points are shown in absolute format only when the status is unknown or
-                // flags a value conversion warning. The gage handler below covers the gage warning
+                // has an absolute pressure sensor. The gage handler below covers the gage sensor
                 // case, so the two handlers must keep opposite conditions.
                 if (!Device3051SMV.Instance.AuxStatusDataStatus.Value.HasValue
                     || ((Device3051SMV.Instance.AuxStatusDataStatus.Value.Value & StatusOptions.ValueConversionWarning) != StatusOptions.None))
@@ -187,7 +187,7 @@ namespace Velledex.EA.WinUIForms.DevicePages
 
             #region Actual Gage Unit Code
             // Gage values always use range 2 formatting. The trim points switch to it only while a
-            // gage conversion warning is known to be set.
+            // gage pressure sensor is known to be present.
             Device3051SMV.Instance.StaticPressGageUnitCode.PropertyChanged += (object a, System.ComponentModel.PropertyChangedEventArgs e) => {
                 ChangeEditboxFormat(gageReadingEdit, DeviceVariableCode.PrimaryRange2Input);
                 ChangeEditboxFormat(gageLowerSensorLimitEdit, DeviceVariableCode.PrimaryRange2Input);

@@ -247,6 +247,26 @@ namespace EA.Tests.Jobs
         }
 
         [Fact]
+        public void TheStaticPressureCalibrationPageShowsAndTrimsTheAbsolutePressureSensor()
+        {
+            Online(main =>
+            {
+                // The transmitter has an absolute pressure sensor (command 128): the page shows its reading, and the
+                // lower sensor trim trims that sensor.
+                typeof(MainFrame).GetMethod("ActivateScreen", Internal).Invoke(main, new object[] { "Configure / Setup - Calibration - Static Pressure Calibration" });
+                Assert.True(Field<Control>(Field<object>(main, "staticPressureCalibrationPageCtrl"), "absoluteReadingEdit").Visible);
+                Wizard(main, "staticPressureCalibrationPageCtrl", "lowerSensorTrimBtn", (w, page) =>
+                {
+                    if (page == "xtraTabPageEnterValue")
+                    {
+                        Enter(w, "textValue", "2");
+                    }
+                });
+                Assert.Equal(2f, SystemState.Instance.DeviceSvc.GetDeviceVariableTrimPoints(DeviceVariableCode.AbsolutePressure).LowerTrim);
+            });
+        }
+
+        [Fact]
         public void AnalogOutputTrims()
         {
             Online(main =>
