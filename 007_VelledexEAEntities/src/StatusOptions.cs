@@ -17,7 +17,7 @@ namespace Velledex.EA.Entities
         /// <summary>
         /// A differential pressure sensor is present.
         /// </summary>
-        DifferentialPressureSensor = 0x00000001,
+        DifferentialPressureSensor = 0x00000010,
 
         /// <summary>
         /// An absolute (static) pressure sensor is present.
@@ -37,7 +37,7 @@ namespace Velledex.EA.Entities
         /// <summary>
         /// A local display is present.
         /// </summary>
-        LcdPresent = 0x00000010,
+        LcdPresent = 0x00000001,
 
         /// <summary>
         /// The energy flow calculation is available.

@@ -77,7 +77,7 @@ static const read_spec reads[] = {
    { 105, 0, 6, "\x00\x01\x00\x01\x02\x03" },
    /* 128: static data codes (flange, materials, remote seals none: their type, fill, isolator and number, module, ranges,
     * calibration types, options: the DP, AP and process temperature sensors present) */
-   { 128, 0, 17, "\x01\x02\x0a\x02\xfb\xfb\xfb\xfb\x01\x02\x00\x01\x01\x00\x00\x02\x0b" },
+   { 128, 0, 17, "\x01\x02\x0a\x02\xfb\xfb\xfb\xfb\x01\x02\x00\x01\x01\x00\x00\x02\x1a" },
    /* 134: Callendar-Van Dusen A, B, C, R0 */
    { 134, 0, 16, "\x3b\x80\x11\x32\xb5\x1b\x05\x7f\xac\x93\x2d\x1d\x42\xc8\x00\x00" },
    /* 142: upper/lower alarm, upper/lower saturation levels */

@@ -313,6 +313,27 @@ namespace EA.Tests.Jobs
         }
 
         [Fact]
+        public void AFileSavedOnlineHoldsNoDisplaySettingsOfATransmitterWithoutADisplay()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "ea-lcd-" + Guid.NewGuid().ToString("N") + ".smv");
+            w.Run(() => Online(() =>
+            {
+                // The transmitter's options (command 128) name its DP, AP and process temperature sensors, no display.
+                try
+                {
+                    Velledex.Common.AppConfiguration.Instance.Save(path, new Velledex.Common.Convert.ParamsConvert(Main.State.Fluid,
+                        Main.State.PrimaryElement, Device3051SMV.Instance, Main.State.Svc, Main.State.FlowRepository));
+                    Assert.True(Device3051SMV.Instance.MatlSensorDP.Value);
+                    Assert.Matches("<LCD ?/>", File.ReadAllText(path));
+                }
+                finally
+                {
+                    File.Delete(path);
+                }
+            }));
+        }
+
+        [Fact]
         public void AValueOutOfRangeIsRefusedByThePageAndOneTheTransmitterRefusesIsReported()
         {
             w.Run(() => Online(() =>
