@@ -77,6 +77,9 @@ namespace Velledex.Common.Chebychev
 
             double[,] basis = BuildBasis(x, terms, ct, nort, nortt);
             c = LeastSquares(basis, yn);
+            double factor = FitFactor(c);
+            inData.kf *= factor;
+            c = Array.ConvertAll(c, v => v / factor);
         }
     }
 }

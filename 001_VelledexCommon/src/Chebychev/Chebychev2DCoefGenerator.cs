@@ -34,7 +34,7 @@ namespace Velledex.Common.Chebychev
         public double[] nort;
 
         /// <summary>
-        /// Mean absolute normalized grid value.
+        /// Mean absolute normalized grid value, times the power of two that fits the coefficients.
         /// </summary>
         public double nor;
 
@@ -80,6 +80,15 @@ namespace Velledex.Common.Chebychev
                         }
                     }
                     c[i, j] = sum / (norp[i] * nort[j]);
+                }
+            }
+            double factor = FitFactor(c);
+            nor *= factor;
+            for (int i = 0; i < termsP; i++)
+            {
+                for (int j = 0; j < termsT; j++)
+                {
+                    c[i, j] /= factor;
                 }
             }
         }

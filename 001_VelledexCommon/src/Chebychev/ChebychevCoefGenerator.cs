@@ -86,6 +86,24 @@ namespace Velledex.Common.Chebychev
         }
 
         /// <summary>
+        /// The transmitter takes each series coefficient as a fraction of 2^31, so each must lie
+        /// within (-1, 1); a normalized series starts at about 1. Returns the power of two that
+        /// the coefficients are divided by, and their scale multiplied by, for them to fit.
+        /// </summary>
+        protected static double FitFactor(Array c)
+        {
+            double factor = 1.0;
+            foreach (double v in c)
+            {
+                while (Math.Abs(v) / factor >= 1.0)
+                {
+                    factor *= 2;
+                }
+            }
+            return factor;
+        }
+
+        /// <summary>
         /// Mean of the absolute values; the scale a series is normalized by.
         /// </summary>
         protected static double MeanAbs(double[] values)

@@ -418,6 +418,8 @@ namespace EA.Tests.Jobs
                 Assert.Contains("Information for Test Evaluation", lines);
                 Assert.Contains("P(nominal) - psia,5.000000000000000000e+002,Float", lines);
                 Assert.Contains(lines, l => l.StartsWith("Cr[2] x 2^31,") && l.EndsWith(",32-bit signed integer"));
+                // The leading terms of the positive Cd, viscosity and compressibility fits fit a 32-bit fraction.
+                Assert.All(new[] { "Cc[1] x 2^31,", "Cu[1] x 2^31,", "Cz[1] x 2^31," }, row => Assert.True(int.Parse(lines.First(l => l.StartsWith(row)).Split(',')[1]) > 0, row));
             });
         }
 
