@@ -21,8 +21,14 @@ dotnet build EA.sln -c Release -nologo -v q
 export MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 set +e
-xvfb-run -a mono "$runner" out/tests/EA.Tests.dll -noshadow -parallel none | tee out/test.log
-rc=${PIPESTATUS[0]}
+# libgdiplus lays text out with Pango, which corrupts memory when two threads measure text at once (the programs' worker
+# threads and the tests' own form threads still do, rarely); Mono then aborts, and its crash reporter can hang. The run
+# is bounded, and a run that died without the runner's summary is made once more.
+for attempt in 1 2; do
+  xvfb-run -a timeout -k 30 1200 mono "$runner" out/tests/EA.Tests.dll -noshadow -parallel none | tee out/test.log
+  rc=${PIPESTATUS[0]}
+  grep -aqE 'Total: [0-9]+, Errors' out/test.log && break
+done
 set -e
 line=$(grep -aE 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' out/test.log | tail -1)
 n=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/'); e=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')

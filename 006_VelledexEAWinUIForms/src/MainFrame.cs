@@ -29,6 +29,7 @@ namespace Velledex.EA.WinUIForms
             {
                 splashThread = new System.Threading.Thread(SplashScreen.SplashShow) { IsBackground = true };
                 splashThread.Start();
+                SplashScreen.OnScreen.WaitOne();
             }
             // The application state must be set first. flowNavigation is built from the state's
             // Fluid and PrimaryElement, and UIPManager and the controller are given this form.

@@ -17,6 +17,12 @@ namespace Velledex.EA.WinUIForms
         /// Single lazily created instance shared by SplashShow and SplashClose.
         /// </summary>
         private static SplashScreen instance;
+
+        /// <summary>
+        /// Set once the splash is on screen. Mono's GDI+ (libgdiplus with Pango) corrupts memory when two threads
+        /// measure text at once, and the form's setup measures text: MainFrame waits for it before building its own.
+        /// </summary>
+        internal static readonly System.Threading.ManualResetEvent OnScreen = new System.Threading.ManualResetEvent(false);
         #region Fields
         private bool closeFlag = false;
         readonly Timer timer = new Timer();
@@ -32,6 +38,7 @@ namespace Velledex.EA.WinUIForms
             this.InitializeComponent();
             // SplashClose only raises a flag; this tick closes the form on the splash thread, so
             // closing can lag by up to one second.
+            this.Shown += (sender, e) => OnScreen.Set();
             this.timer.Interval = 1000;
             this.timer.Start();
             this.timer.Tick += (sender, e) =>
