@@ -36,9 +36,9 @@ namespace Velledex.EA.WinUIForms
         private SplashScreen()
         {
             this.InitializeComponent();
+            this.Shown += (sender, e) => OnScreen.Set();
             // SplashClose only raises a flag; this tick closes the form on the splash thread, so
             // closing can lag by up to one second.
-            this.Shown += (sender, e) => OnScreen.Set();
             this.timer.Interval = 1000;
             this.timer.Start();
             this.timer.Tick += (sender, e) =>
