@@ -78,6 +78,22 @@ namespace EA.Tests.WinUIForms
         }
 
         [Fact]
+        public void ADevicePagesApplyButtonLiesInsideItsTabPage()
+        {
+            w.Run(() =>
+            {
+                // Basic Setup as its menu item shows it, on the window at the size it opens with.
+                MainFrame mainFrame = w.MainFrame;
+                typeof(MainFrame).GetMethod("ActivateScreen", Internal).Invoke(mainFrame, new object[] { "Configure / Setup - Basic Setup - Basic Setup" });
+                System.Windows.Forms.Application.DoEvents();
+                var tabs = (DevExpress.XtraTab.XtraTabControl)typeof(MainFrame).GetField("deviceConfigTabs", Internal).GetValue(mainFrame);
+                var apply = (System.Windows.Forms.Control)Ui.Field(Ui.Field(mainFrame, "basicSetupPageCtrl"), "applyButton");
+                Assert.Equal(new System.Drawing.Size(1024, 738), mainFrame.Size);
+                Assert.True(tabs.SelectedTabPage.RectangleToScreen(tabs.SelectedTabPage.ClientRectangle).Contains(apply.RectangleToScreen(apply.ClientRectangle)));
+            });
+        }
+
+        [Fact]
         public void OfflineStartShowsTheMainWindowAndExitAsksBeforeClosing()
         {
             // The window after Initialize's and Main's steps, stand-alone (the mode Main sets without /d), left offline.
