@@ -631,7 +631,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// A group of radio buttons, one for each of Properties.Items, stacked top to bottom;
+    /// A group of radio buttons, one for each of Properties.Items, down then across in columns;
     /// <see cref="SelectedIndex"/> is the checked one (-1 for none).
     /// </summary>
     public class RadioGroup : Panel
@@ -696,9 +696,12 @@ namespace DevExpress.XtraEditors
         {
             if (Controls.Count == 0)
                 return;
-            int height = ClientSize.Height / Controls.Count;
+            // Down, then across: as many rows as fit at a text line each, and columns for the items left.
+            int rows = Math.Max(1, Math.Min(Controls.Count, ClientSize.Height / Font.Height));
+            int columns = (Controls.Count + rows - 1) / rows;
+            int height = ClientSize.Height / rows, width = ClientSize.Width / columns;
             for (int i = 0; i < Controls.Count; i++)
-                Controls[i].SetBounds(0, i * height, ClientSize.Width, height);
+                Controls[i].SetBounds(i / rows * width, i % rows * height, width, height);
         }
 
         private void ButtonCheckedChanged(object sender, EventArgs e)

@@ -161,6 +161,24 @@ namespace EA.Tests.Jobs
         }
 
         [Fact]
+        public void PreferencesShowsEachUnitSystemsTextWithinItsButton()
+        {
+            w.Run(() =>
+            {
+                Assert.Equal("Configure / Setup - Configure Flow - Preferences", Shown(w.MainFrame));
+                var units = Field<RadioGroup>(Field<UnitsPageCtrl>(w.MainFrame, "unitsPageCtrl"), "unitGroup");
+                var buttons = units.Controls.OfType<RadioButton>().ToList();
+                Assert.Equal(new[] { "US", "SI", "Custom" }, buttons.Select(b => b.Text));
+                foreach (RadioButton button in buttons)
+                {
+                    System.Drawing.Size text = TextRenderer.MeasureText(button.Text, button.Font);
+                    Assert.True(text.Height <= button.Height && text.Width < button.Width, button.Text + " " + text + " in " + button.Bounds);
+                    Assert.True(units.ClientRectangle.Contains(button.Bounds), button.Text + " " + button.Bounds + " out of " + units.ClientSize);
+                }
+            });
+        }
+
+        [Fact]
         public void AirIsConfiguredPageByPageToItsCoefficients()
         {
             w.Run(() =>
