@@ -435,7 +435,7 @@ namespace Velledex.EA.WinUIForms.TestCalc
             }
             else
             {
-                device.SetDeviceVariable(DeviceVariableCode.TertiaryVariable,
+                device.SetDeviceVariable(DeviceVariableCode.QuaternaryVariable,
                     DeviceVariableCommandCode.Fixed, view.Parameters["Temperature"].UnitCode, 
                     (float)(double)ProcTemperature, DeviceVariableStatus.Normal);
             }
@@ -639,7 +639,7 @@ namespace Velledex.EA.WinUIForms.TestCalc
                 device.SetDeviceVariable(DeviceVariableCode.StaticPressure, DeviceVariableCommandCode.Default, 
                     new UnitsCode(), 0, DeviceVariableStatus.Normal);
             }
-            // The tertiary variable is released only when the device reports the
+            // The process temperature is released only when the device reports the
             // process-temperature command and its mode is not Calculated. Otherwise the stored
             // fixed temperature is written back in Calculated mode, but only when both the value
             // and its unit code are known.
@@ -648,7 +648,7 @@ namespace Velledex.EA.WinUIForms.TestCalc
                 && (Device3051SMV.Instance.AuxStatusDataStatus.Value.Value & StatusOptions.ProcessTemp) != 0 
                 && Device3051SMV.Instance.ProcessTempMode.Value.Value != FixedTemperatureMode.Calculated)
             {
-                device.SetDeviceVariable(DeviceVariableCode.TertiaryVariable, DeviceVariableCommandCode.Default, 
+                device.SetDeviceVariable(DeviceVariableCode.QuaternaryVariable, DeviceVariableCommandCode.Default, 
                     new UnitsCode(), 0, DeviceVariableStatus.Normal);
             }
             else
