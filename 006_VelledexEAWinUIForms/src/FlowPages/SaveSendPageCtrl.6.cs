@@ -229,6 +229,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
             this.fluidCompBtn.LookAndFeel.Style = DevExpress.LookAndFeel.LookAndFeelStyle.Flat;
             this.fluidCompBtn.LookAndFeel.UseDefaultLookAndFeel = false;
             this.fluidCompBtn.Name = "fluidCompBtn";
+            this.fluidCompBtn.Click += new System.EventHandler(this.agaButton_Click);
             // 
             // fluidCompBox
             // 

@@ -191,6 +191,18 @@ namespace EA.Tests.Jobs
                 Assert.True(logic.EvaluateCurveFitUncertainty(gas).MaxUncertainty < logic.GetMaxUncertainty(gas));
                 double z = Equation(gas, gas.Compressibility.EquationName).Calculate(50000 / 6.894757293168, 400 * 1.8 - 459.67);
                 Assert.Equal(1.173801364, z, 6);
+
+                // Edit beside the composition summary on Save/Send opens the composition page, as its label does.
+                // (a mouse click: PerformClick skips a button that takes no focus)
+                var edit = Field<SimpleButton>(Field(mainFrame, "saveSendPageCtrl"), "fluidCompBtn");
+                Assert.True(edit.Visible);
+                typeof(Control).GetMethod("OnClick", Internal).Invoke(edit, new object[] { EventArgs.Empty });
+                Assert.Equal("Configure / Setup - Configure Flow - Fluid Composition", Shown(mainFrame));
+                // Next back to Save/Send: a File > New from the composition page leaves the next configuration's
+                // primary element page without its Next.
+                Click(page.nextBtn);
+                Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
+                Click(Field<PrimaryElementPageCtrl>(mainFrame, "primaryElementPageCtrl").nextBtn);
             });
         }
 
