@@ -2304,6 +2304,13 @@ namespace Velledex.EA.WinUIForms
 
             if (std_GroupType5 != null)
             {
+                // The lists of the element in state: a block shown again keeps those it was last
+                // filled with, which may be another element's or none.
+                std_GroupType5.cbMTMatl.Items.Clear();
+                for (var i = 0; i < page.Owner.State.PrimaryElement.AllTubeMaterials.Count; i++)
+                {
+                    std_GroupType5.cbMTMatl.Items.Add(page.Owner.State.PrimaryElement.AllTubeMaterials[i].Name);
+                }
                 // The default materials are the first items that start with these strings. If none
                 // matches, the material name becomes empty.
                 std_GroupType5.cbMTMatl.SelectedIndex = std_GroupType5.cbMTMatl.FindString("Carbon");
@@ -2318,6 +2325,11 @@ namespace Velledex.EA.WinUIForms
 
             if (std_GroupType7 != null)
             {
+                std_GroupType7.cbOrificeMatl.Items.Clear();
+                for (var i = 0; i < page.Owner.State.PrimaryElement.AllPeMaterials.Count; i++)
+                {
+                    std_GroupType7.cbOrificeMatl.Items.Add(page.Owner.State.PrimaryElement.AllPeMaterials[i].Name);
+                }
                 std_GroupType7.cbOrificeMatl.SelectedIndex = std_GroupType7.cbOrificeMatl.FindString("316");
                 page.Owner.State.PrimaryElement.OrificeMaterialName = (string)std_GroupType7.cbOrificeMatl.SelectedItem ?? string.Empty;
             }

@@ -198,11 +198,6 @@ namespace EA.Tests.Jobs
                 Assert.True(edit.Visible);
                 typeof(Control).GetMethod("OnClick", Internal).Invoke(edit, new object[] { EventArgs.Empty });
                 Assert.Equal("Configure / Setup - Configure Flow - Fluid Composition", Shown(mainFrame));
-                // Next back to Save/Send: a File > New from the composition page leaves the next configuration's
-                // primary element page without its Next.
-                Click(page.nextBtn);
-                Click(Field<FluidPropsPageCtrl>(mainFrame, "fluidPropsPageCtrl").nextBtn);
-                Click(Field<PrimaryElementPageCtrl>(mainFrame, "primaryElementPageCtrl").nextBtn);
             });
         }
 
