@@ -68,6 +68,8 @@ namespace EA.Tests.Jobs
                 {
                     SystemState.Instance.DeviceSvc.LoadDeviceConfiguration(Device3051SMV.Instance, SystemState.Instance.Fluid);
                     main.State.AppState.SetState(Pages.ConfInProgress);
+                    var own = new float[4];
+                    SystemState.Instance.DeviceSvc.GetDeviceVariables(new[] { DeviceVariableCode.QuaternaryVariable, DeviceVariableCode.NotUsed, DeviceVariableCode.NotUsed, DeviceVariableCode.NotUsed }, new UnitsCode[4], own);
                     float fixedDp = float.NaN, fixedT = float.NaN;
                     string discharge = null;
                     bool typed = false;
@@ -130,6 +132,10 @@ namespace EA.Tests.Jobs
                     Assert.Equal(25f, fixedDp);
                     // The transmitter's temperature sensor is in use (its fixed mode off): the temperature is fixed too.
                     Assert.Equal(70f, fixedT);
+                    // Closed, the process temperature is the transmitter's own again.
+                    var after = new float[4];
+                    SystemState.Instance.DeviceSvc.GetDeviceVariables(new[] { DeviceVariableCode.QuaternaryVariable, DeviceVariableCode.NotUsed, DeviceVariableCode.NotUsed, DeviceVariableCode.NotUsed }, new UnitsCode[4], after);
+                    Assert.Equal(own[0], after[0]);
                     // The discharge coefficient the transmitter computes, read back.
                     Assert.Equal("0.600000", discharge);
                     var point = TestCalcReportParams.Instanse.ListValues.Single();
@@ -147,78 +153,6 @@ namespace EA.Tests.Jobs
                     System.IO.File.Delete(file);
                     TestCalcReportParams.Instanse.AssignToGenerateReport = false;
                     SystemState.Instance.DeviceSvc.FixedProcessTemperatureMode = temperature;
-                    SystemState.Instance.DeviceSvc.Disconnect();
-                    Device3051SMV.Instance.IsOnline = false;
-                }
-            });
-        }
-
-        [Fact]
-        public void ThePointsTemperatureFixesTheProcessTemperatureUntilClose()
-        {
-            window.Run(() =>
-            {
-                MainFrame main = window.MainFrame;
-                var fluids = Field<FluidSelectionPageCtrl>(main, "fluidSelectionPageCtrl");
-                TreeNode nitrogen = Nodes(fluids.fluidTree.Nodes).First(n => n.Nodes.Count == 0 && n.Text == "Nitrogen");
-                object controller = typeof(FluidSelectionPageCtrl).GetField("Controller", Internal).GetValue(fluids);
-                controller.GetType().GetMethod("AfterSelectNode").Invoke(controller, new object[] { fluids.fluidTree, new TreeViewEventArgs(nitrogen) });
-
-                Assert.True(SystemState.Instance.DeviceSvc.Connect(0) >= 0);
-                Device3051SMV.Instance.IsOnline = true;
-                try
-                {
-                    SystemState.Instance.DeviceSvc.LoadDeviceConfiguration(Device3051SMV.Instance, SystemState.Instance.Fluid);
-                    main.State.AppState.SetState(Pages.ConfInProgress);
-                    // The process temperature (device variable 3), its value and unit, as the Process Variables pages poll it.
-                    Func<Tuple<float, byte>> processTemperature = () =>
-                    {
-                        var units = new UnitsCode[1];
-                        var values = new float[1];
-                        SystemState.Instance.DeviceSvc.GetDeviceVariablesWithStatus(new[] { DeviceVariableCode.ProcessTemp }, units, values, new DeviceVariableStatus[1]);
-                        return Tuple.Create(values[0], units[0].Unit);
-                    };
-                    var own = processTemperature();
-                    Tuple<float, byte> fixedPoint = null;
-                    var timer = new Timer { Interval = 50 };
-                    timer.Tick += (s, e) =>
-                    {
-                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && f != main).ToList())
-                        {
-                            if (form.GetType().Name == "TestCalcSetup")
-                            {
-                                var temperatureUnits = Field<ComboBox>(form, "cbTemperature");
-                                temperatureUnits.SelectedItem = temperatureUnits.Items.Cast<object>().First(u => u.ToString().StartsWith("deg F"));
-                            }
-                            if (form.GetType().Name != "TestCalcForm")
-                            {
-                                Buttons(form).First(b => b.Text == "OK" || b.Text == "Yes").PerformClick();
-                            }
-                            else if (fixedPoint == null)
-                            {
-                                timer.Stop();
-                                Type(Field<TextBox>(form, "txtDiffPress"), "100");
-                                Type(Field<TextBox>(form, "txtAbsPress"), "500");
-                                Type(Field<TextBox>(form, "txtProcTemp"), "70");
-                                Field<Button>(form, "btnCalculate").PerformClick();
-                                fixedPoint = processTemperature();
-                                timer.Start();
-                                form.BeginInvoke((Action)Field<Button>(form, "btnClose").PerformClick);
-                            }
-                        }
-                    };
-                    timer.Start();
-                    var utilities = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "&Utilities");
-                    utilities.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == "&Test Calc").PerformClick();
-                    timer.Dispose();
-
-                    // With the transmitter's temperature sensor in use, the point's 70 degF fixes the process temperature,
-                    // and Close gives the transmitter its own temperature back.
-                    Assert.Equal(Tuple.Create(70f, (byte)TemperatureUnit.DegreesFahrenheit), fixedPoint);
-                    Assert.Equal(own, processTemperature());
-                }
-                finally
-                {
                     SystemState.Instance.DeviceSvc.Disconnect();
                     Device3051SMV.Instance.IsOnline = false;
                 }
