@@ -105,7 +105,7 @@ namespace Velledex.Common.Calc.Matrices
         /// <returns></returns>
         public double[,] Invert(double[,] inputMatrix)
         {
-            // Gauss-Jordan inversion without row pivoting on an [A | I] workspace.
+            // Gauss-Jordan inversion on an [A | I] workspace, swapping rows only for zero pivots.
             int matrixIndex;
             double matrixStep;
 
@@ -127,7 +127,7 @@ namespace Velledex.Common.Calc.Matrices
                 {
                     workspaceMatrix[j, i] = inputMatrix[j, i];
                     // Only a zero on the original diagonal is rejected; a pivot that turns zero
-                    // during elimination is still divided by.
+                    // during elimination is replaced by a row swap.
                     if (j == i && inputMatrix[j, i] == 0)
                         return null;// diagonal element must not be zero
                 }
@@ -149,6 +149,23 @@ namespace Velledex.Common.Calc.Matrices
                 // Each pivot row is scaled so its pivot becomes 1, then that column is cleared in
                 // all other rows.
                 matrixStep = workspaceMatrix[matrixIndex, matrixIndex];
+                if (matrixStep == 0)
+                {
+                    for (int r = matrixIndex + 1; r < inmatrixCols; r++)
+                    {
+                        if (workspaceMatrix[r, matrixIndex] != 0)
+                        {
+                            for (int j = 0; j < 2 * inmatrixCols; j++)
+                            {
+                                double swapValue = workspaceMatrix[matrixIndex, j];
+                                workspaceMatrix[matrixIndex, j] = workspaceMatrix[r, j];
+                                workspaceMatrix[r, j] = swapValue;
+                            }
+                            matrixStep = workspaceMatrix[matrixIndex, matrixIndex];
+                            break;
+                        }
+                    }
+                }
                 // Columns left of matrixIndex are already zero in this row, so scaling starts at
                 // the pivot column.
                 for (int j = matrixIndex; j < 2 * inmatrixCols; j++)
@@ -392,6 +409,23 @@ namespace Velledex.Common.Calc.Matrices
             do
             {
                 matrixStep = workspaceMatrix[matrixIndex, matrixIndex];
+                if (matrixStep == 0.0m)
+                {
+                    for (int r = matrixIndex + 1; r < inMatrixCols; r++)
+                    {
+                        if (workspaceMatrix[r, matrixIndex] != 0.0m)
+                        {
+                            for (int j = 0; j < 2 * inMatrixCols; j++)
+                            {
+                                decimal swapValue = workspaceMatrix[matrixIndex, j];
+                                workspaceMatrix[matrixIndex, j] = workspaceMatrix[r, j];
+                                workspaceMatrix[r, j] = swapValue;
+                            }
+                            matrixStep = workspaceMatrix[matrixIndex, matrixIndex];
+                            break;
+                        }
+                    }
+                }
                 for (int j = matrixIndex; j < 2 * inMatrixCols; j++)
                     workspaceMatrix[matrixIndex, j] = workspaceMatrix[matrixIndex, j] / matrixStep;
 
