@@ -218,9 +218,11 @@ namespace Velledex.Common.NIST14
 		private double LoopL30(double pressure0, double temperature0, bool SAT, double dSatVapor, double dSatLiquid, double LPH, double density, double pSat)
 		{			
 			// When L30 fails, LPH may have been set to 0 by L120, so L12 picks a new start and the
-			// loop retries. If L30 never succeeds, this loop does not end.
-			while (!L30(pressure0, temperature0, SAT, dSatVapor, dSatLiquid, ref LPH, ref density))
+			// loop retries once. Later retries would repeat the same start, so the last estimate is kept.
+			bool retried = false;
+			while (!L30(pressure0, temperature0, SAT, dSatVapor, dSatLiquid, ref LPH, ref density) && !retried)
 			{
+				retried = true;
 				density = L12(dSatVapor, LPH, dSatLiquid, pressure0, pSat);
 			}
 			return density;
