@@ -833,7 +833,7 @@ namespace Velledex.Common.ReferenceEquations
                 this.QI[I] = this.QIB[CID[I]];
                 this.HI[I] = 0.0;
 
-                if (CID[I] == 8)
+                if (CID[I] == 7)
                 {
                     this.HI[I] = this.HIB[7];
                 }
