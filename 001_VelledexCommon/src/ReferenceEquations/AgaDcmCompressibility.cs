@@ -296,7 +296,7 @@ namespace Velledex.Common.ReferenceEquations
                 // If pressure at the ideal density already exceeds the target, the root lies
                 // between zero and that density.
                 if (DummyT > an) {
-                    Low = 0; PLow = 0; High = DELTA; PHigh = 0;
+                    Low = 0; PLow = 0; High = DELTA; PHigh = DummyT;
                 } else {
                 
                     // Otherwise density is stepped upward from the ideal value, starting at one
@@ -370,9 +370,7 @@ namespace Velledex.Common.ReferenceEquations
                             P = Math.Abs(P);
                             // The interpolated step is accepted only if it stays inside the
                             // bracket and shrinks quickly enough; otherwise bisection is used.
-                            if (2 * P < 3 * XM * Q - Math.Abs(TOL1 * Q)) {
-                                E = D; D = P / Q;
-                            } else if (2 * P < Math.Abs(E * Q)) {
+                            if (2 * P < 3 * XM * Q - Math.Abs(TOL1 * Q) && 2 * P < Math.Abs(E * Q)) {
                                 E = D; D = P / Q;
                             } else {
                                 D = XM; E = D;
@@ -380,6 +378,8 @@ namespace Velledex.Common.ReferenceEquations
                         } else {
                             D = XM; E = D;
                         }
+                    } else {
+                        D = XM; E = D;
                     }
                     A = B; fa = fb;
                     // A step is always at least TOL1 toward C, so B keeps moving even when the
