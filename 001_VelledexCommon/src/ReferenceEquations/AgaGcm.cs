@@ -586,7 +586,7 @@ namespace Velledex.Common.ReferenceEquations
 
             // PGROSS(0, T) is always 0, so D1 is 0 and the lower bracket end gives pressure 0.
             D1 = PGROSS(0.00, T);
-            D2 = PGROSS(DHIGH, T);
+            D2 = DHIGH;
 
             P1 = PGROSS(D1, T);
 
