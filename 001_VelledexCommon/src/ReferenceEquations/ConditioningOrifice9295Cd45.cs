@@ -51,13 +51,13 @@ namespace Velledex.Common.ReferenceEquations
         public double CalculateBetaWithTnom(double t)
         {
             double factorFor70DegreesFPipe, factorForOperatingTempFPipe, dPipeAdjustedForTnom;
-            factorFor70DegreesFPipe = 1.0 * CalcThermalExpansion(t, pe.elementAlpha, pe.elementTRef);
-            factorForOperatingTempFPipe = 1.0 * CalcThermalExpansion(fluid.tnom, pe.elementAlpha, pe.elementTRef);
+            factorFor70DegreesFPipe = 1.0 * CalcThermalExpansion(t, pe.pipeAlpha, pe.pipeTRef);
+            factorForOperatingTempFPipe = 1.0 * CalcThermalExpansion(fluid.tnom, pe.pipeAlpha, pe.pipeTRef);
             dPipeAdjustedForTnom = pe.pipeD / factorFor70DegreesFPipe * factorForOperatingTempFPipe;
 
             double factorPipeOriginal, factorPipeView1, dElementAdjusted;
-            factorPipeOriginal = 1.0 * CalcThermalExpansion(t, pe.pipeAlpha, pe.pipeTRef);
-            factorPipeView1 = 1.0 * CalcThermalExpansion(fluid.tnom, pe.pipeAlpha, pe.pipeTRef);
+            factorPipeOriginal = 1.0 * CalcThermalExpansion(t, pe.elementAlpha, pe.elementTRef);
+            factorPipeView1 = 1.0 * CalcThermalExpansion(fluid.tnom, pe.elementAlpha, pe.elementTRef);
             dElementAdjusted = pe.elementD / factorPipeOriginal * factorPipeView1;
             return dElementAdjusted / dPipeAdjustedForTnom;
 
