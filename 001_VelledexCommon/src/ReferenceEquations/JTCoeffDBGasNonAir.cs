@@ -71,7 +71,7 @@ namespace Velledex.Common.ReferenceEquations
             double part7 = -(rk.A / Math.Pow(z, 2)) * ((z / tbar) + dZdTbar) / (rk.B + z) * ((2.5 * z / tbar) + dZdTbar);
             double part8 = (rk.A / z) * ((dZdTbar / tbar) - (z / (Math.Pow(tbar, 2))) + d2zdtbar2) / (rk.B + z);
             double part9 = -(rk.A / z) * ((z / tbar) + dZdTbar) * (dZdTbar - rk.B / tbar) / (Math.Pow((rk.B + z), 2));
-            double partD = part1 + part2 + part3 + part4 + part5 + part6 + part7 + part8 + part9;
+            double partD = part2 + part3 + part4 + part5 + part6 + part7 + part8 + part9;
             // Divided by mweight here and multiplied by it again in the return, so mweight cancels
             // but must be non-zero.
             double tterm = (CalculateIdealGasHeatCapacity(T) - 1.98588 * tbar * (tbar * partD + (2 * part1))) / fluid.mweight;
