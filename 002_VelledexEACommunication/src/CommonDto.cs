@@ -224,8 +224,15 @@ namespace Velledex.EA.Communication
                     {
                         if (otherBurstVariableSlots.Count == BurstVariableSlots.Count)
                         {
-                            // Slot contents are compared only through GetHashCode.
-                            return GetHashCode() == obj.GetHashCode();
+                            // Slot contents are compared slot by slot.
+                            for (int index = 0; index < BurstVariableSlots.Count; index++)
+                            {
+                                if ((int)otherBurstVariableSlots[index] != (int)BurstVariableSlots[index])
+                                {
+                                    return false;
+                                }
+                            }
+                            return true;
                         }
                     }
                 }
