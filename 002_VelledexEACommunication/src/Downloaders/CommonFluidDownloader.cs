@@ -630,12 +630,14 @@ namespace Velledex.EA.Communication.Downloaders
       for (int localIndex = 0; localIndex < arr.Count; localIndex++)
       {
         short propertySize = 0;
-        // Only double, byte and int entries are sized. Any other boxed type, such as the short
-        // Fids added for Gas Mix, keeps size 0, so it advances nothing and is never inserted.
+        // Only double, byte, short and int entries are sized. Any other boxed type keeps size 0,
+        // so it advances nothing and is never inserted.
         if (arr[localIndex].GetType() == typeof (double))
           propertySize = 4; // floating point size - IEEE 754
         else if (arr[localIndex].GetType() == typeof (byte))
           propertySize = 1;
+        else if (arr[localIndex].GetType() == typeof (short))
+          propertySize = 2;
         else if (arr[localIndex].GetType() == typeof (int))
           propertySize = 4;
 
@@ -658,6 +660,8 @@ namespace Velledex.EA.Communication.Downloaders
             block.InsertFloat(subIndex, (float)(double)arr[localIndex]);
           else if (arr[localIndex].GetType() == typeof (byte))
             block.InsertByte(subIndex, (byte) arr[localIndex]);
+          else if (arr[localIndex].GetType() == typeof (short))
+            block.InsertUShortValue(subIndex, (ushort) (short) arr[localIndex]);
           else if (arr[localIndex].GetType() == typeof (int))
             block.InsertInt(subIndex, (int) arr[localIndex]);
           subIndex += propertySize;
