@@ -146,6 +146,7 @@ namespace Velledex.EA.Communication.Downloaders
                     }
                     Errors.Add(ex);
                     block = null;
+                    break;
                 }
             } while (true);
             return block;
