@@ -97,7 +97,7 @@ namespace Velledex.EA.Communication.Downloaders.Formatters
                     int newStart = name.IndexOf('e', Math.Min(name.Length - 1, 25));
                     // Only a match that leaves text and ends the offset under 32 is used;
                     // otherwise additionalInfo stays null.
-                    if (newStart > 0 && newStart + 2 < 32)
+                    if (newStart > 0 && newStart + 2 < 32 && newStart + 2 <= name.Length)
                     {
                         additionalInfo = name.Substring(newStart + 2);
                     }
