@@ -107,12 +107,12 @@ namespace Velledex.EA.Communication.Downloaders.Formatters
             }
             else if (PE.Category == 7)
             {
-                // With no line size selected, -1 is written as an int at offset 16, so it spans
-                // more than the one byte used otherwise.
+                // With no line size selected, -1 is written as a single byte (0xFF) at offset 16,
+                // the same one byte used otherwise.
                 if (PE.SelectedLineSize != null)
                     block101.InsertByte(16, (byte)PE.SelectedLineSize.XMLEnumeration);
                 else
-                    block101.InsertInt(16, -1);
+                    block101.InsertByte(16, unchecked((byte)-1));
             }
         }
 
