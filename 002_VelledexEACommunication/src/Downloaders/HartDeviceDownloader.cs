@@ -38,6 +38,7 @@ namespace Velledex.EA.Communication.Downloaders
                     if (ProcessUploadException(ex))
                         continue;
                     returnCode = DeviceReturnCodes.Error;
+                    break;
                 }
             } while (true);
             return returnCode;
