@@ -24,14 +24,21 @@ namespace Velledex.EA.Communication
             var exp = (int)((xs[0] & 0x7ff00000) >> 20) - 1023;
             
             // Ensure that we can fit inside of a float
-            if (exp < -127)
+            if (exp < -126)
             {
-                // Clamping keeps exp + 127 inside 0..255. Values beyond float range become the
-                // extreme exponents rather than overflowing into the sign bit.
+                // Clamping keeps exp + 127 inside 0..255. Values below the normal float range become
+                // signed zero, values above it signed infinity; infinity and NaN keep their mantissa.
                 exp = -127;
+                xs[0] &= 0x80000000;
+                xs[1] = 0;
             }
-            else if (exp > 128)
+            else if (exp > 127)
             {
+                if (exp != 1024)
+                {
+                    xs[0] &= 0x80000000;
+                    xs[1] = 0;
+                }
                 exp = 128;
             }
             
