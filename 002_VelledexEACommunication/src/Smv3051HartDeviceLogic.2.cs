@@ -283,7 +283,8 @@ namespace Velledex.EA.Communication
         public DeviceReturnCodes SetDeviceVariableUnits(DeviceVariableCode variable, UnitsCode units)
         {
             DeviceReturnCodes result = DeviceReturnCodes.NoErrors;
-            // No CheckConnected call is made here, so this assumes hart3051 is already set.
+            // The connection is checked before hart3051 is used.
+            CheckConnected();
             hart3051.SetDeviceVariableUnits(variable, units);
             if (hart3051.WarningCode != CommunicationWarning.None)
             {
@@ -660,8 +661,7 @@ namespace Velledex.EA.Communication
         {
             // Get Totalizer configuration data (command #102 and command #180)
             TotalizerInformationDto totalizerInfo = null;
-            // totalizerInfo can stay null if the read fails; later steps check for null, but the
-            // unit fallback further down does not.
+            // totalizerInfo can stay null if the read fails; later steps check for null.
             var result = ReadTotalizerInformation(device, ref totalizerInfo);
 
             progressPercent = 1;
@@ -696,7 +696,7 @@ namespace Velledex.EA.Communication
 
                 result |= TryToControlTotalizer(TotalFlowControl.ResetTotalizer);
             }
-            else if (!device.TotalizerUnitCode.Changed)
+            else if (!device.TotalizerUnitCode.Changed && totalizerInfo != null)
             {
                 // When no stop is needed and the user has not edited the unit, the totalizer unit
                 // is taken from the device.
@@ -727,11 +727,11 @@ namespace Velledex.EA.Communication
             // If there is no local mode, the device mode is adopted. If the local mode equals the
             // device mode, the property is committed as unchanged. A differing mode is left
             // pending.
-            if (!device.TotalizerModeCode.Value.HasValue)
+            if (totalizerInfo != null && !device.TotalizerModeCode.Value.HasValue)
             {
                 device.TotalizerModeCode.Set(totalizerInfo.TotalizerMode);
             }
-            else if (device.TotalizerModeCode.Value.Value == totalizerInfo.TotalizerMode)
+            else if (totalizerInfo != null && device.TotalizerModeCode.Value.Value == totalizerInfo.TotalizerMode)
             {
                 device.TotalizerModeCode.Commit();
             }
