@@ -677,7 +677,10 @@ namespace Velledex.EA.Communication
             var result = DeviceReturnCodes.NoErrors;
 
             // Change notifications are suppressed while the properties below are filled.
+            var wasAvoidingPropertyChanged = device.AvoidPropertyChanged;
             device.AvoidPropertyChanged = true;
+            try
+            {
             while (true)
             {
                 try
@@ -737,6 +740,11 @@ namespace Velledex.EA.Communication
                     result |= DeviceReturnCodes.Error;
                 }
                 break;
+            }
+            }
+            finally
+            {
+                device.AvoidPropertyChanged = wasAvoidingPropertyChanged;
             }
 
             return result;
