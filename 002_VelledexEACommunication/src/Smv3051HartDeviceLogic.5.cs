@@ -30,7 +30,7 @@ namespace Velledex.EA.Communication {
           units.PressureUnits = PressureUnit.K_PSI;
           break;
         case 5:
-          value = Units.Convert(Units.PressureInHg0C, Units.PressurePsi, value);
+          value = Units.Convert(Units.PressureMmHg0C, Units.PressurePsi, value);
           units.PressureUnits = PressureUnit.K_PSI;
           break;
         case 7:
