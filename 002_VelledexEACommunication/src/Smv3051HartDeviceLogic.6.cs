@@ -447,9 +447,8 @@ namespace Velledex.EA.Communication
 
             this.deviceEaVersion = Application.ProductVersion;
             // This keeps the first 11 characters of the unstripped string, not the nine bytes just
-            // written. A repositoryVersion shorter than 11 characters throws
-            // ArgumentOutOfRangeException here, after block 150 has already been sent.
-            this.deviceFlowRepositoryVersion = repositoryVersion.Substring(0, 11);
+            // written. A repositoryVersion shorter than 11 characters is kept whole.
+            this.deviceFlowRepositoryVersion = repositoryVersion.Substring(0, Math.Min(11, repositoryVersion.Length));
             this.progressPercent = 98;
 
             if (this.CheckExit())
