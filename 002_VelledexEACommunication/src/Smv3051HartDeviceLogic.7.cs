@@ -603,6 +603,7 @@ namespace Velledex.EA.Communication
 
             // With no settings read, defaults are used. Unedited properties then show those
             // defaults rather than the device values.
+            bool settRead = sett != null;
             if (sett == null)
                 sett = new DeviceSettings();
 
@@ -617,7 +618,8 @@ namespace Velledex.EA.Communication
             else
                 device.CommPollingAddress.Set((int)sett.PollingAddress);
 
-            if (device.CommLoopMode.Changed || device.CommPollingAddress.Changed)
+            if ((device.CommLoopMode.Changed || device.CommPollingAddress.Changed) &&
+                (settRead || (device.CommLoopMode.Changed && device.CommPollingAddress.Changed)))
             {
                 errors |= this.DoUploadAction(delegate()
                 {
@@ -777,12 +779,11 @@ namespace Velledex.EA.Communication
         private DeviceReturnCodes WritePropertyPressUnits(DeviceVariableCode variable, DeviceProperty<PressureUnit?> unit)
         {
             DeviceReturnCodes errors = DeviceReturnCodes.NoErrors;
-            if (unit.Changed)
+            if (unit.Changed && unit.Value.HasValue)
             {
                 UnitsCode uCode;
                 uCode = new UnitsCode();
-                // The value is read without a HasValue check, so a changed property holding null
-                // throws InvalidOperationException here, outside the retry loop.
+                // A changed property holding null is skipped, so no unit is written for it.
                 uCode.PressureUnits = unit.Value.Value;
                 while (true)
                 {
