@@ -1100,6 +1100,9 @@ namespace Velledex.EA.Communication {
 						//  connecting as a new transmitter
 						byte pollingAddress = this.CommunicationSettings.PollingAddress;
 
+						// release any connection that is still open
+						this.Disconnect();
+
 						// construct a new Hart 3051
 						this.hart3051 = new Hart3051();
 
@@ -1144,6 +1147,9 @@ namespace Velledex.EA.Communication {
 						}
 
 					} else if(status == ConnectionStatus.OpcServer || status == ConnectionStatus.Online) { // asked to connect in Opc mode
+
+						// release any connection that is still open
+						this.Disconnect();
 
 						// construct a new OPC 3051
 						this.hart3051 = new OpcHart3051(connectionString);
