@@ -80,9 +80,9 @@ namespace Velledex.Common
                     }
                 }
 
-                // FileMode.Create truncates an existing file at once, so a failure later on leaves
-                // it empty or partial.
-                using (FileStream fileStream = new FileStream(fileName, FileMode.Create))
+                // The document is built in memory first, so an existing file is only replaced once
+                // conversion and serialization have succeeded.
+                using (MemoryStream fileStream = new MemoryStream())
                 {
                     // Rebuilds the XML objects from the current app objects; the three XML objects
                     // are replaced each time.
@@ -109,6 +109,7 @@ namespace Velledex.Common
                     }
 
                     xmlSeralizer.Serialize(fileStream, eaConfig);
+                    File.WriteAllBytes(fileName, fileStream.ToArray());
                     previousSavedFile = fileName;
                 }
             }
