@@ -26,11 +26,12 @@ namespace Velledex.Common.ConfigLogic
         }
 
         /// <summary>
-        /// Unlike the other rules, msg is never cleared here, so a second call keeps the earlier
-        /// messages and returns false again.
+        /// msg is cleared at the start of each call, so earlier messages do not carry over
+        /// into a later result.
         /// </summary>
         public bool Validate()
         {
+            msg = string.Empty;
             if (fluid.ID == 1 || fluid.ID == 4)//mixture Air or Natural gas
             {
                 if (fluid.CompositionData == null || fluid.CompositionData.Data.Count == 0)
