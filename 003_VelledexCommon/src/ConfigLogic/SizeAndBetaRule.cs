@@ -38,18 +38,18 @@ namespace Velledex.Common.ConfigLogic
             if ((result & PrimaryElement.ValidationResult.TubeDimLess0) == PrimaryElement.ValidationResult.TubeDimLess0)
             {
                 // Diameter limits are multiplied by unit.ScaleFactor to show them in the current
-                // length unit. SystemTubeDiameter is passed unscaled.
-                msg += "\n" + string.Format(Resources.PipeDimError, primaryElement.SystemTubeDiameter, unit.ShortName);
+                // length unit. SystemTubeDiameter is scaled the same way.
+                msg += "\n" + string.Format(Resources.PipeDimError, primaryElement.SystemTubeDiameter * unit.ScaleFactor, unit.ShortName);
             }
 
             if ((result & PrimaryElement.ValidationResult.ErrorTubeDimTooSmall) == PrimaryElement.ValidationResult.ErrorTubeDimTooSmall)
             {
-                msg += "\n" + string.Format(Resources.PipeDimTooSmallError, primaryElement.SystemTubeDiameter, primaryElement.MeterDiameterMinimumError * unit.ScaleFactor, unit.ShortName);
+                msg += "\n" + string.Format(Resources.PipeDimTooSmallError, primaryElement.SystemTubeDiameter * unit.ScaleFactor, primaryElement.MeterDiameterMinimumError * unit.ScaleFactor, unit.ShortName);
             }
 
             if ((result & PrimaryElement.ValidationResult.ErrorTubeDimTooLarge) == PrimaryElement.ValidationResult.ErrorTubeDimTooLarge)
             {
-                msg += "\n" + string.Format(Resources.PipeDimTooBigError, primaryElement.SystemTubeDiameter, primaryElement.MeterDiameterMaximumError * unit.ScaleFactor, unit.ShortName);
+                msg += "\n" + string.Format(Resources.PipeDimTooBigError, primaryElement.SystemTubeDiameter * unit.ScaleFactor, primaryElement.MeterDiameterMaximumError * unit.ScaleFactor, unit.ShortName);
             }
 
             // Both a missing orifice ID and a beta out of range give the same message.

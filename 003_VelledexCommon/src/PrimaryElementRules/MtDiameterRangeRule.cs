@@ -31,6 +31,7 @@ namespace Velledex.Common.PrimaryElementRules
         public bool Validate()
         {
             bool valid = true;
+            var unit = Units.GetCurrentUnit("Length");
 
             //• Weldo doesn't have MT diameter. Do not verify the range when Wedlo selected;
             if (!(primaryElement.Category == (int)PrimaryType.AveragingPitot &&
@@ -50,7 +51,7 @@ namespace Velledex.Common.PrimaryElementRules
                 //check V1
                 if (primaryElement.SystemTubeDiameter < minLimit)
                 {
-                    msg = string.Format(Properties.Resources.PipeDimTooSmallShort, primaryElement.SystemTubeDiameter, minLimit, Units.GetCurrentUnit("Length").ShortName); //value, minLimit, unit
+                    msg = string.Format(Properties.Resources.PipeDimTooSmallShort, primaryElement.SystemTubeDiameter * unit.ScaleFactor, minLimit * unit.ScaleFactor, unit.ShortName); //value, minLimit, unit
                     valid = false;
                 }
 
@@ -63,7 +64,7 @@ namespace Velledex.Common.PrimaryElementRules
                     // A bore equal to the tube diameter passes; only a strictly larger bore fails.
                     if (primaryElement.SystemOrificeDiameter > primaryElement.SystemTubeDiameter)
                     {
-                        msg = string.Format(Properties.Resources.OrificeDimAboveTubeDim, primaryElement.SystemOrificeDiameter, primaryElement.SystemTubeDiameter, Units.GetCurrentUnit("Length").ShortName); //orificeDim, pipeDim, unit
+                        msg = string.Format(Properties.Resources.OrificeDimAboveTubeDim, primaryElement.SystemOrificeDiameter * unit.ScaleFactor, primaryElement.SystemTubeDiameter * unit.ScaleFactor, unit.ShortName); //orificeDim, pipeDim, unit
                         valid = false;
                     }
                 }
@@ -71,7 +72,7 @@ namespace Velledex.Common.PrimaryElementRules
                 if (primaryElement.Category == (int)PrimaryType.Cone
                     && primaryElement.SystemTubeDiameter > maxLimit)
                 {
-                    msg = string.Format(Properties.Resources.PipeDimTooBigShort, primaryElement.SystemTubeDiameter, maxLimit, Units.GetCurrentUnit("Length").ShortName); //value, maxLimit, unit
+                    msg = string.Format(Properties.Resources.PipeDimTooBigShort, primaryElement.SystemTubeDiameter * unit.ScaleFactor, maxLimit * unit.ScaleFactor, unit.ShortName); //value, maxLimit, unit
                     valid = false;
                 }
             }
