@@ -471,10 +471,10 @@ namespace Velledex.Common.Convert
 						throw new EA.Entities.ConfigFileException("Incorrect value SensorSize");
 
 					if (primaryElementXml.CategoryId == 1 &&
-						primaryElementXml.TypeId == 1 && (sensorSizeXml < 0 && sensorSizeXml > 3))
+						primaryElementXml.TypeId == 1 && (sensorSizeXml < 0 || sensorSizeXml > 3))
 						throw new EA.Entities.ConfigFileException("Incorrect value SensorSize");
 					if (primaryElementXml.CategoryId == 1 &&
-						primaryElementXml.TypeId == 4 && (sensorSizeXml < 0 && sensorSizeXml > 5))
+						primaryElementXml.TypeId == 4 && (sensorSizeXml < 0 || sensorSizeXml > 5))
 						throw new EA.Entities.ConfigFileException("Incorrect value SensorSize");
 					
 					primaryElement.SensorSize = PrimaryElementConverterUtils.GetSensorSizeForApp(primaryElementXml.CategoryId, primaryElementXml.TypeId, sensorSizeXml);
