@@ -49,8 +49,8 @@ namespace Velledex.Common.Convert
                                 primaryElementXML.TypeId,
                                 primaryElementXML.Id,
                                 primaryElementXML.ProprietarySizingInfo.MeterSchedule);
-            // blnValid is never assigned after its declaration, so this returns false whenever no
-            // check throws.
+            // blnValid is set true only once every check has run without throwing.
+            blnValid = true;
             return blnValid;
         }
 
@@ -328,7 +328,7 @@ namespace Velledex.Common.Convert
                 }
                 else
                 {
-                    throw new ConvertException("Wrong Primary Element Sensor Size", "SensorSize");
+                    throw new ConvertException("Wrong Primary Element Nominal Beta Size", "Beta");
                 }
             }
             return true;
