@@ -29,8 +29,9 @@ namespace Velledex.Common.FluidRules
             msg = string.Empty;
 
             // The check runs only when reference data exists and its first compressibility is
-            // positive. An empty, non-null ReferenceData list throws on index 0.
+            // positive. An empty ReferenceData list is skipped.
             if (fluid.CustomGasData.ReferenceData != null && 
+                fluid.CustomGasData.ReferenceData.Count > 0 &&
                 fluid.CustomGasData.ReferenceData[0].Compressibility > 0)
             {
                 CheckDensityAndCompressibilityList();
