@@ -5,8 +5,8 @@ using Velledex.Common.ConfigLogic;
 namespace Velledex.Common.FluidRules
 {
     /// <summary>
-    /// Reports an empty reference list, but is reached only after ReferenceData[0] was read. So the
-    /// null or empty case either skips the check or throws before it gets here.
+    /// Reports an empty reference list. The null or empty case is checked before ReferenceData[0]
+    /// is read.
     /// </summary>
     public class CustomGasReferenceDataRule : FluidRule, IValidate
     {
@@ -30,7 +30,8 @@ namespace Velledex.Common.FluidRules
 
             msg = string.Empty;
 
-            if (fluid.CustomGasData.ReferenceData != null &&
+            if (fluid.CustomGasData.ReferenceData == null ||
+                fluid.CustomGasData.ReferenceData.Count == 0 ||
                 fluid.CustomGasData.ReferenceData[0].Compressibility > 0)
             {
                 CheckReferenceDataData();
