@@ -6,7 +6,7 @@ using Velledex.Common.ConfigLogic;
 namespace Velledex.Common.FluidRules
 {
     /// <summary>
-    /// Flags a reference point whose compressibility and density are both non-positive.
+    /// Flags a custom gas reference point whose compressibility and density are both non-positive.
     /// </summary>
     public class CustomGasReferenceDensityRule : FluidRule, IValidate
     {
@@ -30,8 +30,9 @@ namespace Velledex.Common.FluidRules
 
             msg = string.Empty;
 
-            if (fluid.CustomGasData.ReferenceData != null &&
-                fluid.CustomGasData.ReferenceData[0].Compressibility > 0)
+            if (FluidCategory.IsCustomGas(fluid.Category) &&
+                fluid.CustomGasData.ReferenceData != null &&
+                fluid.CustomGasData.ReferenceData.Count > 0)
             {
                 CheckReferenceDataData();
 
