@@ -33,6 +33,7 @@ namespace Velledex.Common.FluidRules
             // The check runs only when the first reference compressibility is positive; otherwise
             // the table is accepted unchecked.
             if (fluid.CustomGasData.ReferenceData != null &&
+                fluid.CustomGasData.ReferenceData.Count > 0 &&
                 fluid.CustomGasData.ReferenceData[0].Compressibility > 0)
             {
                 CheckDensityAndCompressibilityList();

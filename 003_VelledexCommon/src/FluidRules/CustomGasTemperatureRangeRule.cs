@@ -31,6 +31,7 @@ namespace Velledex.Common.FluidRules
             msg = string.Empty;
 
             if (fluid.CustomGasData.ReferenceData != null &&
+                fluid.CustomGasData.ReferenceData.Count > 0 &&
                 fluid.CustomGasData.ReferenceData[0].Compressibility > 0)
             {
                 CheckDensityAndCompressibilityList();

@@ -32,6 +32,7 @@ namespace Velledex.Common.FluidRules
             msg = string.Empty;
 
             if (fluid.CustomGasData.ReferenceData != null &&
+                fluid.CustomGasData.ReferenceData.Count > 0 &&
                 fluid.CustomGasData.ReferenceData[0].Compressibility > 0)
             {
                 CheckViscosityList();
