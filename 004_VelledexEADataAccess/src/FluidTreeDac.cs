@@ -70,11 +70,11 @@ namespace Velledex.EA.DataAccess
                                             {
                                                 if (!((((fluidNode.Attributes["Visible"] == null) ? "True" : fluidNode.Attributes["Visible"].Value) == "False")))
                                                 {
-                                                    // These assignments overwrite the phase's screens,
-                                                    // so every later sibling without its own attributes
-                                                    // gets empty screens rather than the phase values.
-                                                    NodeBottomScreen = (fluidNode.Attributes["BottomScreen"] != null) ? fluidNode.Attributes["BottomScreen"].Value : "";
-                                                    NodeScreen = (fluidNode.Attributes["RightScreen"] != null) ? fluidNode.Attributes["RightScreen"].Value : "";
+                                                    // The fluid's own screens are kept apart from the phase's,
+                                                    // so later siblings still see the phase values; a missing
+                                                    // attribute gives this fluid an empty screen.
+                                                    string FluidBottomScreen = (fluidNode.Attributes["BottomScreen"] != null) ? fluidNode.Attributes["BottomScreen"].Value : "";
+                                                    string FluidScreen = (fluidNode.Attributes["RightScreen"] != null) ? fluidNode.Attributes["RightScreen"].Value : "";
                                                     string DefaultFluid = (fluidNode.Attributes["Default"] == null) ? "" : fluidNode.Attributes["Default"].Value;
                                                     // Category and Id must be integer text; a missing or
                                                     // non-numeric value throws and stops the whole tree
@@ -82,7 +82,7 @@ namespace Velledex.EA.DataAccess
                                                     fluidTree.AddElement(new TreeElement(fluidNode.Attributes["Name"].Value,
                                                             (TypeId), System.Convert.ToInt32(fluidNode.Attributes["Category"].Value),
                                                             System.Convert.ToInt32(fluidNode.Attributes["Id"].Value),
-                                                            NodeName, NodeScreen, NodeBottomScreen, DefaultFluid));
+                                                            NodeName, FluidScreen, FluidBottomScreen, DefaultFluid));
                                                     iElem++;
                                                 }
                                             }
@@ -97,13 +97,13 @@ namespace Velledex.EA.DataAccess
                                 // itself, so phases may mix typed and untyped fluids.
                                 if (!((((childNode.Attributes["Visible"] == null) ? "True" : childNode.Attributes["Visible"].Value) == "False")))
                                 {
-                                    NodeBottomScreen = (childNode.Attributes["BottomScreen"] != null) ? childNode.Attributes["BottomScreen"].Value : "";
-                                    NodeScreen = (childNode.Attributes["RightScreen"] != null) ? childNode.Attributes["RightScreen"].Value : "";
+                                    string FluidBottomScreen = (childNode.Attributes["BottomScreen"] != null) ? childNode.Attributes["BottomScreen"].Value : "";
+                                    string FluidScreen = (childNode.Attributes["RightScreen"] != null) ? childNode.Attributes["RightScreen"].Value : "";
                                     string DefaultFluid = (childNode.Attributes["Default"] == null) ? "" : childNode.Attributes["Default"].Value;
                                     fluidTree.AddElement(new TreeElement(childNode.Attributes["Name"].Value,
                                             (ParentId), System.Convert.ToInt32(childNode.Attributes["Category"].Value),
                                             System.Convert.ToInt32(childNode.Attributes["Id"].Value),
-                                            NodeName, NodeScreen, NodeBottomScreen, DefaultFluid));
+                                            NodeName, FluidScreen, FluidBottomScreen, DefaultFluid));
                                     iElem++;
                                 }
                             }
