@@ -303,15 +303,22 @@ namespace Velledex.EA.DataAccess
             }
             else
             {
-                // With no Limits node even the global beta error limits read earlier are replaced
-                // by open bounds.
+                // With no Limits node the limits become open bounds, except global beta error
+                // limits read earlier.
+                XmlNode betaNode = FlowDoc.SelectSingleNode(BetaPath);
                 e.PeDiameterMinimum = double.MinValue;
                 e.MeterDiameterMinimum = double.MinValue;
                 e.MeterDiameterMaximum = double.MaxValue;
                 e.BetaMinimumWarn = double.MinValue;
                 e.BetaMaximumWarn = double.MaxValue;
-                e.BetaMinimumError = double.MinValue;
-                e.BetaMaximumError = double.MaxValue;
+                if ((betaNode == null) || !IsValid(betaNode.Attributes["BetaMinimumError"]))
+                {
+                    e.BetaMinimumError = double.MinValue;
+                }
+                if ((betaNode == null) || !IsValid(betaNode.Attributes["BetaMaximumError"]))
+                {
+                    e.BetaMaximumError = double.MaxValue;
+                }
             }
 
             /// Load Equation defaults
