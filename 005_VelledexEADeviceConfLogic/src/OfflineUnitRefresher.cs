@@ -88,14 +88,15 @@ namespace Velledex.EA.DeviceConfLogic
             Unit toUnit = null;
             UnitsCode fromCode = default(UnitsCode);
             UnitsCode toCode = default(UnitsCode);
-            // The byte cast keeps only the low byte, so codes above 255 do not map directly; such
-            // targets return early below.
+            // The byte cast keeps only the low byte, so codes above 255 do not map directly: a
+            // previous one is built as the custom unit it stands for, or else returns early below.
             fromCode.Unit = (byte)intProperty.PreviousValue;
             toCode.Unit = (byte)intProperty.Value;
 
             //Check to see if the previous property value was a custom unit and create it if so
             if (intProperty.PreviousValue == 248
-                || intProperty.PreviousValue == 249)
+                || intProperty.PreviousValue == 249
+                || intProperty.PreviousValue > 255)
             {
                 // The old custom unit is built before the early return so leaving a custom unit
                 // still converts from it.
@@ -104,7 +105,8 @@ namespace Velledex.EA.DeviceConfLogic
 
             if (intProperty.Value == 248
                 || intProperty.Value == 249
-                || IsPredefinedCustomUnits())
+                || IsPredefinedCustomUnits()
+                || (fromUnit == null && intProperty.PreviousValue > 255))
             {
                 // Switching to a custom unit is handled by the custom-unit refresher once code and
                 // factor are set.
