@@ -926,7 +926,7 @@ namespace Velledex.EA.WinUIForms
 
             // An unchanged value returns true with the Modified flag for this field left unset, so
             // the Validated handler stops before the range check.
-            if (te.OldEditValue.ToString().Equals(te.EditValue.ToString()))
+            if (te.OldEditValue != null && te.OldEditValue.ToString().Equals(te.EditValue.ToString()))
             {
                 string msgToShow = te.ErrorText;
                 maxPressureModified = false;
@@ -973,7 +973,7 @@ namespace Velledex.EA.WinUIForms
                 return false;
             }
 
-            if (te.OldEditValue.ToString().Equals(te.EditValue.ToString()))
+            if (te.OldEditValue != null && te.OldEditValue.ToString().Equals(te.EditValue.ToString()))
             {
                 string msgToShow = te.ErrorText;
                 maxPressureModified = false;
@@ -1019,7 +1019,7 @@ namespace Velledex.EA.WinUIForms
                 return false;
             }
 
-            if (te.OldEditValue.ToString().Equals(te.EditValue.ToString()))
+            if (te.OldEditValue != null && te.OldEditValue.ToString().Equals(te.EditValue.ToString()))
             {
                 string msgToShow = te.ErrorText;
                 maxPressureModified = false;
@@ -1065,7 +1065,7 @@ namespace Velledex.EA.WinUIForms
                 return false;
             }
 
-            if (te.OldEditValue.ToString().Equals(te.EditValue.ToString()))
+            if (te.OldEditValue != null && te.OldEditValue.ToString().Equals(te.EditValue.ToString()))
             {
                 string msgToShow = te.ErrorText;
                 maxPressureModified = false;
