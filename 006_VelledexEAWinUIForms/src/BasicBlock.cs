@@ -38,6 +38,7 @@ namespace Velledex.EA.WinUIForms
 
         public BasicBlock(Velledex.EA.WinUIForms.FluidPropsPageCtrl page)
         {
+            InitializeComponent();
             this.page = page;
         }
 
