@@ -704,32 +704,32 @@ namespace Velledex.EA.WinUIForms {
                             var currentVisibleIndex = this.calibView.Columns.IndexOf(gridFocusedColumn);
                             // With the counter column focused, a row without "\r" in its first two
                             // elements is read as three cells per row (counter, Reynolds,
-                            // coefficient), so pair j sits at j*3 - i and j*3 - i + 2; otherwise
-                            // two cells per row at j*2 - i. For example, with i = 0 and three
+                            // coefficient), so pair j sits at (j - i)*3 and (j - i)*3 + 2; otherwise
+                            // two cells per row at (j - i)*2. For example, with i = 0 and three
                             // cells per row, row 1 reads elements 3 and 5.
                             if (currentVisibleIndex == 0) {
                                 if (!clipboardArray[0].Contains("\r") && !clipboardArray[1].Contains("\r")) {
-                                    var RDValue = Double.Parse(clipboardArray[j * 3 - i]);
-                                    var FlowCoeffValue = Double.Parse(clipboardArray[j * 3 - i + 2]);
+                                    var RDValue = Double.Parse(clipboardArray[(j - i) * 3]);
+                                    var FlowCoeffValue = Double.Parse(clipboardArray[(j - i) * 3 + 2]);
                                     page.Owner.State.PrimaryElement.CalibrationData.Data[j].PipeReynoldsNumber = RDValue;
                                     page.Owner.State.PrimaryElement.CalibrationData.Data[j].FlowCoefficient = FlowCoeffValue;
                                 } else {
-                                    var RDValue = Double.Parse(clipboardArray[j * 2 - i]);
-                                    var FlowCoeffValue = Double.Parse(clipboardArray[j * 2 - i + 1]);
+                                    var RDValue = Double.Parse(clipboardArray[(j - i) * 2]);
+                                    var FlowCoeffValue = Double.Parse(clipboardArray[(j - i) * 2 + 1]);
                                     page.Owner.State.PrimaryElement.CalibrationData.Data[j].PipeReynoldsNumber = RDValue;
                                     page.Owner.State.PrimaryElement.CalibrationData.Data[j].FlowCoefficient = FlowCoeffValue;
                                 }
 
                             } else if (currentVisibleIndex == 1) {
                                 if (!clipboardArray[0].Contains("\r") && !clipboardArray[1].Contains("\r")) {
-                                    var RDValue = Double.Parse(clipboardArray[j * 3 - i]);
-                                    var FlowCoeffValue = Double.Parse(clipboardArray[j * 3 - i + 2]);
+                                    var RDValue = Double.Parse(clipboardArray[(j - i) * 3]);
+                                    var FlowCoeffValue = Double.Parse(clipboardArray[(j - i) * 3 + 2]);
                                     page.Owner.State.PrimaryElement.CalibrationData.Data[j].PipeReynoldsNumber = RDValue;
                                     page.Owner.State.PrimaryElement.CalibrationData.Data[j].FlowCoefficient = FlowCoeffValue;
                                 }
                                 else if (!clipboardArray[0].Contains("\r")) {
-                                    var RDValue = Double.Parse(clipboardArray[j * 2 - i]);
-                                    var FlowCoeffValue = Double.Parse(clipboardArray[j * 2 - i + 1]);
+                                    var RDValue = Double.Parse(clipboardArray[(j - i) * 2]);
+                                    var FlowCoeffValue = Double.Parse(clipboardArray[(j - i) * 2 + 1]);
                                     page.Owner.State.PrimaryElement.CalibrationData.Data[j].PipeReynoldsNumber = RDValue;
                                     page.Owner.State.PrimaryElement.CalibrationData.Data[j].FlowCoefficient = FlowCoeffValue;
                                 } else {
@@ -737,8 +737,8 @@ namespace Velledex.EA.WinUIForms {
                                 }
                             } else if (currentVisibleIndex == 2) {
                                 if (!clipboardArray[0].Contains("\r")) {
-                                    var RDValue = Double.Parse(clipboardArray[j * 2 - i]);
-                                    var FlowCoeffValue = Double.Parse(clipboardArray[j * 2 - i + 1]);
+                                    var RDValue = Double.Parse(clipboardArray[(j - i) * 2]);
+                                    var FlowCoeffValue = Double.Parse(clipboardArray[(j - i) * 2 + 1]);
                                     page.Owner.State.PrimaryElement.CalibrationData.Data[j].PipeReynoldsNumber = RDValue;
                                     page.Owner.State.PrimaryElement.CalibrationData.Data[j].FlowCoefficient = FlowCoeffValue;
                                 } else {
