@@ -887,7 +887,7 @@ namespace Velledex.EA.WinUIForms
                     // for one column per line, 41 for two, or 61 for three (the middle field is
                     // then skipped). Each row of the clipboard text ends in "\r" before the '\n'
                     // split, so the position of the first "\r" shows how many fields a line holds.
-                    if (((values[0].Contains("\r")) && values.Length > 21) || ((values[1].Contains("\r")) && values.Length > 41) || ((values[2].Contains("\r")) && values.Length > 61))
+                    if (((values[0].Contains("\r")) && values.Length > 21) || (values.Length > 41 && (values[1].Contains("\r"))) || (values.Length > 61 && (values[2].Contains("\r"))))
                     {
                         MessageBox.Show(page.Owner, Resources.ErrorCalibratedPasteExceed20Pairs, Resources.ProgramName,
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -926,8 +926,8 @@ namespace Velledex.EA.WinUIForms
                             if (values[0].Contains("\r") == false &&
                                 values[1].Contains("\r") == false)
                             {
-                                double value1 = double.Parse(values[(i * 3) - rowHandler]);
-                                double value2 = double.Parse(values[(i * 3) - rowHandler + 2]);
+                                double value1 = double.Parse(values[((i - rowHandler) * 3)]);
+                                double value2 = double.Parse(values[((i - rowHandler) * 3) + 2]);
                                 page.Owner.State.PrimaryElement.CalibrationData.Data[i].PipeReynoldsNumber = value1;
                                 page.Owner.State.PrimaryElement.CalibrationData.Data[i].FlowCoefficient = value2;
                             }
@@ -935,9 +935,9 @@ namespace Velledex.EA.WinUIForms
                             {
                                 // Two fields per line: the Reynolds number and the coefficient sit
                                 // side by side. For example, row 3 with the paste started at row 1
-                                // reads fields 5 and 6.
-                                double value1 = double.Parse(values[(i * 2) - rowHandler]);
-                                double value2 = double.Parse(values[(i * 2) - rowHandler + 1]);
+                                // reads fields 4 and 5.
+                                double value1 = double.Parse(values[((i - rowHandler) * 2)]);
+                                double value2 = double.Parse(values[((i - rowHandler) * 2) + 1]);
                                 page.Owner.State.PrimaryElement.CalibrationData.Data[i].PipeReynoldsNumber = value1;
                                 page.Owner.State.PrimaryElement.CalibrationData.Data[i].FlowCoefficient = value2;
                             }
@@ -947,16 +947,16 @@ namespace Velledex.EA.WinUIForms
                             if (values[0].Contains("\r") == false &&
                                 values[1].Contains("\r") == false)
                             {
-                                double value1 = double.Parse(values[(i * 3) - rowHandler]);
-                                double value2 = double.Parse(values[(i * 3) - rowHandler + 2]);
+                                double value1 = double.Parse(values[((i - rowHandler) * 3)]);
+                                double value2 = double.Parse(values[((i - rowHandler) * 3) + 2]);
                                 page.Owner.State.PrimaryElement.CalibrationData.Data[i].PipeReynoldsNumber = value1;
                                 page.Owner.State.PrimaryElement.CalibrationData.Data[i].FlowCoefficient = value2;
                             }
                             else if (values[0].Contains("\r") == false &&
                                      values[1].Contains("\r") == true)
                             {
-                                double value1 = double.Parse(values[(i * 2) - rowHandler]);
-                                double value2 = double.Parse(values[(i * 2) - rowHandler + 1]);
+                                double value1 = double.Parse(values[((i - rowHandler) * 2)]);
+                                double value2 = double.Parse(values[((i - rowHandler) * 2) + 1]);
                                 page.Owner.State.PrimaryElement.CalibrationData.Data[i].PipeReynoldsNumber = value1;
                                 page.Owner.State.PrimaryElement.CalibrationData.Data[i].FlowCoefficient = value2;
                             }
@@ -970,11 +970,19 @@ namespace Velledex.EA.WinUIForms
                         else if (pastedColumnIdx == 2)
                         {
                             // Pasting into the coefficient column with more than one field per
-                            // line still fills both columns as pairs.
-                            if (values[0].Contains("\r") == false)
+                            // line still fills both columns; with three fields the middle one is skipped.
+                            if (values[0].Contains("\r") == false &&
+                                values[1].Contains("\r") == false)
                             {
-                                double value1 = double.Parse(values[(i * 2) - rowHandler]);
-                                double value2 = double.Parse(values[(i * 2) - rowHandler + 1]);
+                                double value1 = double.Parse(values[((i - rowHandler) * 3)]);
+                                double value2 = double.Parse(values[((i - rowHandler) * 3) + 2]);
+                                page.Owner.State.PrimaryElement.CalibrationData.Data[i].PipeReynoldsNumber = value1;
+                                page.Owner.State.PrimaryElement.CalibrationData.Data[i].FlowCoefficient = value2;
+                            }
+                            else if (values[0].Contains("\r") == false)
+                            {
+                                double value1 = double.Parse(values[((i - rowHandler) * 2)]);
+                                double value2 = double.Parse(values[((i - rowHandler) * 2) + 1]);
                                 page.Owner.State.PrimaryElement.CalibrationData.Data[i].PipeReynoldsNumber = value1;
                                 page.Owner.State.PrimaryElement.CalibrationData.Data[i].FlowCoefficient = value2;
                             }
@@ -984,7 +992,10 @@ namespace Velledex.EA.WinUIForms
                             }
                         }
 
-                        new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(i, column, value);
+                        DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs changedArgs =
+                            new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(i, column, value);
+                        CalibView_CellValueChanging(calibView, changedArgs);
+                        theView_CellValueChanged(calibView, changedArgs);
                         calibView.UpdateCurrentRow();
 
                     }
