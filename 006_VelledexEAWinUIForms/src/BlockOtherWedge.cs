@@ -1060,11 +1060,14 @@ ValidateDischargeCoefficient(std_GroupType21.tbDischargeCoeff, std_GroupType21.l
 				{
 					double correctValue;
 					isValid = double.TryParse( te.Text, out correctValue );
-					// For these category and type pairs any parsed value below the tube diameter
-					// passes at once; the lower limit is replaced by the element's user minimum
-					// only when that fails.
-					if ( isValid && correctValue < pe.UserTubeDiameter )
+					// For these category and type pairs a parsed value below the tube diameter and
+					// not below the element's user minimum passes at once; otherwise the lower
+					// limit is replaced by the element's user minimum.
+					if ( isValid && correctValue < pe.UserTubeDiameter && correctValue >= pe.UserPeDiameterMinimum )
+					{
+						te.ErrorText = string.Empty;
 						return true;
+					}
 					lowLimit = pe.UserPeDiameterMinimum;
 				}
 				// First pass checks only the upper bound (tube diameter), second pass adds the
