@@ -44,13 +44,13 @@ namespace Velledex.EA.WinUIForms
 		{
 			// Text entered under the old units that failed validation is not converted. It is
 			// cleared along with its stored value so it cannot be read in the new units.
-			if (this.refTempEdit.ErrorText.Length != 0)
+			if (!string.IsNullOrEmpty(this.refTempEdit.ErrorText))
 			{
 				this.refTempEdit.ErrorText = "";
 				this.refTempEdit.Text = "";
 				page.Owner.State.Fluid.NullableUserReferenceTemperature = null;
 			}
-			if (this.refPressureEdit.ErrorText.Length != 0)
+			if (!string.IsNullOrEmpty(this.refPressureEdit.ErrorText))
 			{
 				this.refPressureEdit.ErrorText = "";
 				this.refPressureEdit.Text = "";
@@ -87,7 +87,7 @@ namespace Velledex.EA.WinUIForms
 				TextEdit te = sender as TextEdit;
 				// Escape re-enables validation only while the field still shows an error, so the
 				// error is checked again.
-				if (te.ErrorText.Length != 0)
+				if (!string.IsNullOrEmpty(te.ErrorText))
 				{
 					te.CausesValidation = true;
 				}
