@@ -1413,6 +1413,7 @@ namespace Velledex.EA.WinUIForms
                             fsPage.idealGasBlock.refIdealGasParameter.CausesValidation = false;
                             fsPage.idealGasBlock.refIdealGasParameter.Focus();
                             Cursor = Cursors.Default;
+                            SubscribeTextChange();
 
                             return;
                         }
@@ -1523,6 +1524,7 @@ namespace Velledex.EA.WinUIForms
                         fsPage.idealGasBlock.refIdealGasParameter.CausesValidation = false;
                         fsPage.idealGasBlock.refIdealGasParameter.Focus();
                         Cursor = Cursors.Default;
+                        SubscribeTextChange();
                         return;
                     }
                 }
