@@ -1058,10 +1058,11 @@ namespace Velledex.EA.WinUIForms.DevicePages
 
       List<IDeviceProperty> dependentProps = this.GetDependentModifiedProperties(propIds);
       bool ret = true;
-      // The range values are only handled here when both upper and lower are modified; with just
-      // one changed, it stays in the list and goes out through ApplyPropertyList like any other
-      // property.
-      if (dependentProps.Count > 1)
+      // The range values are only handled here when both upper and lower are modified and the
+      // device is connected; otherwise they stay in the list and go out through ApplyPropertyList
+      // like any other property.
+      if (dependentProps.Count > 1 && SystemState.Instance.DeviceSvc != null
+        && SystemState.Instance.DeviceSvc.Connection != ConnectionStatus.OFFLINE)
       {
         // both range values are written to the device together
         foreach (IDeviceProperty prop in dependentProps)
@@ -1094,6 +1095,9 @@ namespace Velledex.EA.WinUIForms.DevicePages
                 break;
               case DeviceVariableCode.ProcessTemperature:
                 unit.Unit = (byte)Device3051SMV.Instance.ProcessTempUnitCode.Value.Value;
+                break;
+              case DeviceVariableCode.ModuleTemperature:
+                unit.Unit = (byte)Device3051SMV.Instance.ModuleTempUnitCode.Value.Value;
                 break;
               case DeviceVariableCode.Totalizer:
                 unit.Unit = (byte)Device3051SMV.Instance.TotalizerUnitCode.Value;
