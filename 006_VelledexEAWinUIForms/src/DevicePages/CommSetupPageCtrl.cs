@@ -96,7 +96,8 @@ namespace Velledex.EA.WinUIForms.DevicePages
         {
             // Errors left from an earlier apply are cleared, so only failures from this call
             // remain in the list.
-            SystemState.Instance.DeviceSvc.Errors.Clear();
+            if (SystemState.Instance.DeviceSvc != null)
+                SystemState.Instance.DeviceSvc.Errors.Clear();
             var props = this.ModifiedProperties;
             // These properties are sent to the device together, because one settings object
             // carries all of them.
