@@ -64,6 +64,20 @@ namespace Velledex.EA.WinUIForms.DevicePages
 				if (!flowOutput.HasValue || flowOutput == FlowOutput.Mass)
 				{
 					EnumToListOfPairsInt(typeof(MassFlowUnit), flowRateUnitMap, flowRateUnits, new int[] { (int)UnitCode.Undefined });
+					EnumToListOfPairsInt(typeof(MassFlowUnit), flowRateUnitMap, flowRateExUnits, new int[] { (int)UnitCode.Undefined });
+					// The extra mass units of InitFlowRate go back on, so the active one stays listed.
+					flowRateExUnits.Add(new Pair<string, int>("MMCFD", 379));
+					flowRateExUnits.Add(new Pair<string, int>("NM3/D", 377));
+					flowRateExUnits.Add(new Pair<string, int>("NM3/M", 633));
+					flowRateExUnits.Add(new Pair<string, int>("STOND", 339));
+					flowRateExUnits.Add(new Pair<string, int>("STONH", 338));
+					flowRateExUnits.Add(new Pair<string, int>("SCFD", 635));
+					flowRateExUnits.Add(new Pair<string, int>("SCFH", 1147));
+					flowRateExUnits.Add(new Pair<string, int>("SCFS", 2171));
+					flowRateExUnits.Add(new Pair<string, int>("SM3/D", 496));
+					flowRateExUnits.Add(new Pair<string, int>("KLB/H", 594));
+					flowRateExUnits.Add(new Pair<string, int>("MSCFD", 4219));
+					flowRateExUnits.Add(new Pair<string, int>("MSCFH", 8315));
 					// The insert position comes from flowRateUnits, not flowRateExUnits. For
 					// example, with 12 entries in flowRateUnits, the custom pair goes in at index
 					// 10 of flowRateExUnits.
