@@ -636,7 +636,7 @@ namespace Velledex.EA.WinUIForms.DevicePages
             get
             {
                 return AccessNullable(
-                    Device3051SMV.Instance.EnergyRateStatusCode.Value,
+                    Device3051SMV.Instance.TotalizerStatusCode.Value,
                     variableStatusMap);
             }
         }
