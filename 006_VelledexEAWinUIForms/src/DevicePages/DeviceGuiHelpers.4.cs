@@ -309,6 +309,7 @@ namespace Velledex.EA.WinUIForms.DevicePages
             Device3051SMV.Instance.StatusEnergyRateOutOfLimit.PropertyChanged += (a, e) => { OnPropertyChanged(IdStatusEnergyRateOutOfLimit); };
             Device3051SMV.Instance.StatusUpdatingFlowConfig.PropertyChanged += (a, e) => { OnPropertyChanged(IdStatusUpdatingFlowConfig); };
             Device3051SMV.Instance.StatusSensorModuleIncompatibility.PropertyChanged += (a, e) => { OnPropertyChanged(IdStatusSensorModuleIncompatibility); };
+            Device3051SMV.Instance.StatusStaticPressureSensorMissing.PropertyChanged += (a, e) => { OnPropertyChanged(IdStatusStaticPressureSensorMissing); };
             Device3051SMV.Instance.StatusSensorModuleFailure.PropertyChanged += (a, e) => { OnPropertyChanged(IdStatusSensorModuleFailure); };
         }
 
