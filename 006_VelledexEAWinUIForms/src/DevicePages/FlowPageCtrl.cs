@@ -561,8 +561,8 @@ namespace Velledex.EA.WinUIForms.DevicePages
             {
                 // Only reached when the unit code is above 255, which here stands for a custom
                 // unit entry in the flow unit list. If nothing is selected, SelectedIndex is -1
-                // and this indexer throws before the null check is reached.
-                var selectedUnit = flowRateUnitCombo.Items[flowRateUnitCombo.SelectedIndex] as Pair<string, int>;
+                // and the selected unit is taken as null.
+                var selectedUnit = flowRateUnitCombo.SelectedIndex >= 0 ? flowRateUnitCombo.Items[flowRateUnitCombo.SelectedIndex] as Pair<string, int> : null;
                 if (selectedUnit != null)
                 {
                     model.FlowRateCustomUnitLabel.Value = selectedUnit.First;
