@@ -177,6 +177,10 @@ namespace Velledex.EA.WinUIForms.DevicePages
                         }
                     }
                 }
+                else
+                {
+                    ok = false;
+                }
             }
 
             // The remaining properties are still applied when the block write failed, and a
