@@ -114,6 +114,7 @@ namespace Velledex.EA.WinUIForms.DevicePages {
                  // Send HART commands if additional properties dependent on another one have been modified.
                  if (sealSetProps.Count > 0)
                  {
+                     bool sealPassed = true;
                      do
                      {
                          try
@@ -126,10 +127,9 @@ namespace Velledex.EA.WinUIForms.DevicePages {
                                  Device3051SMV.Instance.MatlRemSealFillFluid.Value.Value,
                                  Device3051SMV.Instance.MatlRemSealIsoMaterial.Value.Value,
                                  (short)Device3051SMV.Instance.MatlRemSealNumber.Value.Value);
-                             // This resets a failure from the connector command, so a successful
-                             // seal command lets the page report success unless the property list
-                             // fails.
-                             isPassed = true;
+                             // This marks only the seal command as accepted; a failure from the
+                             // connector command stays recorded in isPassed.
+                             sealPassed = true;
                          }
                          catch (CommunicationException e)
                          {
@@ -144,15 +144,13 @@ namespace Velledex.EA.WinUIForms.DevicePages {
                                  else if (result == DialogResult.Retry)
                                      continue;
                              }
-                             else
-                             {
-                                 // A communication error with neither Cancel nor Retry falls
-                                 // through without being recorded and still counts as passed.
-                                 SystemState.Instance.DeviceSvc.Errors.Add(e);
-                                 isPassed = false;
-                             }
+                             // This also runs for a communication error when the dialog returns
+                             // neither Cancel nor Retry.
+                             SystemState.Instance.DeviceSvc.Errors.Add(e);
+                             isPassed = false;
+                             sealPassed = false;
                          }
-                         if (isPassed)
+                         if (sealPassed)
                          {
                              // Update RW properties from device entity
                              foreach (var p in sealSetProps) { p.Submit(); }
