@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.Reflection;
 using System.Windows.Forms;
 using Velledex.EA.Entities;
 using Velledex.EA.Communication;
@@ -1656,8 +1657,8 @@ namespace Velledex.EA.WinUIForms.DevicePages
             if (this.unitCombo.DataBindings.Count > 0)
             {
                 // The unit binding may come from a nullable-typed property or from the int-typed
-                // flow rate unit code, so both casts are tried. The pending unit is rolled back to
-                // its old value.
+                // flow rate unit code; types matching neither cast are handled through their
+                // OldValue and Set members. The pending unit is rolled back to its old value.
                 DeviceProperty<object> p = this.unitCombo.DataBindings[0].DataSource as DeviceProperty<object>;
                 if (p == null)
                 {
@@ -1665,6 +1666,19 @@ namespace Velledex.EA.WinUIForms.DevicePages
                     if (unitCodeProperty != null)
                     {
                         unitCodeProperty.Set(unitCodeProperty.OldValue);
+                    }
+                    else
+                    {
+                        object source = this.unitCombo.DataBindings[0].DataSource;
+                        PropertyInfo oldValueInfo = source == null ? null : source.GetType().GetProperty("OldValue");
+                        if (oldValueInfo != null)
+                        {
+                            MethodInfo setInfo = source.GetType().GetMethod("Set", new Type[] { oldValueInfo.PropertyType });
+                            if (setInfo != null)
+                            {
+                                setInfo.Invoke(source, new object[] { oldValueInfo.GetValue(source, null) });
+                            }
+                        }
                     }
                 }
                 else
