@@ -1147,6 +1147,10 @@ namespace Velledex.EA.WinUIForms.DevicePages
             {
                 UpdateDeviceVariable(DeviceVariableCode.ProcessTemperature);
             };
+            Device3051SMV.Instance.ModuleTempValue.PropertyChanged += delegate(Object a, PropertyChangedEventArgs e)
+            {
+                UpdateDeviceVariable(DeviceVariableCode.ModuleTemperature);
+            };
 
             Device3051SMV.Instance.AnalogOutputLowerRange.PropertyChanged += delegate(Object a, PropertyChangedEventArgs e)
             {

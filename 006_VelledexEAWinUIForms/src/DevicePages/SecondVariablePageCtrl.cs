@@ -772,6 +772,8 @@ namespace Velledex.EA.WinUIForms.DevicePages
                 (sender, args) => this.UpdateDeviceVariable(DeviceVariableCode.StaticPressGage);
             Device3051SMV.Instance.ProcessTempValue.PropertyChanged +=
                 (sender, args) => this.UpdateDeviceVariable(DeviceVariableCode.ProcessTemp);
+            Device3051SMV.Instance.ModuleTempValue.PropertyChanged +=
+                (sender, args) => this.UpdateDeviceVariable(DeviceVariableCode.ModuleTemp);
             // Subscribing to the combo only on Load keeps the selection changes made while binding
             // during construction from being written back as user edits.
             this.Load += (sender, args) =>

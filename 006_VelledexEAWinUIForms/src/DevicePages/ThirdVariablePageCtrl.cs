@@ -320,6 +320,10 @@ namespace Velledex.EA.WinUIForms.DevicePages
             {
                 UpdateDeviceVariable(DeviceVariableCode.Dv3_SensorTemp);
             };
+            Device3051SMV.Instance.ModuleTempValue.PropertyChanged += (a, e) =>
+            {
+                UpdateDeviceVariable(DeviceVariableCode.Dv4_ModuleTemp);
+            };
 
             // The selection handler is attached only after Load, so the SelectedIndexChanged
             // events raised while InitializeBinding and the first OnTvChanged fill the combo don't
