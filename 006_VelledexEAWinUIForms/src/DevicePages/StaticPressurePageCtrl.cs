@@ -113,17 +113,16 @@ namespace Velledex.EA.WinUIForms.DevicePages
             // Apply Atmospheric Pressure First, as it will auto calculate the Static Pressure Limits.
             var devProps = this.ModifiedProperties;
 
-            // Only these three names are treated as dependent; the special atmospheric write below
+            // Only these two names are treated as dependent; the special atmospheric write below
             // runs only when more than one of them is modified, otherwise all go through
             // ApplyPropertyList.
             var props = new string[] {
-                "TotalizerCustomUnitCode",
-                "TotalizerCustomUnitLabel",
-                "TotalizerCustomFactor" };
+                "StaticPressAtmosphericUnitCode",
+                "StaticPressAtmosphericValue" };
             var dependentProperties = this.GetDependentModifiedProperties(props);
             var propertiesApplied = true;
             // A single modified dependent property is left in devProps and applied normally.
-            if (dependentProperties.Count > 1)
+            if (dependentProperties.Count > 1 && SystemState.Instance.DeviceSvc != null && SystemState.Instance.DeviceSvc.Connection != ConnectionStatus.Disconnected)
             {
                 foreach (var p in dependentProperties)
                 {
