@@ -233,6 +233,7 @@ partial class VariableMappingPageCtrl : BasePageCtrl
 				}
 			}
 			}
+			else propertiesAll.AddRange(propertiesModifiedVarMap);
 		}
 
 		// try to apply properties that made it this far, regardless of var map failures
