@@ -147,8 +147,8 @@ namespace Velledex.EA.WinUIForms.DevicePages.Wizards
                         upperTrim = Device3051SMV.Instance.DiffPressUpperTrim;
                         break;
                     case DeviceVariableCode.TertiaryDeviceVariable:
-                        lowerTrim = Device3051SMV.Instance.StaticPressGageLSL;
-                        upperTrim = Device3051SMV.Instance.StaticPressGageUSL;
+                        lowerTrim = Device3051SMV.Instance.StaticPressLowerTrim;
+                        upperTrim = Device3051SMV.Instance.StaticPressUpperTrim;
                         break;
                     case DeviceVariableCode.SecondaryDeviceVariable:
                         lowerTrim = Device3051SMV.Instance.StaticPressLowerTrim;
