@@ -132,8 +132,7 @@ namespace Velledex.EA.WinUIForms
                     {
                         button2.Text = "Next >";
                         buttonClear.Text = "Clear All";
-                        // Ignore closes the dialog without clearing the errors in the FormClosed
-                        // handler.
+                        // Ignore closes the dialog, and the FormClosed handler clears the errors.
                         buttonClear.DialogResult = DialogResult.Ignore;
 
                         warning = false;
@@ -367,9 +366,8 @@ namespace Velledex.EA.WinUIForms
         {
             ErrorDialog dlg = Instance;
             dlg.RetryMode = true;
-            // This flag blocks ShowMessages until the modal prompt returns. It is cleared only in
-            // the ShowDialog branch below, so a call that finds the dialog already visible leaves
-            // it to that earlier call.
+            // This flag blocks ShowMessages until the modal prompt returns. It is cleared when the
+            // dialog closes, whichever call opened it.
             dlg.connectError = true;
             if (SystemState.AppMode == ApplicationMode.SnapOnOnline)
             {
@@ -619,6 +617,11 @@ namespace Velledex.EA.WinUIForms
                     errors.Clear();
                 }
             }
+            else if (DialogResult == DialogResult.Ignore)
+            {
+                errors.Clear();
+            }
+            connectError = false;
         }
 
         private void ErrorDialog_Load(object sender, EventArgs e)
