@@ -59,8 +59,7 @@ namespace Velledex.EA.WinUIForms
 
 
         /// <summary>
-        /// With no fluid, only transitions whose condition never reads the fluid can be taken
-        /// without a null dereference.
+        /// With no fluid, transitions whose condition reads the fluid are not taken.
         /// </summary>
         public FlowNavigation() : this(null, null) { }
 
@@ -97,12 +96,12 @@ namespace Velledex.EA.WinUIForms
             currentState = states[0];
 
             /// To be used on <see cref="FlowNavigation.Transition"/>.
-            bool Cond_ClassicGas(Fluid f) => f.ID == 1 || f.ID == 4;
-            bool Cond_AGAGCM1(Fluid f) => f.ID == 2;
-            bool Cond_AGAGCM2(Fluid f) => f.ID == 3;
-            bool Cond_IsoPhysProp(Fluid f) => f.ID == 5;
-            bool Cond_CustomGas(Fluid f) => f.ID == 16;
-            bool Cond_CustomLiquidT(Fluid f) => f.ID == 33;
+            bool Cond_ClassicGas(Fluid f) => f?.ID == 1 || f?.ID == 4;
+            bool Cond_AGAGCM1(Fluid f) => f?.ID == 2;
+            bool Cond_AGAGCM2(Fluid f) => f?.ID == 3;
+            bool Cond_IsoPhysProp(Fluid f) => f?.ID == 5;
+            bool Cond_CustomGas(Fluid f) => f?.ID == 16;
+            bool Cond_CustomLiquidT(Fluid f) => f?.ID == 33;
 
             // The other ones are dynamic, depending of config you will disable them or not.
             transitions = new Transition[]
@@ -125,12 +124,12 @@ namespace Velledex.EA.WinUIForms
 
                 // fluidSelection -> SaturatedSteam
                 // SaturatedSteam -> fluidSelection
-                new Transition(fluidSelection, satSteamTrack, FlowDirection.next, (f,e) => f.ID == 36 || f.ID == 94),
-                new Transition(satSteamTrack, fluidSelection, FlowDirection.back, (f,e) => f.ID == 36 || f.ID == 94),
+                new Transition(fluidSelection, satSteamTrack, FlowDirection.next, (f,e) => f?.ID == 36 || f?.ID == 94),
+                new Transition(satSteamTrack, fluidSelection, FlowDirection.back, (f,e) => f?.ID == 36 || f?.ID == 94),
                 // SaturatedSteam -> PrimaryElement
                 // PrimaryElement -> SaturatedSteam
-                new Transition(satSteamTrack, primaryElement, FlowDirection.next, (f,e) => f.ID == 36 || f.ID == 94),
-                new Transition(primaryElement, satSteamTrack, FlowDirection.back, (f,e) => f.ID == 36 || f.ID == 94),
+                new Transition(satSteamTrack, primaryElement, FlowDirection.next, (f,e) => f?.ID == 36 || f?.ID == 94),
+                new Transition(primaryElement, satSteamTrack, FlowDirection.back, (f,e) => f?.ID == 36 || f?.ID == 94),
 
 
                 // fluidSelection -> Custom Gas
