@@ -126,6 +126,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
 			if (page.InvokeRequired)
 			{
 				page.BeginInvoke(new EventHandler<FluidIdChangedEventArgs>(OnFluidIdChanged), sender, e);
+				return;
 			}
 			// Every later fluid-data and downstream page is disabled whenever the fluid ID
 			// changes; the chosen fluid's page is enabled again when its node is selected.
