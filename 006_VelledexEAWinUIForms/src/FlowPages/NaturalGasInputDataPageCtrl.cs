@@ -456,14 +456,14 @@ namespace Velledex.EA.WinUIForms.FlowPages
         }
 
         /// <summary>
-        /// Unlike ValidateErrorText, this ignores visibility. It has no branch for GCM1 or the
-        /// default type, so those always pass.
+        /// Unlike ValidateErrorText, this ignores visibility. It has no branch for the
+        /// default type, so that type always passes.
         /// </summary>
         public bool ValidateErrorTextOnSave()
         {
         bool state = true;
  
-        if (type == NaturalGasInputDataType.IsoPhysProp)
+        if ((type == NaturalGasInputDataType.AgaGcm1) || (type == NaturalGasInputDataType.IsoPhysProp))
         {
             // Required
             if (layoutInputData.Controls.Contains(tbRelativeDensity))

@@ -525,9 +525,10 @@ namespace Velledex.EA.WinUIForms.FlowPages
         private void agaButton_Click(object sender, EventArgs e)
         {
             FlowPagesManager.Instance.AvoidValidatePages = true;
-            // For fluids 3 and 5, if that fluid's page reports errors, the user is sent to
+            // For fluids 2, 3 and 5, if that fluid's page reports errors, the user is sent to
             // Preferences instead.
-            if ((Owner.State.Fluid.ID == 3 && Owner.agaGcm2PageCtrl != null && !Owner.agaGcm2PageCtrl.ValidateErrorTextOnSave())
+            if ((Owner.State.Fluid.ID == 2 && Owner.agaGcm1PageCtrl != null && !Owner.agaGcm1PageCtrl.ValidateErrorTextOnSave())
+                || (Owner.State.Fluid.ID == 3 && Owner.agaGcm2PageCtrl != null && !Owner.agaGcm2PageCtrl.ValidateErrorTextOnSave())
                 || (Owner.State.Fluid.ID == 5 && Owner.isoPhysPropPageCtrl != null && !Owner.isoPhysPropPageCtrl.ValidateErrorTextOnSave()))
             {
                 Owner.ActivateScreen("Configure / Setup - Configure Flow - Preferences");

@@ -152,7 +152,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
         /// <summary>
         /// Opens primary element selection only when the fluid-side blocks validate. Any failure
         /// sends the user to Preferences instead. The operating-condition, AGA and ISO checks run
-        /// only when those blocks or pages exist and the fluid ID is 3 or 5 respectively.
+        /// only when those blocks or pages exist and the fluid ID is 2, 3 or 5.
         /// </summary>
         private void PeClick(object sender, EventArgs e)
         {
@@ -163,6 +163,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
                 || !Owner.fluidSelectionPageCtrl.tempAtmBlock.Validate()
                 || (Owner.fluidSelectionPageCtrl.OpCondCurrentBlock != null && !Owner.fluidSelectionPageCtrl.OpCondCurrentBlock.ValidateErrorText(true))
                 || (Owner.fluidCompositionPageCtrl.OpCondDefaultBlock != null && !Owner.fluidCompositionPageCtrl.OpCondDefaultBlock.ValidateErrorText(true))
+                || (Owner.State.Fluid.ID == 2 && Owner.agaGcm1PageCtrl != null && !Owner.agaGcm1PageCtrl.ValidateErrorTextOnSave())
                 || (Owner.State.Fluid.ID == 3 && Owner.agaGcm2PageCtrl != null && !Owner.agaGcm2PageCtrl.ValidateErrorTextOnSave())
                 || (Owner.State.Fluid.ID == 5 && Owner.isoPhysPropPageCtrl != null && !Owner.isoPhysPropPageCtrl.ValidateErrorTextOnSave()))
             {
