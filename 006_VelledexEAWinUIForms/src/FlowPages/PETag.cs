@@ -30,9 +30,8 @@ namespace Velledex.EA.WinUIForms.FlowPages
         }
         public bool IsDefaultFor(string standard)
         {
-            // An array with exactly two entries counts as default for every standard, whatever its
-            // contents.
-            if (Defaults.GetUpperBound(0) == 1)
+            // An empty array counts as default for every standard.
+            if (Defaults.Length == 0)
             {
                 return true;
             }
