@@ -435,10 +435,9 @@ namespace Velledex.EA.WinUIForms.FlowPages
                 // follows the user's unit choice at the time it is built. These names use the sAs
                 // format rather than sFloat.
                 allValues.Add( new SaveSendPageCtrl.TestValue( "Units", ( object ) string.Format( "{0},{1}", ( object ) Velledex.Common.Calc.Units.GetCurrentUnit( "Temperature" ).ShortName, ( object ) Velledex.Common.Calc.Units.GetCurrentUnit( "Density" ).ShortName ), sAs ) );
-                // These reference values are formatted without a culture. The decimal separator
-                // therefore follows the current culture, unlike the e18 invariant values
-                // elsewhere.
-                allValues.Add( new SaveSendPageCtrl.TestValue( "Reference Values", ( object ) string.Format( "{0},{1}", ( object ) f.CustomLiquidTData.UserReferenceTemperature, ( object ) f.CustomLiquidTData.UserReferenceDensity ), sFloat ) );
+                // These reference values are formatted with the invariant culture but with the
+                // default number format, not e18.
+                allValues.Add( new SaveSendPageCtrl.TestValue( "Reference Values", ( object ) string.Format( ( IFormatProvider ) CultureInfo.InvariantCulture, "{0},{1}", ( object ) f.CustomLiquidTData.UserReferenceTemperature, ( object ) f.CustomLiquidTData.UserReferenceDensity ), sFloat ) );
                 allValues.Add( new SaveSendPageCtrl.TestValue( "User-Entered Grid Data, Temperature, Density", null, null, true ) );
                 if( f.CustomLiquidTData.DensityPoints != null )
                 {
