@@ -445,7 +445,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
                                 sw.WriteLine(item.Description);
                                 foreach (double d in a)
                                 {
-                                    sw.WriteLine($"{d.ToString("e:18")}");
+                                    sw.WriteLine($"{d.ToString("e18")}");
                                 }
                             }
                             else if (item.Value.GetType().Equals(typeof (double[,])))
@@ -461,7 +461,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
                                     {
                                         // Each row ends with a trailing comma before the line
                                         // break.
-                                        sw.Write($"{a[j, i].ToString("e:18")},");
+                                        sw.Write($"{a[j, i].ToString("e18")},");
                                     }
 
                                     sw.WriteLine("");
