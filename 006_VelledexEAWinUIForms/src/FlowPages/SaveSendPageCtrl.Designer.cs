@@ -243,10 +243,16 @@ namespace Velledex.EA.WinUIForms.FlowPages
                   devSuccess = ((int)result & (int)DeviceReturnCodes.OperationError) == 0;
                   SystemState.Instance.Fluid.AvoidPropertyChanged = true;
                   SystemState.Instance.PrimaryElement.AvoidPropertyChanged = true;
-                  result = deviceSvc.LoadDeviceConfiguration(device, fluid);
-                  devSuccess = ((int)result & (int)DeviceReturnCodes.OperationError) == 0;
-                  SystemState.Instance.Fluid.AvoidPropertyChanged = false;
-                  SystemState.Instance.PrimaryElement.AvoidPropertyChanged = false;
+                  try
+                  {
+                     result = deviceSvc.LoadDeviceConfiguration(device, fluid);
+                     devSuccess = devSuccess && ((int)result & (int)DeviceReturnCodes.OperationError) == 0;
+                  }
+                  finally
+                  {
+                     SystemState.Instance.Fluid.AvoidPropertyChanged = false;
+                     SystemState.Instance.PrimaryElement.AvoidPropertyChanged = false;
+                  }
                }
                else
                {
