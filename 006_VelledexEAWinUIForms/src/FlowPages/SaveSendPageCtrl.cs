@@ -115,7 +115,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
         private void Generate(object sender, System.EventArgs e)
         {
             // PrimaryElement change notifications are suppressed while coefficients are written
-            // back. On a TargetInvocationException the flag is not cleared before the return.
+            // back. On a TargetInvocationException the flag is cleared before the return.
             Owner.State.PrimaryElement.AvoidPropertyChanged = true;
 
             try
@@ -124,6 +124,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
             }
             catch (System.Reflection.TargetInvocationException)
             {
+                Owner.State.PrimaryElement.AvoidPropertyChanged = false;
                 
                 MessageBox.Show(this,
                     EA.WinUIForms.Properties.Resources.CoeffsNotGenerated, EA.WinUIForms.Properties.Resources.ProgramName,
@@ -225,8 +226,8 @@ namespace Velledex.EA.WinUIForms.FlowPages
             const string SF = "e18";
 
             // Property-change handling on the primary element is suspended while coefficients are
-            // generated. On failure the method returns early and the flag is left set, the same as
-            // in Generate.
+            // generated. On failure the flag is cleared before the method returns early, the same
+            // as in Generate.
             Owner.State.PrimaryElement.AvoidPropertyChanged = true;
 
             try
@@ -235,6 +236,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
             }
             catch (Exception)
             {
+                Owner.State.PrimaryElement.AvoidPropertyChanged = false;
                 MessageBox.Show(this,
                     EA.WinUIForms.Properties.Resources.CoeffsNotGenerated, EA.WinUIForms.Properties.Resources.ProgramName,
                     MessageBoxButtons.OK,
