@@ -978,7 +978,6 @@ namespace Velledex.EA.WinUIForms.FlowPages
             if (fd.ShowDialog() == DialogResult.OK)
             {
                 SaveConfiguration(fd.FileName);
-                page.Owner.UpdateWindowTitle(fd.FileName);
             }
         }
 
@@ -993,7 +992,6 @@ namespace Velledex.EA.WinUIForms.FlowPages
             if (fd.ShowDialog() == DialogResult.OK)
             {
                 SaveConfiguration(fd.FileName);
-                page.Owner.UpdateWindowTitle(fd.FileName);
             }
         }
 
@@ -1018,15 +1016,18 @@ namespace Velledex.EA.WinUIForms.FlowPages
             Common.Convert.ParamsConvert paramConverter = new Common.Convert.ParamsConvert(page.Owner.State.Fluid,
                 page.Owner.State.PrimaryElement, Device3051SMV.Instance, page.Owner.State.Svc, page.Owner.State.FlowRepository);
 
+            bool saved = true;
             try
             {
                 Common.AppConfiguration.Instance.Save(filename, paramConverter);
+                page.Owner.UpdateWindowTitle(filename);
             }
             catch (EAException eex)
             {
-                // On failure, the error is shown and the Save As dialog reopens. This method then
-                // continues with the steps below for the failed attempt as well.
+                // On failure, the error is shown and the Save As dialog reopens. For the failed
+                // attempt, this method then only resets the current directory.
                 MessageBox.Show(eex.Message, "Engineering Assistant", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                saved = false;
                 OnSaveAs();
             }
 
@@ -1037,6 +1038,10 @@ namespace Velledex.EA.WinUIForms.FlowPages
             if (newDir != null)
             {
                 System.IO.Directory.SetCurrentDirectory(newDir);
+            }
+            if (!saved)
+            {
+                return;
             }
 
             //CR 15843: After the user saves the configuration the user must not be able to change the Fluid type, PE type, PE size or flow range 
@@ -1052,7 +1057,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
                 page.Owner.State.Fluid.Freeze();
             }
 
-            // These flags are set after every save attempt, even when the save raised an error.
+            // These flags are set only after a successful save.
             page.Owner.State.Fluid.Complete = true;
             page.Owner.State.PrimaryElement.Complete = true;
 
