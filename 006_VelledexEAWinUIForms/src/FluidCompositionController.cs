@@ -532,9 +532,8 @@ namespace Velledex.EA.WinUIForms
                         if (values[key].Second > chParam.MaxContent)
                         {
                             // A clamped value is set in both Second and Third. The check against
-                            // MaxContent in the scaling loop then skips entries pinned at the
-                            // maximum. Entries pinned at the minimum do not match that check and
-                            // are divided by nf too.
+                            // MaxContent or MinContent in the scaling loop then skips entries
+                            // pinned at either limit, so they are not divided by nf.
                             values[key].Second = values[key].Third = chParam.MaxContent;
                             NTot1 -= values[key].Second;
                         }
@@ -616,7 +615,7 @@ namespace Velledex.EA.WinUIForms
 
                     if (key < 11 || key > 14)
                     {
-                        if (values[key].Second != comp.MaxContent)
+                        if (values[key].Second != comp.MaxContent && values[key].Second != comp.MinContent)
                         {
                             Trace(string.Format("{0} is being normalized", comp.Name));
                             // A value that equals its maximum, whether clamped or entered, keeps
@@ -660,7 +659,7 @@ namespace Velledex.EA.WinUIForms
                         }
                         else
                         {
-                            if (values[key].Second != comp.MaxContent)
+                            if (values[key].Second != comp.MaxContent && values[key].Second != comp.MinContent)
                             {
                                 Trace(string.Format("{0} is being normalized", comp.Name));
                                 values[key].Third = values[key].Second/nf;
