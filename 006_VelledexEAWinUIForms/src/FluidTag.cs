@@ -36,9 +36,8 @@ namespace Velledex.EA.WinUIForms
 
         public bool IsDefaultFor(string standard)
         {
-            // An array of exactly two entries, whose upper bound is 1, counts as a default for
-            // every standard without checking its contents.
-            if (Defaults.GetUpperBound(0) == 1) return true;
+            // An empty array, whose upper bound is -1, is a default for no standard.
+            if (Defaults.GetUpperBound(0) == -1) return false;
             foreach (var d in Defaults)
             {
                 if (d == standard) return true;
