@@ -265,6 +265,7 @@ namespace Velledex.EA.WinUIForms
           MessageBox.Show(owner, Properties.Resources.FlowConfigurationNotValid,
                           Properties.Resources.ProgramName,
                           MessageBoxButtons.OK, MessageBoxIcon.Error);
+          return;
         }
         catch (Exception exc)
         {
@@ -497,13 +498,14 @@ namespace Velledex.EA.WinUIForms
 
     internal void SaveSendSendTo()
     {
-      // AvoidValidatePages is cleared again only on the OK path below; cancelling either dialog
-      // leaves it set.
+      // AvoidValidatePages is cleared again on every path below, including when either dialog is
+      // cancelled.
       FlowPagesManager.Instance.AvoidValidatePages = true;
 
       Velledex.EA.WinUIForms.DevicePages.LoopWarningDialog wd = new Velledex.EA.WinUIForms.DevicePages.LoopWarningDialog();
       if (wd.ShowDialog() != DialogResult.Yes)
       {
+        FlowPagesManager.Instance.AvoidValidatePages = false;
         return;
       }
 
@@ -535,10 +537,6 @@ namespace Velledex.EA.WinUIForms
             owner.State.AppState.SetState(ApplicationState.AppStateDeviceOnlineAfterSend);
           }
         }
-        else if (dr == DialogResult.Abort && SystemState.AppMode == ApplicationMode.SnapOnOnline)
-        {
-          owner.Exit();
-        }
 
         SystemState.Instance.Fluid.ResetFlag = true;
         SystemState.Instance.PrimaryElement.ResetFlag = true;
@@ -555,6 +553,11 @@ namespace Velledex.EA.WinUIForms
       else
       {
         SystemState.Instance.AppState.SetState(tmp);
+        FlowPagesManager.Instance.AvoidValidatePages = false;
+        if (dr == DialogResult.Abort && SystemState.AppMode == ApplicationMode.SnapOnOnline)
+        {
+          owner.Exit();
+        }
       }
     }
 
@@ -1260,7 +1263,7 @@ namespace Velledex.EA.WinUIForms
 
     /// <summary>
     /// Reads the whole document against the XSD and records each schema error. XmlException parse
-    /// errors are swallowed without clearing valid, so valid only covers schema errors.
+    /// errors also clear valid and are recorded, so valid covers both kinds of error.
     /// </summary>
     internal class XmlValidator
     {
@@ -1286,8 +1289,10 @@ namespace Velledex.EA.WinUIForms
           while (reader.Read()) { };
           reader.Close();
         }
-        catch (XmlException)
+        catch (XmlException ex)
         {
+          valid = false;
+          errMsg.AppendLine(ex.Message);
         }
       }
 
