@@ -291,6 +291,8 @@ namespace Velledex.EA.WinUIForms
                 // them.
                 pressureValue = Owner.State.Fluid.PressureRange.SystemNominal;
                 temperatureValue = Owner.State.Fluid.TemperatureRange.SystemNominal;
+                NotifyPropertyChanged("PressureValue");
+                NotifyPropertyChanged("TemperatureValue");
                 CompressLbl.Text = CompressibilityLabel;
                 DensLbl.Text = DensityLabel;
                 temperatureEdit.ErrorText = string.Empty;
