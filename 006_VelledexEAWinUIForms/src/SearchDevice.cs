@@ -81,6 +81,18 @@ namespace Velledex.EA.WinUIForms
                 OnCancel();
             }
 
+            // A running search is asked to stop, and its calls back into the form are still
+            // processed until it has finished.
+            if (!search)
+            {
+                cancelFlag = true;
+                while (!search)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }
+
             // Save user selections
             Properties.Settings.Default.HartMasterLevel = comboBoxHartLevel.SelectedIndex;
             Properties.Settings.Default.DefaultComPort = COMPortComboBox.Items[COMPortComboBox.SelectedIndex] as string ;
@@ -132,53 +144,59 @@ namespace Velledex.EA.WinUIForms
                     Owner.State.DeviceSvc.Disconnect();
                 }
 
-                int connectResult = Connect(hartLevel, port, deviceAddress);
-
-                if (connectResult == -1)
+                try
                 {
-                    SetStatusLine(Resources.NoDeviceFound);
-                }
-                else
-                {
-                    deviceType = Owner.State.DeviceSvc.GetDeviceType();
+                    int connectResult = Connect(hartLevel, port, deviceAddress);
 
-                    string deviceTypeString;
-
-                    // A device of any other type or manufacturer is still added to the tree, but
-                    // it is labelled as unknown.
-                    if (deviceType == (int)DeviceTypeCode.SMV3051FlowDevice &&
-                        Owner.State.DeviceSvc.ManufacturersCode == pelvatoManufacturer)
+                    if (connectResult == -1)
                     {
-                        deviceTypeString = Resources.DeviceTypeCodeSmv3051FlowDevice;
-                        SetStatusLine(String.Format(Resources.DeviceFoundFormat, deviceTypeString, deviceAddress));
+                        SetStatusLine(Resources.NoDeviceFound);
                     }
                     else
                     {
-                        deviceTypeString = Resources.UnknownDeviceType;
-                        SetStatusLine(String.Format(Resources.DeviceNotFoundFormat, deviceTypeString, deviceAddress));
+                        deviceType = Owner.State.DeviceSvc.GetDeviceType();
+
+                        string deviceTypeString;
+
+                        // A device of any other type or manufacturer is still added to the tree, but
+                        // it is labelled as unknown.
+                        if (deviceType == (int)DeviceTypeCode.SMV3051FlowDevice &&
+                            Owner.State.DeviceSvc.ManufacturersCode == pelvatoManufacturer)
+                        {
+                            deviceTypeString = Resources.DeviceTypeCodeSmv3051FlowDevice;
+                            SetStatusLine(String.Format(Resources.DeviceFoundFormat, deviceTypeString, deviceAddress));
+                        }
+                        else
+                        {
+                            deviceTypeString = Resources.UnknownDeviceType;
+                            SetStatusLine(String.Format(Resources.DeviceNotFoundFormat, deviceTypeString, deviceAddress));
+                        }
+
+                        string tag = Owner.State.DeviceSvc.CommonHartInformation.Tag;
+                        TreeNode tn = new TreeNode(String.Format(Resources.DeviceDescriptionFormat, deviceTypeString, deviceAddress, tag));
+
+                        // Tag layout: [0] address, [1] HART tag, [2] device type, [3] manufacturer
+                        // code. downloadButton_Click, treeView1_DoubleClick and OnStopDownload read it
+                        // by these indexes.
+                        tn.Tag = new object[] { deviceAddress, tag, deviceType, Owner.State.DeviceSvc.ManufacturersCode };
+
+                        addDeviceToTheTree(tn);
+
+                        deviceFoundFlag = true;
+                        // The port is closed after each probe, so the next address, or the reconnect,
+                        // starts from a disconnected service.
+                        Owner.State.DeviceSvc.Disconnect();
                     }
-
-                    string tag = Owner.State.DeviceSvc.CommonHartInformation.Tag;
-                    TreeNode tn = new TreeNode(String.Format(Resources.DeviceDescriptionFormat, deviceTypeString, deviceAddress, tag));
-
-                    // Tag layout: [0] address, [1] HART tag, [2] device type, [3] manufacturer
-                    // code. downloadButton_Click, treeView1_DoubleClick and OnStopDownload read it
-                    // by these indexes.
-                    tn.Tag = new object[] { deviceAddress, tag, deviceType, Owner.State.DeviceSvc.ManufacturersCode };
-
-                    addDeviceToTheTree(tn);
-
-                    deviceFoundFlag = true;
-                    // The port is closed after each probe, so the next address, or the reconnect,
-                    // starts from a disconnected service.
-                    Owner.State.DeviceSvc.Disconnect();
                 }
-
-                if (reconnectFlag)
+                finally
                 {
-                    // This reconnects to the session saved above. The port name is rebuilt from
-                    // the number with the invariant culture, so port 3 becomes "COM3".
-                    Connect(hartMasterLevel, "COM" + portNumber.ToString(CultureInfo.InvariantCulture), pollCount);
+                    if (reconnectFlag)
+                    {
+                        // This reconnects to the session saved above, also after a probe that threw.
+                        // The port name is rebuilt from the number with the invariant culture, so
+                        // port 3 becomes "COM3".
+                        Connect(hartMasterLevel, "COM" + portNumber.ToString(CultureInfo.InvariantCulture), pollCount);
+                    }
                 }
             }
         }
@@ -399,6 +417,17 @@ namespace Velledex.EA.WinUIForms
         /// </summary>
         protected void CallbackDevice(IAsyncResult result)
         {
+            try
+            {
+                ((AsyncDiscoverDevicesDelegate)result.AsyncState).EndInvoke(result);
+            }
+            catch (Exception ex)
+            {
+                SetStatusLine(ex.Message);
+                SearchComplete();
+                return;
+            }
+
             if (cancelFlag)
             {
                 SetStatusLine(Resources.Cancelled);
