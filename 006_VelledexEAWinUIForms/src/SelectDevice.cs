@@ -410,7 +410,7 @@ namespace Velledex.EA.WinUIForms
 			PrimaryElement pe = Owner.State.PrimaryElement;
 
 			PrimaryElementValidator peValidator = new PrimaryElementValidator(new ParamsConvert(null, null, null));
-			inconsistency = (! peValidator.ValidateAfterDevice(pe));
+			inconsistency |= (! peValidator.ValidateAfterDevice(pe));
 
 			PeDac peDac			= new PeDac();
 			PrimaryElement orgPe= new PrimaryElement();
