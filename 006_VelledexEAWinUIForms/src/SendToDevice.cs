@@ -102,6 +102,7 @@ namespace Velledex.EA.WinUIForms
         private void SendToDevice_FormClosed(object sender, FormClosedEventArgs e)
         {
             SystemState.Instance.DeviceSvc.WriteError -= OnWriteError;
+            SystemState.Instance.DeviceSvc.ReadError -= OnReadError;
             SystemState.Instance.DeviceSvc.TotalizerReset -= DeviceSvc_TotalizerReset;
             timer1.Enabled = false;
         }
@@ -430,6 +431,8 @@ namespace Velledex.EA.WinUIForms
                 }
                 if (errorResult == DialogResult.Cancel)
                 {
+                    Owner.State.PrimaryElement.AvoidPropertyChanged = false;
+                    Owner.State.Fluid.AvoidPropertyChanged = false;
                     this.DialogResult = DialogResult.OK;
                     return;
                 }
@@ -461,7 +464,10 @@ namespace Velledex.EA.WinUIForms
                 var currZ = SystemState.Instance.Fluid.Compressibility.Value;
                 var currVisc = SystemState.Instance.Fluid.Viscosity.SystemValue;
 
-                Owner.State.Fluid.CopyReferenceData(downloadedFluid);
+                if (!exception)
+                {
+                    Owner.State.Fluid.CopyReferenceData(downloadedFluid);
+                }
 
                 //Override MW/Z/Viscosity values from XMB if they're not available in the Downloaded data
                 if (downloadedFluid.ID == 145)
