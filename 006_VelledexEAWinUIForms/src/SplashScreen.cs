@@ -17,6 +17,8 @@ namespace Velledex.EA.WinUIForms
         /// Single lazily created instance shared by SplashShow and SplashClose.
         /// </summary>
         private static SplashScreen instance;
+        private static readonly object syncRoot = new object();
+        private static bool closeRequested;
 
         /// <summary>
         /// Set once the splash is on screen. Mono's GDI+ (libgdiplus with Pango) corrupts memory when two threads
@@ -60,11 +62,16 @@ namespace Velledex.EA.WinUIForms
         {
             get
             {
-                if (instance == null)
+                lock (syncRoot)
                 {
-                    instance = new SplashScreen();
+                    if (instance == null)
+                    {
+                        instance = new SplashScreen();
+                        instance.closeFlag = closeRequested;
+                        closeRequested = false;
+                    }
+                    return instance;
                 }
-                return instance;
             }
         }
         public static void SplashShow()
@@ -76,7 +83,17 @@ namespace Velledex.EA.WinUIForms
 
         public static void SplashClose()
         {
-            Instance.closeFlag = true;
+            lock (syncRoot)
+            {
+                if (instance == null)
+                {
+                    closeRequested = true;
+                }
+                else
+                {
+                    instance.closeFlag = true;
+                }
+            }
         }
 
         /// <summary>
