@@ -254,9 +254,9 @@ namespace Velledex.EA.WinUIForms
 
         private void CheckRefListCustomLiquid()
         {
-            // Assumes ReferencePoint has at least one entry; the list is emptied once the system
+            // Skips an empty ReferencePoint list; the reference density is cleared once the system
             // reference temperature no longer matches its first point.
-            if (SystemState.Instance.Fluid.ID == 33 && SystemState.Instance.Fluid.SystemReferenceTemperature != SystemState.Instance.Fluid.CustomLiquidTData.ReferencePoint[0].SystemTemperature)
+            if (SystemState.Instance.Fluid.ID == 33 && SystemState.Instance.Fluid.CustomLiquidTData.ReferencePoint.Any() && SystemState.Instance.Fluid.SystemReferenceTemperature != SystemState.Instance.Fluid.CustomLiquidTData.ReferencePoint[0].SystemTemperature)
             {
                 SystemState.Instance.Fluid.CustomLiquidTData.SetRefListToEmpty();
             }
