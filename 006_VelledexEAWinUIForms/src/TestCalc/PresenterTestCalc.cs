@@ -260,8 +260,12 @@ namespace Velledex.EA.WinUIForms.TestCalc
                     HandleException(ex);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // As for a device error, the results are blanked and not added to the report.
+                deviceError = true;
+                MessageBox.Show(ex.Message, Properties.Resources.ProgramName,
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
