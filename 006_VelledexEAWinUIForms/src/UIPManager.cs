@@ -1622,10 +1622,9 @@ namespace Velledex.EA.WinUIForms
                 
                 if (owner.State.Fluid.ID == Constants.FLUID_ID_IDEAL_GAS)
                 {
-                    // These write to defaultFluid after the copy, so they do not reach the state
-                    // fluid.
-                    defaultFluid.Compressibility.Value = compressibility;
-                    defaultFluid.Viscosity.UserValue = viscosity;
+                    // These write the saved values back to the state fluid after the copy.
+                    owner.State.Fluid.Compressibility.Value = compressibility;
+                    owner.State.Fluid.Viscosity.UserValue = viscosity;
                 }
 
                 pDAC.GetPe(defaultPe, owner.State.PrimaryElement.Category, owner.State.PrimaryElement.Type, owner.State.PrimaryElement.Id, owner.State.FlowRepository, SystemState.FlowRepCulture);
