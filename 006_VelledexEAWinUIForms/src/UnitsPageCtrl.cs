@@ -60,7 +60,8 @@ namespace Velledex.EA.WinUIForms
 			Owner = owner;
 			// Heating-value units depend on whether the fluid is a gas or a liquid, so a change of
 			// fluid ID has to reach this page.
-			Owner.State.Fluid.PropertyChanged += new PropertyChangedEventHandler(OnFluidChange);
+			if (Owner != null)
+				Owner.State.Fluid.PropertyChanged += new PropertyChangedEventHandler(OnFluidChange);
 
 			//populating units 
 			pressureBox.Items.AddRange(Velledex.Common.Calc.Units.GetUnitsByCategory("Pressure"));
@@ -373,6 +374,8 @@ namespace Velledex.EA.WinUIForms
 		/// </summary>
 		private void SetUnitsOfHeatingValue()
 		{
+			if (Owner == null)
+				return;
 			int fluidID = Owner.State.Fluid.ID;
 			// IDs 0 and -1 mean no fluid is chosen yet, so the current unit is left unchanged.
 			if (fluidID == 0 || fluidID == -1)
