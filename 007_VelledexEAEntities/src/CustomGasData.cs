@@ -279,9 +279,8 @@ namespace Velledex.EA.Entities
 
         public object Clone()
         {
-            // A deep copy of all three lists. UseDensity is not copied, so the clone starts with
-            // false.
-            return new CustomGasData(this);
+            // A deep copy of all three lists. UseDensity is copied as well.
+            return new CustomGasData(this) { UseDensity = UseDensity };
         }
     }
 }
