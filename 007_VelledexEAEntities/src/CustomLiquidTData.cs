@@ -56,6 +56,7 @@ namespace Velledex.EA.Entities
         private CustomLiquidTData(CustomLiquidTData src)
         {
             owner = src.owner;
+            refDensity = src.refDensity;
             DensityPoints = new BindingList<LiquidDensityPoint>();
             foreach (var dp in src.DensityPoints)
             {
