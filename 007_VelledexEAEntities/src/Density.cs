@@ -93,6 +93,7 @@ namespace Velledex.EA.Entities
                 ResetFlag = true;
                 NotifyPropertyChanged("SystemValue");
                 NotifyPropertyChanged("UserValue");
+                NotifyPropertyChanged("NullableUserValue");
             }
         }
 
@@ -110,6 +111,7 @@ namespace Velledex.EA.Entities
                 ResetFlag = true;
                 NotifyPropertyChanged("UserValue");
                 NotifyPropertyChanged("SystemValue");
+                NotifyPropertyChanged("NullableUserValue");
             }
         }
 
@@ -130,11 +132,12 @@ namespace Velledex.EA.Entities
             }
             set
             {
-                curValue.Value = Units.ConvertToInt("Density", (double)value);
+                curValue.Value = value.HasValue ? Units.ConvertToInt("Density", value.Value) : 0;
                 status = true;
                 ResetFlag = true;
                 NotifyPropertyChanged("UserValue");
                 NotifyPropertyChanged("SystemValue");
+                NotifyPropertyChanged("NullableUserValue");
             }
         }
 
