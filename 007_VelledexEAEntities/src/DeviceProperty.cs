@@ -135,6 +135,7 @@ namespace Velledex.EA.Entities
             target.allowNotifications = AllowNotifications;
             target.lastReadStatus = lastReadStatus;
             target.modifyColorToYellow = modifyColorToYellow;
+            target.changed = changed;
             target.ReadValue = ReadValue;
             target.WriteValue = WriteValue;
         }
