@@ -492,7 +492,7 @@ namespace Velledex.EA.Entities
                     status = true;
                 }
 
-                if (FluidIDConst.IsAgaGcm(ID) && curAgaGcmData.Changed)
+                if (FluidIDConst.IsAgaGcm(ID) && curAgaGcmData != null && curAgaGcmData.Changed)
                 {
                     status = true;
                 }
@@ -519,7 +519,10 @@ namespace Velledex.EA.Entities
                     curViscosity.Changed = false;
                     curEnthalpy.Changed = false;
                     curMolecularWeight.Changed = false;
-                    curAgaGcmData.Changed = false;
+                    if (curAgaGcmData != null)
+                    {
+                        curAgaGcmData.Changed = false;
+                    }
                 }
             }
         }
@@ -1678,11 +1681,11 @@ namespace Velledex.EA.Entities
             }
             else if (ID == 33)
             {
-                prevCustomLiquidTData = (CustomLiquidTData)curCustomLiquidTData.Clone();
+                prevCustomLiquidTData = (CustomLiquidTData)CustomLiquidTData.Clone();
             }
             else if (FluidCategory.IsAgaGross(Category))
             {
-                prevAgaGcmData = (AgaGcm)curAgaGcmData.Clone();
+                prevAgaGcmData = (AgaGcm)AgaGcmData.Clone();
             }
             else if (FluidCategory.IsIdealGas(Category))
             {
@@ -1699,7 +1702,7 @@ namespace Velledex.EA.Entities
         {
             if (coeff.GetLength(0) >= 6)
             {
-                for (int j = 0; j < 7; j++)
+                for (int j = 0; j < 7 && j < coeff.Length; j++)
                 {
                     curLiqDensCoeff[j] = coeff[j];
                 }
@@ -1739,7 +1742,7 @@ namespace Velledex.EA.Entities
         {
             if (coeff.GetLength(0) >= 6)
             {
-                for (int j = 0; j < 7; j++)
+                for (int j = 0; j < 7 && j < coeff.Length; j++)
                 {
                     curIdealHeatCapCoeff[j] = coeff[j];
                 }
@@ -1770,7 +1773,7 @@ namespace Velledex.EA.Entities
         {
             if (coeff.GetLength(0) >= 6)
             {
-                for (int j = 0; j < 7; j++)
+                for (int j = 0; j < 7 && j < coeff.Length; j++)
                 {
                     curSecVirCoeff[j] = coeff[j];
                 }
@@ -1801,7 +1804,7 @@ namespace Velledex.EA.Entities
         {
             if (coeff.GetLength(0) >= 6)
             {
-                for (int j = 0; j < 7; j++)
+                for (int j = 0; j < 7 && j < coeff.Length; j++)
                 {
                     curVapViscosityCoeff[j] = coeff[j];
                 }
@@ -1832,7 +1835,7 @@ namespace Velledex.EA.Entities
         {
             if (coeff.GetLength(0) >= 6)
             {
-                for (int j = 0; j < 7; j++)
+                for (int j = 0; j < 7 && j < coeff.Length; j++)
                 {
                     curLiqViscosityCoeff[j] = coeff[j];
                 }
@@ -1863,7 +1866,7 @@ namespace Velledex.EA.Entities
         {
             if (coeff.GetLength(0) >= 6)
             {
-                for (int j = 0; j < 7; j++)
+                for (int j = 0; j < 7 && j < coeff.Length; j++)
                 {
                     curLiqVaporPressureCoeff[j] = coeff[j];
                 }
@@ -1894,7 +1897,7 @@ namespace Velledex.EA.Entities
         {
             if (coeff.GetLength(0) >= 6)
             {
-                for (int j = 0; j < 7; j++)
+                for (int j = 0; j < 7 && j < coeff.Length; j++)
                 {
                     curSolidVaporPressureCoeff[j] = coeff[j];
                 }
