@@ -52,7 +52,7 @@ namespace Velledex.EA.Entities
         {
             get
             {
-                return !minimumValue.Value.HasValue;
+                return minimumValue.Value.HasValue;
             }
         }
 
@@ -60,7 +60,7 @@ namespace Velledex.EA.Entities
         {
             get
             {
-                return !maximumValue.Value.HasValue;
+                return maximumValue.Value.HasValue;
             }
         }
 
