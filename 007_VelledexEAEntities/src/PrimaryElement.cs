@@ -412,7 +412,7 @@ namespace Velledex.EA.Entities
 
         private void UnitsChanged()
         {            
-            foreach (PropertyInfo testProperty in typeof(Fluid).GetProperties())
+            foreach (PropertyInfo testProperty in typeof(PrimaryElement).GetProperties())
             {
                 if (testProperty.Name.StartsWith("User"))
                 {
@@ -2297,10 +2297,10 @@ namespace Velledex.EA.Entities
             curJouleThomsonCoefficient.Clear();
             curBiasTerm.Clear();
             curGasExpansion.Clear();
-            // Copy shares these lists by reference with the source element. Clearing them here
-            // also empties the source's lists and any other element copied from it.
-            curPeMaterials.Clear();
-            curTubeMaterials.Clear();            
+            // Copy shares these lists by reference with the source element, so new empty lists
+            // are assigned here and the source's lists keep their contents.
+            curPeMaterials = new BindingList<Material>();
+            curTubeMaterials = new BindingList<Material>();            
             curFlowC.Clear();
             curPipeRoughness.Clear();            
             curInitialRadius.Clear();
