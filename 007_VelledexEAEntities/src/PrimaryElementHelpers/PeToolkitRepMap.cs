@@ -324,10 +324,15 @@ namespace Velledex.EA.Entities.PrimaryElementHelpers
 						}
 						pe = new PeFlowRepositoryData(category, 20, index);
 					}
-					// Category 2 subcategory 20
-					else if((int)toolkitId <= 49)
+					// Category 2 subcategory 20, ASME drain/vent hole (indexes 5 to 7)
+					else if((int)toolkitId <= 45)
 					{
 						pe = new PeFlowRepositoryData(category, 20, (Int32)toolkitId - 38);
+					}
+					// Category 2 subcategory 21
+					else if((int)toolkitId <= 49)
+					{
+						pe = new PeFlowRepositoryData(category, 21, (Int32)toolkitId - 42);
 					}
 					// Category 2 subcategory 22
 					else
