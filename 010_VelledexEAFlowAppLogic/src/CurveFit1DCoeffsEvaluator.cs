@@ -60,7 +60,7 @@ namespace Velledex.EA.FlowAppLogic
             double step = (max - min) / points;
             double maxUncertainty = 0;
             // x accumulates step by repeated addition. Rounding can make the last sample fall just
-            // short of max or skip it. If min equals max, step is zero and the loop never ends.
+            // short of max or skip it. If min equals max, step is zero and only min is sampled.
             for (double x = min; x <= max; x += step)
             {
                 // The reference value is the square root of the equation's result. A negative
@@ -84,6 +84,9 @@ namespace Velledex.EA.FlowAppLogic
 
                 if (uncert > maxUncertainty)
                     maxUncertainty = uncert;
+
+                if (step == 0)
+                    break;
             }
 
             return maxUncertainty;
