@@ -88,10 +88,13 @@ namespace Velledex.EA.FlowAppLogic
             double mCoef;
             double unc;
 
-            // These helpers are stored on the instance and are never cleared here, so a helper set
-            // by an earlier call stays set for later calls.
+            // These helpers are stored on the instance and are cleared here, so a helper set
+            // by an earlier call does not carry over to later calls.
             prep2D = (Chebychev2DDataPreparer) ((ChebychevCoefGenerator) gen2D).preparerData;
             mCoef = prep2D.MCoeff;
+            tSatRefEq = null;
+            steamWaterHelper = null;
+            steamWaterTemperature = null;
             if (prep2D is Chebychev2DCompressibilitySteamSub2Preparer || prep2D is Chebychev2DDensityWaterPreparer)
             {
                 steamWaterHelper = new SteamWater97();
