@@ -120,7 +120,7 @@ namespace Velledex.EA.FlowAppLogic
                 check.PnomValidation.MaxValue1 = Psat(this.tnom);
                 check.PnomValidation.MinValue2 = 1.025 * this.pc;
                 check.PnomValidation.MaxValue2 = 6170;
-                check.TnomValidation.MinValue1 = Tsat(Math.Max(this.pnom, 12.0));
+                check.TnomValidation.MinValue1 = TsatMin(Math.Max(this.pnom, 12.0), this.pc);
                 check.TnomValidation.MaxValue1 = Math.Min(1562.0, this.tMaxDippr);
                 check.PnomValidation.Enabled = true;
                 check.PnomValidation.DialogMessageId = CheckRangeResult.MessageId.PnomGeneralTnom;
