@@ -2872,7 +2872,7 @@ namespace Velledex.EA.FlowAppLogic
             ReferenceEquation hodEq = ReferenceEquationFactoryHelper.Create(
                 tempFP,
                 tempPE,
-                f.Compressibility.EquationName);
+                tempFP.zRefEq);
 
             return hodEq.Calculate(press, temp);
         }
