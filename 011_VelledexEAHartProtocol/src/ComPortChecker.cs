@@ -113,6 +113,10 @@ namespace Velledex.EA.HartProtocol
             {
                 return true;
             }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
             catch (IOException)
             {
                 throw new CommunicationException();
