@@ -14,22 +14,22 @@ namespace Velledex.EA.HartProtocol.Common
 
             CheckResponceCode7(responceCode, errors);
 
+            // All of bits 0x40, 0x8 and 0x1 are needed, so this test runs before 0x8 is removed
+            // below.
+            if ((responceCode & 0x49) == 0x49)
+            {
+                errors.Add(new ProtocolError("CannotApplyCustomUnits", responceCode));
+            }
+
             // Bit 0x8 is a warning, and it is subtracted so the low five bits checked next no
             // longer include it; 0x18 is therefore read as 0x10.
-            if ((responceCode & 0x8) == 0x8)
+            if ((responceCode & 0x8) == 0x8 && (responceCode & 0x1E) != 0x1E)
             {
                 errors.Add(new ProtocolError("UpdateFailure", responceCode, true));
                 responceCode -= 8;
             }
 
             CheckResponceCode31(responceCode, errors);
-
-            // All of bits 0x40, 0x8 and 0x1 are needed, but 0x8 was removed above, so this test
-            // sees the code without it.
-            if ((responceCode & 0x49) == 0x49)
-            {
-                errors.Add(new ProtocolError("CannotApplyCustomUnits", responceCode));
-            }
 
             // Requires 0x70 fully set, for example code 0x71 or 0x7F.
             if ((responceCode & 0x70) == 0x70)
