@@ -53,12 +53,11 @@ namespace Velledex.EA.HartProtocol.Hart6
 		{
 			get
 			{
-				// Bytes 10 and 11 form a 16-bit value, and bytes 12 to 15 form a 32-bit value, and
-				// the two are ORed together, so byte 14 overlaps bytes 10 and 11 at the same bit
-				// positions. The shifts are done on int, so when byte 12 is 0x80 or more the
-				// result is negative before it widens to long.
-				return this.Response[10] << 8 | this.Response[11]
-					   | this.Response[12] << 24 | this.Response[13] << 16 | this.Response[14] << 8 | this.Response[15];
+				// Bytes 10 to 15 form a single 48-bit value, with byte 10 as the most significant
+				// byte. The shifts are done on long, so each byte keeps its own bit positions and
+				// the result is never negative.
+				return (long)this.Response[10] << 40 | (long)this.Response[11] << 32
+					   | (long)this.Response[12] << 24 | (long)this.Response[13] << 16 | (long)this.Response[14] << 8 | this.Response[15];
 			}
 		}
 
