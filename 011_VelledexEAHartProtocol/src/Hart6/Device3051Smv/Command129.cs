@@ -18,9 +18,10 @@ namespace Velledex.EA.HartProtocol.Hart6.Device3051Smv
         {
             // Three request bytes: flange type, flange material and o-ring material.
             Request = HartHelper.CreateRequest(129, 3);
-            // Type and o-ring default to 252. Flange material is left as CreateRequest set it,
-            // which makes it the optional field.
+            // Type, flange material and o-ring default to 252.
+            // Flange material is the optional field.
             FlangeTypeCode = 252;
+            FlangeMaterialCode = 252;
             ORringMaterialCode = 252;
         }
 
