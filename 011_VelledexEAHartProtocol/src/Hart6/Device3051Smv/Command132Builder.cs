@@ -56,10 +56,15 @@ namespace Velledex.EA.HartProtocol.Hart6.Device3051Smv
         /// <returns>Command132 instance</returns>
         public Command132 Build()
         {
-            // Both optional values must have been set before Build; otherwise .Value throws
-            // InvalidOperationException.
-            command.RemoteSealIsolatorMaterialCode = isolatorMaterial.Value;
-            command.NumberOfRemoteSealsCode = remoteSeals.Value;
+            // Optional values that were never set leave the command's default codes in place.
+            if (isolatorMaterial.HasValue)
+            {
+                command.RemoteSealIsolatorMaterialCode = isolatorMaterial.Value;
+            }
+            if (remoteSeals.HasValue)
+            {
+                command.NumberOfRemoteSealsCode = remoteSeals.Value;
+            }
             return command;
         }
     }
