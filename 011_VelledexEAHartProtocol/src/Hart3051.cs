@@ -475,30 +475,18 @@ namespace Velledex.EA.HartProtocol
         {
             var command169 = new Hart6.Device3051Smv.Command169((byte)flowOutput);
             this.SendAndRead(command169);
-            int response = command169.ResponseCode;
-            // The masks are tested in a different order here than in CheckResponseCode: 70 comes
-            // before 67. So code 71 maps to WTotalizingState here but to InTotalizingState there.
-            // Bit 68 alone (code 68) maps to SeeManual.
-            if ((response & 64) != 0)
+            // The command-specific codes 70, 67 and 68 are matched exactly.
+            switch (command169.ResponseCode)
             {
-                if ((response & 70) == 70)
-                {
+                case 70:
                     throw new EntityRef.CommunicationException(EntityRef.CommunicationError.WTotalizingState, LastCommand);
-                }
-
-                if ((response & 67) == 67)
-                {
+                case 67:
                     throw new EntityRef.CommunicationException(EntityRef.CommunicationError.InTotalizingState, LastCommand);
-                }
-
-                if ((response & 68) == 68)
-                {
+                case 68:
                     throw new EntityRef.CommunicationException(EntityRef.CommunicationError.SeeManual, LastCommand);
-                }
             }
 
-            // Any code not caught by the masks still goes through the Protection Mode check and
-            // the shared checks.
+            // Any other code still goes through the Protection Mode check and the shared checks.
             CommonCheckResponseCode2(command169.ResponseCode);
             DeviceStatus = (EntityRef.StatusCodes)command169.StatusCode;
         }

@@ -40,22 +40,20 @@ namespace Velledex.EA.HartProtocol.Hart6.Device3051Smv
 
 
 		/// <summary>
-		/// The branch is chosen by the 64 bit of the response code. Codes without that bit go to
+		/// The command-specific codes 67, 68 and 70 are matched exactly. All other codes go to
 		/// the CheckResponseCode2 table.
 		/// </summary>
 		public override void CheckErrors()
         {
-            if ((ResponseCode & 64) != 0)
-            {
-                if ((ResponseCode & 70) == 70)
-                    Errors.Add(new ProtocolError("NVFailure", ResponseCode));
+            if (ResponseCode == 70)
+                Errors.Add(new ProtocolError("NVFailure", ResponseCode));
 
-                else if ((ResponseCode & 67) == 67)
-                    Errors.Add(new ProtocolError("TotalizerNotStopped", ResponseCode));
+            else if (ResponseCode == 67)
+                Errors.Add(new ProtocolError("TotalizerNotStopped", ResponseCode));
 
-                else if ((ResponseCode & 68) == 68)
-                    Errors.Add(new ProtocolError("TotalizerNotResetToZero", ResponseCode));
-            }
+            else if (ResponseCode == 68)
+                Errors.Add(new ProtocolError("TotalizerNotResetToZero", ResponseCode));
+
             else
                 ErrorChecker.CheckResponseCode2(ResponseCode, Errors);
         }
