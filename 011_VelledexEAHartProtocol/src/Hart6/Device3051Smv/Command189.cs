@@ -33,9 +33,9 @@ namespace Velledex.EA.HartProtocol.Hart6.Device3051Smv
 
         public override void CheckErrors()
         {
-            // Bit 0x2 adds InvalidSelection, and the shared checker still runs afterwards on the
+            // Code 0x2 adds InvalidSelection, and the shared checker still runs afterwards on the
             // same code, so one reply can yield several errors.
-            if ((ResponseCode & 0x2) == 0x2)
+            if (ResponseCode == 0x2)
             {
                 Errors.Add(new ProtocolError("InvalidSelection", 0x2));
             }
