@@ -74,9 +74,9 @@ namespace Velledex.EA.HartProtocol.Hart6.Device3051Smv
 
         public override void CheckErrors()
         {
-            // Bit 0x4 is reported before the general checks, so the code may also produce further
+            // Code 0x4 is reported before the general checks, so the code may also produce further
             // errors from the shared checker.
-            if ((ResponseCode & 0x4) == 0x4)
+            if (ResponseCode == 0x4)
             {
                 Errors.Add(new ProtocolError("PassedParameterTooSmall", 0x4));
             }
