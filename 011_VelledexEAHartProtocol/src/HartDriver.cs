@@ -180,7 +180,7 @@ namespace Velledex.EA.HartProtocol
          // Scratch buffer of 284 bytes for the driver to fill. Whatever it receives is discarded.
          writeHartMessage.packet = new byte[284];
          DeviceDriverApiReturnCodes err;
-         // Only HdrvEmpty ends the loop. A frame is logged and dropped only when both the return
+         // Any code other than HdrvSuccess, such as HdrvEmpty, ends the loop. A frame is logged and dropped only when both the return
          // code and the message status report success.
          do
          {
@@ -191,7 +191,7 @@ namespace Velledex.EA.HartProtocol
                LogReceivedIgnoredMessage(writeHartMessage);
             }
          }
-         while (err != DeviceDriverApiReturnCodes.HdrvEmpty);
+         while (err == DeviceDriverApiReturnCodes.HdrvSuccess);
       }
 
       static void LogReceivedIgnoredMessage(NativeMethods.HartMessage message)
