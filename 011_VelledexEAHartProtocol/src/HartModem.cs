@@ -70,15 +70,18 @@ namespace Velledex.EA.HartProtocol
 
         public DeviceDriverApiReturnCodes SendCommand(BaseProtocolCommand command)
         {
-            InitRequest(command.Request);
-            var res = SendAndRead();
-            if (res == DeviceDriverApiReturnCodes.HdrvSuccess)
+            lock (locker)
             {
-                CopyResponceTo(command.Response);
-                command.CheckErrors();
-            }
+                InitRequest(command.Request);
+                var res = SendAndRead();
+                if (res == DeviceDriverApiReturnCodes.HdrvSuccess)
+                {
+                    CopyResponceTo(command.Response);
+                    command.CheckErrors();
+                }
 
-            return res;
+                return res;
+            }
         }
 
         private void OpenPort(string portName) 
@@ -146,11 +149,10 @@ namespace Velledex.EA.HartProtocol
 
         private DeviceDriverApiReturnCodes SendAndRead() 
         {
-            // When cancelled, this reports success without sending anything. SendCommand then
-            // copies whatever the previous response buffer holds.
+            // When cancelled, this reports an empty result without sending anything.
             if (cancel)
             {
-                return DeviceDriverApiReturnCodes.HdrvSuccess;
+                return DeviceDriverApiReturnCodes.HdrvEmpty;
             }
 
             DeviceDriverApiReturnCodes validateResult;
