@@ -168,7 +168,7 @@ namespace Velledex.EA.HartProtocol
 
       /// <summary>
       /// OPC read Hart Command Data.
-      /// A read result with code 0x80004005 is treated as a failure.
+      /// A read result with a failure code is treated as a failure.
       /// </summary>
       /// <param name="hartMessage">Provides access to a response message array.</param>
       /// <returns></returns>
@@ -177,14 +177,13 @@ namespace Velledex.EA.HartProtocol
          ItemValueResult[] readResults = group.Read(group.Items);
          if (readResults.Length > 0)
          {
-            // Only this one result code is treated as failure. Any other result goes on to the
+            // Any failed result code is treated as failure. A successful result goes on to the
             // value check.
-            if (readResults[0].ResultID.Code != unchecked((int)0x80004005))
+            if (readResults[0].ResultID.Succeeded())
             {
                byte[] responseFrame = readResults[0].Value as byte[];
 
-               // A value that is not a byte array still returns success and leaves hartMessage
-               // unchanged.
+               // A value that is not a byte array is a failure and leaves hartMessage unchanged.
                if (responseFrame != null)
                {
                   // Size is the frame's byte 1 plus 16, e.g. 19 when byte 1 is 3.
@@ -197,8 +196,8 @@ namespace Velledex.EA.HartProtocol
                   // we serialize the contentLength instead of using the first entry in the HART response
                   hartMessage.packet[7] = 
                      (byte)(responseFrame.Length - 2);
+                  return DeviceDriverApiReturnCodes.HdrvSuccess;
                }
-               return DeviceDriverApiReturnCodes.HdrvSuccess;
             }
          }
          return DeviceDriverApiReturnCodes.HdrvFailure;

@@ -62,6 +62,14 @@ namespace Opc
 
         public int Code { get; private set; }
 
+        /// <summary>
+        /// True for a success code (the HRESULT's sign bit clear).
+        /// </summary>
+        public bool Succeeded()
+        {
+            return Code >= 0;
+        }
+
         public static bool operator ==(ResultID a, ResultID b)
         {
             return a.Code == b.Code;
