@@ -113,7 +113,7 @@ namespace Velledex.EA.HartProtocol
 
         private Subscription ApVariableInformationGroup
         {
-            // The group is created on first access and cached for the life of the instance.
+            // The group is created on first access and cached until Disconnect.
             // Creating it needs the driver's OPC server, so first access should follow Connect.
             get { return apVariableInformationGroup ?? (apVariableInformationGroup = CreateVaribleInformationGroup("ap")); }
         }
@@ -769,6 +769,11 @@ namespace Velledex.EA.HartProtocol
                 {
                     HartDriver.OpcServer.CancelSubscription(subsc);
                 }
+                connectedGroups.Clear();
+                apVariableInformationGroup = dpVariableInformationGroup = efVariableInformationGroup = flowVariableInformationGroup = null;
+                gpVariableInformationGroup = ptVariableInformationGroup = stVariableInformationGroup = tfVariableInformationGroup = null;
+                loopConfigurationGroup = loopCurrentSignalingStateGroup = tagDescrDateGroup = fixedProcessTemperatureGroup = null;
+                flowIntermediateGroup = deviceStatusGroup = staticDataGroup = flowOutputGroup = null;
                 HartDriver.HartClose();
                 emulation = true;
             }
