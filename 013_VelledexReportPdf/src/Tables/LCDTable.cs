@@ -63,7 +63,17 @@ namespace Velledex.Report.Pdf.Tables
 													});
 					// Removals run from the highest index to the lowest, so each index still
 					// refers to its original row. Captions and values are removed in pairs to stay
-					// aligned. With every flag clear, only original rows 5, 7 and 8 remain.
+					// aligned. With every flag clear, only original rows 0, 3 and 5 remain.
+					if ((status & StatusOptions.PercentOfRange_in_Use) != StatusOptions.PercentOfRange_in_Use)
+					{
+						captions.RemoveAt(8);
+						values.RemoveAt(8);
+					}
+					if ((status & StatusOptions.Totalizer_in_Use) != StatusOptions.Totalizer_in_Use)
+					{
+						captions.RemoveAt(7);
+						values.RemoveAt(7);
+					}
 					if ((status & StatusOptions.Energy_Rate_in_Use) != StatusOptions.Energy_Rate_in_Use)
 					{
 						captions.RemoveAt(6);
@@ -75,11 +85,6 @@ namespace Velledex.Report.Pdf.Tables
 						captions.RemoveAt(4);
 						values.RemoveAt(4);
 					}
-					if ((status & StatusOptions.Totalizer_in_Use) != StatusOptions.Totalizer_in_Use)
-					{
-						captions.RemoveAt(3);
-						values.RemoveAt(3);
-					}
 					if ((status & StatusOptions.Flow_Arrays_in_Use) == (StatusOptions)default(ushort))
 					{
 						// Removing index 1 twice drops original rows 1 and 2.
@@ -88,11 +93,6 @@ namespace Velledex.Report.Pdf.Tables
 							captions.RemoveAt(1);
 							values.RemoveAt(1);
 						}
-					}
-					if ((status & StatusOptions.PercentOfRange_in_Use) != StatusOptions.PercentOfRange_in_Use)
-					{
-						captions.RemoveAt(0);
-						values.RemoveAt(0);
 					}
 				}
 				else
