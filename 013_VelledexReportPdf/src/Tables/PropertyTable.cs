@@ -315,8 +315,8 @@ namespace Velledex.Report.Pdf.Tables
         }
 
         /// <summary>
-        /// ISO reference pressure: 14.696 psi or 101.325 kPa. Every other unit, including MPa and
-        /// bar, returns 0.
+        /// ISO reference pressure: 14.696 psi, 101.325 kPa, 0.101325 MPa or 1.01325 bar. Every
+        /// other unit returns 0.
         /// </summary>
         private double GetPressureValueISO(UnitsManager.Unit unit)
         {
@@ -328,6 +328,14 @@ namespace Velledex.Report.Pdf.Tables
             else if (unit == UnitsManager.PressureKPa)
             {
                 pressure = 101.325;
+            }
+            else if (unit == UnitsManager.PressureMPa)
+            {
+                pressure = 0.101325;
+            }
+            else if (unit == UnitsManager.PressureBar)
+            {
+                pressure = 1.01325;
             }
             return pressure;
         }
