@@ -865,11 +865,12 @@ namespace Velledex.XML.BuiltInLogic
 			catch (Exception ex)
 			{
 				// Only a FluidNotFoundException is turned into an EAException; any other failure
-				// is swallowed, and mapping goes on with f as GetFluidById left it.
+				// is rethrown as it is.
 				if (ex.InnerException is FluidNotFoundException)
 				{
 					throw new EAException(ex.InnerException.Message);
 				}
+				throw;
 			}
 
 			// A value of 0 counts as not given, so the reference values already loaded from the
