@@ -150,6 +150,17 @@ namespace EA.Tests.FlowAppLogic
         }
 
         [Fact]
+        public void DatabaseGasGetsAJouleThomsonCoefficient()
+        {
+            Fluid gas = Configure(FluidPhaseConst.Gas, FluidIDConst.Nitrogen, FluidCategory.RefPropGasSimpleBinaryMixture, 100);
+
+            logic.CalculateJouleThomsonCoefficient(gas, FlangeTapOrifice(1, 2.067));
+
+            // Nitrogen near 100 psia and 70 F cools by about 0.22 K/bar, that is 0.027 F/psi.
+            Assert.InRange(gas.SystemJouleThomsonCoefficient, 0.02, 0.035);
+        }
+
+        [Fact]
         public void DatabaseLiquidGetsADensityCurveOverTemperature()
         {
             Fluid liquid = Configure(FluidPhaseConst.Liquid, FluidIDConst.Ethanol, FluidCategory.CoolPropLiquidPure, 100);
