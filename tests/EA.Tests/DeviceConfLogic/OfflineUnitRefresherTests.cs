@@ -27,5 +27,27 @@ namespace EA.Tests.DeviceConfLogic
             Assert.Equal(62.16, device.DiffPressUSL.Value.Value, 2);
             Assert.Equal(PressureUnit.KiloPascals, device.DiffPressLowCutoffUnitCode.Value);
         }
+
+        [Fact]
+        public void LeavingAPredefinedFlowUnitOfflineConvertsFromThatUnit()
+        {
+            var device = Device3051SMV.Instance;
+            device.IsOnline = false;
+            Assert.NotNull(Velledex.EA.WinUIForms.SystemState.Instance);
+            int? code = device.FlowRateCustomUnitCode.Value;
+            double? factor = device.FlowRateCustomFactor.Value;
+            // 275 is the flow unit list's m3/d: m3/h (19) with the factor 1/24, as the flow page sets it.
+            device.FlowRateUnitCode.Value = 19;
+            device.FlowRateCustomUnitCode.Value = 19;
+            device.FlowRateCustomFactor.Value = 1 / 24.0;
+            device.FlowRateUnitCode.Value = 275;
+            device.FlowRateUSL.Value = 2400.0;
+
+            device.FlowRateUnitCode.Value = 19;
+
+            Assert.Equal(100, device.FlowRateUSL.Value.Value, 3);
+            device.FlowRateCustomUnitCode.Value = code;
+            device.FlowRateCustomFactor.Value = factor;
+        }
     }
 }
