@@ -55,6 +55,20 @@ namespace EA.Tests.HartProtocol
         }
 
         [Fact]
+        public void ACancelledCommandFailsInsteadOfReturningTheLastResponse()
+        {
+            using (var hart = new Hart3051())
+            {
+                hart.Connect("HART1");
+                hart.Cancel = true;
+
+                var error = Assert.Throws<CommunicationException>(() => hart.GetAtmosphericPressureConfigurationValue(out PressureUnit units));
+
+                Assert.Equal(CommunicationError.GeneralError, error.ErrorCode);
+            }
+        }
+
+        [Fact]
         public void CommandNotImplementedResponseIsDecoded()
         {
             using (var hart = new Probe())

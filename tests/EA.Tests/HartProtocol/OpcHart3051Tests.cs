@@ -26,5 +26,21 @@ namespace EA.Tests.HartProtocol
                 Assert.Equal("Orifice Plate", hart.FlowPrimaryElementString.TrimEnd());
             }
         }
+
+        [Fact]
+        public void SnapOnReadsAgainAfterReconnecting()
+        {
+            using (var hart = new OpcHart3051("123456"))
+            {
+                hart.Connect("localhost");
+                hart.GetFixedProcessTemperatureInformation(out FixedTemperatureMode mode, out TemperatureUnit units, out float temperature);
+                hart.Disconnect();
+                hart.Connect("localhost");
+
+                hart.GetFixedProcessTemperatureInformation(out mode, out units, out temperature);
+
+                Assert.Equal(20f, temperature);
+            }
+        }
     }
 }
