@@ -364,5 +364,25 @@ namespace EA.Tests.Jobs
                 Click(page, "cancelBtn");
             }));
         }
+
+        /// <summary>
+        /// Two errors the transmitter reported, listed by the error dialog: Clear All drops them, so they do not come back.
+        /// </summary>
+        [Fact]
+        public void ClearAllInTheErrorListDropsTheReportedErrors()
+        {
+            w.Run(() =>
+            {
+                var errors = new ErrorCollection
+                {
+                    new CommunicationException(CommunicationError.CvConstantOutOfRange, 135),
+                    new CommunicationException(CommunicationError.InvalidSelectionVariable, 33)
+                };
+
+                Answer(() => ErrorDialog.ShowMessages(null, errors), "Clear All");
+
+                Assert.Empty(errors);
+            });
+        }
     }
 }
