@@ -260,6 +260,24 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
+        /// Send To, then No on the loop warning: nothing is sent and the flow pages validate their input again.
+        /// </summary>
+        [Fact]
+        public void SendToAnsweredNoOnTheLoopWarningLeavesThePagesValidating()
+        {
+            w.Run(() =>
+            {
+                ConfigureAir();
+
+                List<string> said = Answer(() => Click(Page.flowSendBtn), "No");
+
+                Assert.StartsWith("WARNING: The loop", Assert.Single(said));
+                Type manager = typeof(MainFrame).Assembly.GetType("Velledex.EA.WinUIForms.FlowPagesManager");
+                Assert.False((bool)manager.GetProperty("AvoidValidatePages").GetValue(manager.GetProperty("Instance").GetValue(null)));
+            });
+        }
+
+        /// <summary>
         /// Receive, a new orifice bore sent, then a new Connect + Receive, with Variables > Flow and Basic Setup open (issue
         /// 32): what their views write back is no edit, so no device change is left unsent (the unit lists wrote g/s and
         /// g, the flow limit's box the limit it was shown) and they show the units the transmitter holds, also the
