@@ -278,6 +278,27 @@ namespace EA.Tests.Jobs
         }
 
         [Fact]
+        public void OfflineAnExtendedFlowUnitChosenAgainIsListedOnce()
+        {
+            w.Run(() =>
+            {
+                // Offline, the Flow page's unit list of a mass flow: MMCFD (379) and SCFD (635) lie beyond the HART byte codes.
+                Control page = Page("Configure / Setup - Variables - Flow", "flowPageCtrl");
+                var units = Field<ComboBox>(page, "flowRateUnitCombo");
+                units.SelectedValue = 379;
+                int count = units.Items.Count;
+
+                units.SelectedValue = 635;
+                units.SelectedValue = 379;
+
+                Assert.Equal(count, units.Items.Count);
+                Assert.Single(units.Items.Cast<Pair<string, int>>(), p => p.Second == 379);
+                Assert.Equal(379, Device3051SMV.Instance.FlowRateUnitCode.Value);
+                Click(page, "cancelBtn");
+            });
+        }
+
+        [Fact]
         public void ThePrimaryVariablePageNamesTheVariableMappedToItBesideItsBoxes()
         {
             w.Run(() =>
