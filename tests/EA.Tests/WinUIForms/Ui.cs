@@ -34,7 +34,7 @@ namespace EA.Tests.WinUIForms
         }
 
         /// <summary>
-        /// A text of the program's resources (006 Properties.Resources).
+        /// A text of the program's resources (Velledex.EA.WinUIForms Properties.Resources).
         /// </summary>
         internal static string Resource(string name)
         {
