@@ -1384,7 +1384,7 @@ namespace Velledex.EA.Communication {
 			}
 			return ret;
 		}
-	    #region Model Number String (NIAGARA id #654)
+	    #region Model Number String
 	    /// <summary>
 	    /// This obtains a current index of one of the actual device's 4 model
 	    /// number strings.
@@ -1441,7 +1441,7 @@ namespace Velledex.EA.Communication {
 		    return retVal;
 	    }
 	    #endregion
-	    #region Totalizer (NIAGARA id #678-679 and #516-#520)
+	    #region Totalizer
 		/// <summary>
 		///   Retrieves the totalizer information for the device.
 		/// </summary>
@@ -1499,7 +1499,7 @@ namespace Velledex.EA.Communication {
 			return retVal;
 		}
 	    #endregion
-	    #region Device Variable Retrieval (NIAGARA ID #686-688)
+	    #region Device Variable Retrieval
 	    /// <summary>
 	    /// This method obtains the a list of device variables, including their
 	    /// quality information, units of measure, and floating point value.
@@ -1534,7 +1534,7 @@ namespace Velledex.EA.Communication {
 		    return retVal;
 	    }
 	    #endregion
-	    #region Device Variable Retrieval (NIAGARA ID #713)
+	    #region Device Variable Retrieval
 	    /// <summary>
 	    /// Gets a specific device variable (read-only) and its quality number from the instrument.
 	    /// </summary>

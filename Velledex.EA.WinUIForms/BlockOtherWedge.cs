@@ -1072,7 +1072,7 @@ ValidateDischargeCoefficient(std_GroupType21.tbDischargeCoeff, std_GroupType21.l
 				}
 				// First pass checks only the upper bound (tube diameter), second pass adds the
 				// lower bound, so each failure gets its own message.
-				isValid = ValidateTextEditWithLimits(te, lblText, Velledex.Common.Calc.Units.GetCurrentUnit("Length").ShortName, null /* Defect 1785 Fix*/, (double)pe.UserTubeDiameter, showMessage);
+				isValid = ValidateTextEditWithLimits(te, lblText, Velledex.Common.Calc.Units.GetCurrentUnit("Length").ShortName, null, (double)pe.UserTubeDiameter, showMessage);
 				if (isValid)
 					isValid = ValidateTextEditWithLimits(te, lblText, Velledex.Common.Calc.Units.GetCurrentUnit("Length").ShortName, lowLimit, (double)pe.UserTubeDiameter, showMessage);
 
@@ -1093,7 +1093,7 @@ ValidateDischargeCoefficient(std_GroupType21.tbDischargeCoeff, std_GroupType21.l
 			{
 					// Without a valid tube diameter there is no upper bound, so only the lower
 					// limit applies.
-					isValid = ValidateTextEditWithLimits(te, lblText, Velledex.Common.Calc.Units.GetCurrentUnit("Length").ShortName, lowLimit, null /* Defect 1785 Fix*/, showMessage);
+					isValid = ValidateTextEditWithLimits(te, lblText, Velledex.Common.Calc.Units.GetCurrentUnit("Length").ShortName, lowLimit, null, showMessage);
 			}	
 
 			return isValid;

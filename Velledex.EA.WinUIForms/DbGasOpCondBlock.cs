@@ -648,7 +648,6 @@ namespace Velledex.EA.WinUIForms
 
         ///<summary>Resets all the Operating Ranges PageControls back to default state
         ///Removes error and/or eneables fields as per the plan</summary>
-        //Defect #762
 
         public override void CleanBlockErrors()
         {
@@ -662,7 +661,6 @@ namespace Velledex.EA.WinUIForms
             tempLowEdit.ErrorText = null;
 
         }
-        //Defect #0762
         public override bool ValidateBlock()
         {
             return true;

@@ -723,7 +723,7 @@ namespace Velledex.EA.WinUIForms
             }
             catch (System.Reflection.TargetInvocationException)
             {
-                // #4870 TargetInvocations are thrown when interop fails because of a logic error in the Engine.
+                // TargetInvocations are thrown when interop fails because of a logic error in the Engine.
                 // Allow the composition data to be entered regardless.
             }
 
@@ -1230,7 +1230,6 @@ namespace Velledex.EA.WinUIForms
         /// </summary>
         private void SetFluidCompleteFlag()
         {
-            // Complete Flag implementation fix. fixes Issue #1328.
             // If the fluid isn't acceptable, we don't want the calculations to be made, so set the
             // flag to false. this will freeze all calculations both in the range pages and in the Cfp-building
             // stage. 
@@ -1249,7 +1248,6 @@ namespace Velledex.EA.WinUIForms
                 // so that leaving the page still works.
                 if (SystemState.Instance.AppState.GetCurrentState() == 5)
                 {
-                    // Implemented for Bug #1689
                     try
                     {
                         page.Owner.UIPManager.GenerateCoefficients();

@@ -278,8 +278,8 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
-        /// Receive, a new orifice bore sent, then a new Connect + Receive, with Variables > Flow and Basic Setup open (issue
-        /// 32): what their views write back is no edit, so no device change is left unsent (the unit lists wrote g/s and
+        /// Receive, a new orifice bore sent, then a new Connect + Receive, with Variables > Flow and Basic Setup open:
+        /// what their views write back is no edit, so no device change is left unsent (the unit lists wrote g/s and
         /// g, the flow limit's box the limit it was shown) and they show the units the transmitter holds, also the
         /// custom flow unit applied on Variables > Flow before; a flow rate unit applied on Basic Setup is what a new
         /// Receive reads.
