@@ -467,7 +467,7 @@ namespace Velledex.EA.WinUIForms
 			lblOrificeDiameter.Text = presenter.NameMeterTubeMaterial;
 			cbMTMatl.Visible = lblMTMatl.Visible = presenter.PipeMaterialVisible;
 
-			// BUG 347497: Trigger validation of tbCalibrationFactor in ValidateAllFinalMembers
+			// Trigger validation of tbCalibrationFactor in ValidateAllFinalMembers
 			this.std_GroupType9.tbCalibrationFactor.CausesValidation = true;
 		}
 
@@ -522,7 +522,7 @@ namespace Velledex.EA.WinUIForms
 			// is swapped here to make its messages refer to the right field.
 			if (te.Equals(tbOrificeTemp))
 			{
-				teName = presenter.ReferenceTempName; // BUG 85856 Orifice temp validation wrong message
+				teName = presenter.ReferenceTempName; // Orifice temp validation wrong message
 			}
 			return base.ValidateMeterTubeTemperature(te, teName, showMessage);
 		}

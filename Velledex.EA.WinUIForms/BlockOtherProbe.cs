@@ -590,7 +590,7 @@ namespace Velledex.EA.WinUIForms {
       this.ValidateMeterTubeDiameter(std_GroupType3.tbMTDiameter, ValidationMode.OnlyErrorsCheck, false);
       this.ValidateMeterTubeTemperature(std_GroupType3.tbMTTemp, Velledex.EA.WinUIForms.Properties.Resources.LblMeterTubeTemperature, false);
       this.ValidateOrificeDiameter(std_GroupType10.tbOrificeDiameter, ValidationMode.OnlyErrorsCheck, false);
-      // Bug 608995: different name
+      // different name
       this.ValidateMeterTubeTemperature(std_GroupType10.tbOrificeTemp, "Probe Temperature", false);
       this.ValidateCalibrationFactor(std_GroupType9.tbCalibrationFactor, std_GroupType9.lblCalibrationFactor, false);
     }
@@ -627,7 +627,7 @@ namespace Velledex.EA.WinUIForms {
       // here to keep messages from naming the meter tube.
       if (te.Equals(this.tbOrificeTemp))
       {
-        // Bug 608995: different name
+        // different name
         teName = "Probe Temperature";
       }
 

@@ -4,7 +4,7 @@ namespace Velledex.EA.WinUIForms.DevicePages
 {
     /// <summary>
     /// This is used for format each double number to 6 significant digits (GPA5186).
-    /// While CR3875 requests to format to 5 digits after zero.
+    /// While the requirement is to format to 5 digits after zero.
     /// </summary>
     public class G6Formatter : IFormatProvider, ICustomFormatter
     {

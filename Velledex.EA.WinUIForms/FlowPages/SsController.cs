@@ -1044,7 +1044,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
                 return;
             }
 
-            //CR 15843: After the user saves the configuration the user must not be able to change the Fluid type, PE type, PE size or flow range 
+            //After the user saves the configuration the user must not be able to change the Fluid type, PE type, PE size or flow range 
             if ((page.Owner.State.AppState.GetCurrentState() == State.ClassicUpdateState ||
                 page.Owner.State.AppState.GetCurrentState() == State.SnapOnUpdateOnlineState ||
                 page.Owner.State.AppState.GetCurrentState() == State.SnapOnUpdateOfflineState) &&
