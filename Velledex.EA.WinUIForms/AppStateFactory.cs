@@ -3,14 +3,14 @@ using System.Reflection;
 
 namespace Velledex.EA.WinUIForms
 {
-    public class AppStateFactory<ApplicationState> : Velledex.Common.BaseFactory<ApplicationState>
+    public class AppStateFactory<TState> : Velledex.Common.BaseFactory<TState>
     {
         /// <summary>
         /// Resolves the state class by name from this factory's namespace in the calling assembly
         /// and passes owner to its one-argument constructor. Modes without a case get
         /// ApplicationState.
         /// </summary>
-        public ApplicationState Create(ApplicationMode appMode, MainFrame owner)
+        public TState Create(ApplicationMode appMode, MainFrame owner)
         {
             string appStateClass = "ApplicationState";
 
@@ -30,10 +30,7 @@ namespace Velledex.EA.WinUIForms
             string appStateNamespace = this.GetType().Namespace;
             // throwOnError is true, so a name that doesn't resolve throws instead of returning
             // null.
-            ApplicationState state =
-                (ApplicationState)System.Activator.CreateInstance(System.Type.GetType(appStateNamespace + "." + appStateClass + ", " + Assembly.GetCallingAssembly().FullName, true), new object[] { owner });
-
-            return state;
+            return (TState)System.Activator.CreateInstance(System.Type.GetType(appStateNamespace + "." + appStateClass + ", " + Assembly.GetCallingAssembly().FullName, true), new object[] { owner });
         }
     }
 }
