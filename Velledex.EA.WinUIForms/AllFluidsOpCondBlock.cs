@@ -791,10 +791,10 @@ namespace Velledex.EA.WinUIForms
             {
                 // In app state 2 the state is set again after the write, so the nominal change
                 // does not leave state 2.
-                if (page.Owner.State.AppState.GetCurrentState() == 2)
+                if (page.Owner.State.AppState.GetCurrentState() == EAStateConst.EAOfflineComplete)
                 {
                     page.Owner.State.Fluid.PressureRange.SystemNominal = Units.ConvertToInt("Pressure", res);
-                    page.Owner.State.AppState.SetState(2);
+                    page.Owner.State.AppState.SetState(EAStateConst.EAOfflineComplete);
                 }
                 else
                 {

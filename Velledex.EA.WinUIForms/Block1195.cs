@@ -315,7 +315,7 @@ namespace Velledex.EA.WinUIForms
             base.UpdatePresentation();
             // A stored bore of 0 counts as unset and leaves the fields as they are. They are also
             // left unchanged when the application state is 7.
-            if (page.Owner.State.PrimaryElement.UserOrificeDiameter != 0 && page.Owner.State.AppState.GetCurrentState() != 7)
+            if (page.Owner.State.PrimaryElement.UserOrificeDiameter != 0 && page.Owner.State.AppState.GetCurrentState() != EAStateConst.EAOnlineUnsentDeviceChanges)
             {
                 // Casting to float before formatting can change the last digits, so the value
                 // shown may differ slightly from the stored double.

@@ -768,10 +768,10 @@ namespace Velledex.EA.WinUIForms
                 // The calculation below may change the application state, so states 4 and 7 and
                 // the element's Changed flag are recorded first and put back afterwards. This
                 // keeps a calculation from looking like a user edit.
-                bool isUserSetK = (SystemState.Instance.AppState.GetCurrentState() == 7);
+                bool isUserSetK = (SystemState.Instance.AppState.GetCurrentState() == EAStateConst.EAOnlineUnsentDeviceChanges);
 
 
-                if (SystemState.Instance.AppState.GetCurrentState() == 4)
+                if (SystemState.Instance.AppState.GetCurrentState() == EAStateConst.EAOnlineSynchronized)
                     prevState1 = true;
 
                 if (!page.Owner.State.PrimaryElement.Changed)
@@ -781,7 +781,7 @@ namespace Velledex.EA.WinUIForms
                 // example, the second entry, "22", is passed as 2.
                 presenter.SetAnnubarValuesBySensorSize(std_GroupType4.cbSensorSize.SelectedIndex + 1);
                 int state = page.Owner.State.AppState.GetCurrentState();
-                if (page.Owner.State.AppState.GetCurrentState() == 2)
+                if (page.Owner.State.AppState.GetCurrentState() == EAStateConst.EAOfflineComplete)
                 {
                     // BetaCorrected = 4 * ProbeWidth / (pi * SystemTubeDiameter). For example, a
                     // probe width of 0.6 in a 6.0 tube gives 2.4 / 18.85, about 0.127. A zero
@@ -789,7 +789,7 @@ namespace Velledex.EA.WinUIForms
                     // throw.
                     page.Owner.State.PrimaryElement.BetaCorrected = (4 * page.Owner.State.PrimaryElement.ProbeWidth) / (Math.PI * page.Owner.State.PrimaryElement.SystemTubeDiameter);
                     page.Owner.State.PrimaryElement.ConstantK = Convert.ToDouble(SystemState.Instance.Svc.GetKValueForAnnubars(SystemState.Instance.Fluid, SystemState.Instance.PrimaryElement).ToString());
-                    page.Owner.State.AppState.SetState(2);
+                    page.Owner.State.AppState.SetState(EAStateConst.EAOfflineComplete);
                 }
                 else
                 {
@@ -802,10 +802,10 @@ namespace Velledex.EA.WinUIForms
                 }
 
                 if (prevState1)
-                    SystemState.Instance.AppState.SetState(4);
+                    SystemState.Instance.AppState.SetState(EAStateConst.EAOnlineSynchronized);
 
                 if (isUserSetK)
-                    SystemState.Instance.AppState.SetState(7);
+                    SystemState.Instance.AppState.SetState(EAStateConst.EAOnlineUnsentDeviceChanges);
 
                 if (prevState2)
                     page.Owner.State.PrimaryElement.Changed = false;

@@ -1421,7 +1421,7 @@ namespace Velledex.EA.WinUIForms
             int id = page.Owner.State.Fluid.ID;
             if (id == 16)
             {
-                if (SystemState.Instance.AppState.GetCurrentState() == 5)
+                if (SystemState.Instance.AppState.GetCurrentState() == EAStateConst.EAOnlineFlowConfigInComplete)
                 {
                     try
                     {

@@ -1246,7 +1246,7 @@ namespace Velledex.EA.WinUIForms
                 page.Owner.State.Fluid.Complete = true;
                 // In app state 5, coefficients are regenerated straight away. A failure is ignored
                 // so that leaving the page still works.
-                if (SystemState.Instance.AppState.GetCurrentState() == 5)
+                if (SystemState.Instance.AppState.GetCurrentState() == EAStateConst.EAOnlineFlowConfigInComplete)
                 {
                     try
                     {

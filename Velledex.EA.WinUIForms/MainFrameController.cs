@@ -913,7 +913,7 @@ namespace Velledex.EA.WinUIForms
     internal void Report()
     {
       // State value 2 is treated as online for the report; all other states print as offline.
-      DeviceState  devSt = (owner.State.AppState.GetCurrentState() == 2) ? DeviceState.Online : DeviceState.Offline;
+      DeviceState  devSt = (owner.State.AppState.GetCurrentState() == EAStateConst.EAOfflineComplete) ? DeviceState.Online : DeviceState.Offline;
       string reprVer = AppConfiguration.Instance.GetRepositoryVersion(owner.State.FlowRepository);
       if (owner.State.PrimaryElement.JouleThomsonSpecified)
       {

@@ -549,7 +549,7 @@ namespace Velledex.EA.WinUIForms.DevicePages
                 OnFlowRateUnitsChanged();   // необходимо для пересчета флаги FlowRateUSL из FlowRateLSL, т.к. ConfigureFlowCalc может изменить кофиг дисплея
                 // In app state 7, the app state is refreshed only when nothing on this page is
                 // pending.
-                if( !Modified && SystemState.Instance.AppState.GetCurrentState() == 7 )
+                if( !Modified && SystemState.Instance.AppState.GetCurrentState() == EAStateConst.EAOnlineUnsentDeviceChanges )
                     UpdateAppState();
             }
         }
@@ -850,11 +850,11 @@ namespace Velledex.EA.WinUIForms.DevicePages
                                     modifiedProperties.Remove(model.FlowRateUnitCode);
 
                                     // we must switch state to OnlineWithChanges
-                                    if (SystemState.Instance.AppState.GetCurrentState() == 7 &&
+                                    if (SystemState.Instance.AppState.GetCurrentState() == EAStateConst.EAOnlineUnsentDeviceChanges &&
                                         !Device3051SMV.Instance.Changed && !SystemState.Instance.Fluid.Changed &&
                                         !SystemState.Instance.PrimaryElement.Changed)
                                     {
-                                        SystemState.Instance.AppState.SetState(4);
+                                        SystemState.Instance.AppState.SetState(EAStateConst.EAOnlineSynchronized);
                                     }
                                 }
                             }

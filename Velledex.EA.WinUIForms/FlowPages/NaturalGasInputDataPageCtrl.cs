@@ -782,7 +782,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
                     {
                         // Coefficients are generated only in application state 5. Any failure is
                         // swallowed so the Next click still proceeds to validation.
-                        if (SystemState.Instance.AppState.GetCurrentState() == 5)
+                        if (SystemState.Instance.AppState.GetCurrentState() == EAStateConst.EAOnlineFlowConfigInComplete)
                         {
                             try
                             {
