@@ -375,15 +375,15 @@ namespace Velledex.EA.Communication {
       // are sent with cleared data.
       if (fluid.H == null) {
         block.BlockId = 18;
-        block.SetIntegerValue((short) 4, 4);
-        block.SetFloatValue((short) 7, 1f);
+        block.SetIntegerValue(4, 4);
+        block.SetFloatValue(7, 1f);
         deviceReturnCodes |= WriteRuntimeFlowConfigurationBlock(block);
         progressPercent = 36;
         block.ClearData();
         block.BlockId = 19;
-        block.SetIntegerValue((short) 2, 4);
-        block.SetFloatValue((short) 5, 1f);
-        block.SetFloatValue((short) 7, 0.0f);
+        block.SetIntegerValue(2, 4);
+        block.SetFloatValue(5, 1f);
+        block.SetFloatValue(7, 0.0f);
         deviceReturnCodes |= WriteRuntimeFlowConfigurationBlock(block);
         progressPercent = 38;
         if (CheckExit()) {
@@ -403,12 +403,12 @@ namespace Velledex.EA.Communication {
         }
 
         // This value is left in block for the caller and is not written here.
-        block.SetFloatValue((short) 5, 1f);
+        block.SetFloatValue(5, 1f);
       }
       else {
         block.BlockId = 18;
-        block.SetIntegerValue((short) 4, fluid.H.PolyOrder1);
-        block.SetFloatValue((short) 7, (float) fluid.H.MinValue1);
+        block.SetIntegerValue(4, fluid.H.PolyOrder1);
+        block.SetFloatValue(7, (float) fluid.H.MinValue1);
         deviceReturnCodes |= WriteRuntimeFlowConfigurationBlock(block);
         progressPercent = 36;
         if (CheckExit()) {
@@ -417,13 +417,13 @@ namespace Velledex.EA.Communication {
 
         block.ClearData();
         block.BlockId = 19;
-        block.SetIntegerValue((short) 2, fluid.H.PolyOrder2);
-        block.SetFloatValue((short) 5, (float) fluid.H.MinValue2);
+        block.SetIntegerValue(2, fluid.H.PolyOrder2);
+        block.SetFloatValue(5, (float) fluid.H.MinValue2);
         // d2In30 scales the leading coefficient stored as a float. d2In31 scales the rest, which
         // are truncated toward zero into int fields, and a product outside the int range does not
         // fit.
         double[] coeff1 = fluid.H.Coeff1;
-        block.SetFloatValue((short) 7, (float) (coeff1[0] * d2In30));
+        block.SetFloatValue(7, (float) (coeff1[0] * d2In30));
         deviceReturnCodes |= WriteRuntimeFlowConfigurationBlock(block);
         progressPercent = 38;
         if (CheckExit()) {
@@ -439,7 +439,7 @@ namespace Velledex.EA.Communication {
         }
 
         double[] coeff2 = fluid.H.Coeff2;
-        block.SetFloatValue((short) 4, (float) (coeff2[0] * d2In30));
+        block.SetFloatValue(4, (float) (coeff2[0] * d2In30));
         for (int index = 5; index <= 7; ++index) {
           block.SetIntegerValue((short) index, (int) (coeff2[index - 4] * d2In31));
         }
@@ -473,7 +473,7 @@ namespace Velledex.EA.Communication {
           block.SetIntegerValue((short) index, (int) (coeff3[index + 20] * d2In31));
         }
 
-        block.SetFloatValue((short) 5, (float) fluid.H.NormFactor);
+        block.SetFloatValue(5, (float) fluid.H.NormFactor);
       }
 
       return deviceReturnCodes;
@@ -502,10 +502,10 @@ namespace Velledex.EA.Communication {
 
       block.BlockId = 5;
       if (calculatedCoeff == null) {
-        block.SetIntegerValue((short) 7, 8);
+        block.SetIntegerValue(7, 8);
       }
       else {
-        block.SetIntegerValue((short) 7, calculatedCoeff.PolyOrder1);
+        block.SetIntegerValue(7, calculatedCoeff.PolyOrder1);
       }
 
       deviceReturnCodes |= WriteRuntimeFlowConfigurationBlock(block);
@@ -518,12 +518,12 @@ namespace Velledex.EA.Communication {
       // Block ids advance from 5, giving 6, 7, 8 and 9 in turn.
       ++block.BlockId;
       if (calculatedCoeff == null) {
-        block.SetFloatValue((short) 3, 1f);
-        block.SetIntegerValue((short) 5, 6);
+        block.SetFloatValue(3, 1f);
+        block.SetIntegerValue(5, 6);
       }
       else {
-        block.SetFloatValue((short) 3, (float) calculatedCoeff.MinValue1);
-        block.SetIntegerValue((short) 5, calculatedCoeff.PolyOrder2);
+        block.SetFloatValue(3, (float) calculatedCoeff.MinValue1);
+        block.SetIntegerValue(5, calculatedCoeff.PolyOrder2);
       }
 
       deviceReturnCodes |= WriteRuntimeFlowConfigurationBlock(block);
@@ -535,14 +535,14 @@ namespace Velledex.EA.Communication {
       block.ClearData();
       ++block.BlockId;
       if (calculatedCoeff == null) {
-        block.SetFloatValue((short) 1, 1f);
+        block.SetFloatValue(1, 1f);
       }
       else {
-        block.SetFloatValue((short) 1, (float) calculatedCoeff.MinValue2);
+        block.SetFloatValue(1, (float) calculatedCoeff.MinValue2);
         if (calculatedCoeff.Coeff1 != null) {
           numArray = calculatedCoeff.Coeff1;
           // Block 7 takes Coeff1[0] as a float and Coeff1[1..4] as scaled ints.
-          block.SetFloatValue((short) 3, (float) (numArray[0] * d2In30));
+          block.SetFloatValue(3, (float) (numArray[0] * d2In30));
           for (int index = 4; index <= 7; ++index)
             block.SetIntegerValue((short) index, (int) (numArray[index - 3] * d2In31));
         }
@@ -566,7 +566,7 @@ namespace Velledex.EA.Communication {
 
       if (calculatedCoeff != null && calculatedCoeff.Coeff2 != null) {
         numArray = calculatedCoeff.Coeff2;
-        block.SetFloatValue((short) 4, (float) (numArray[0] * d2In30));
+        block.SetFloatValue(4, (float) (numArray[0] * d2In30));
         for (int index = 5; index <= 7; ++index)
           block.SetIntegerValue((short) index, (int) (numArray[index - 4] * d2In31));
       }
@@ -583,8 +583,8 @@ namespace Velledex.EA.Communication {
         if (calculatedCoeff.Coeff2 != null) {
           // Coeff2[4] and [5] finish the Coeff2 set started in block 8. Coeff3[0..4] then fill
           // fields 3 to 7.
-          block.SetIntegerValue((short) 1, (int) (numArray[4] * d2In31));
-          block.SetIntegerValue((short) 2, (int) (numArray[5] * d2In31));
+          block.SetIntegerValue(1, (int) (numArray[4] * d2In31));
+          block.SetIntegerValue(2, (int) (numArray[5] * d2In31));
         }
 
         if (calculatedCoeff.Coeff3 != null) {
@@ -627,12 +627,12 @@ namespace Velledex.EA.Communication {
       // norm factor is set. As with enthalpy, this tail is left in block for the caller to write.
       if (calculatedCoeff != null && calculatedCoeff.Coeff3 != null && numArray.Length > 62) {
         block.ClearData();
-        block.SetIntegerValue((short) 1, (int) (numArray[61] * d2In31));
-        block.SetIntegerValue((short) 2, (int) (numArray[62] * d2In31));
-        block.SetFloatValue((short) 3, (float) calculatedCoeff.NormFactor);
+        block.SetIntegerValue(1, (int) (numArray[61] * d2In31));
+        block.SetIntegerValue(2, (int) (numArray[62] * d2In31));
+        block.SetFloatValue(3, (float) calculatedCoeff.NormFactor);
       }
       else {
-        block.SetFloatValue((short) 3, 1f);
+        block.SetFloatValue(3, 1f);
       }
 
       return deviceReturnCodes;

@@ -264,8 +264,7 @@ namespace Velledex.EA.Communication
       }
       // The download-complete write is sent even when some blocks failed; its result is merged
       // into the combined codes.
-      DeviceReturnCodes returnCodes = deviceReturnCodes | this.WriteDownloadComplete();
-      return returnCodes;
+      return deviceReturnCodes | this.WriteDownloadComplete();
     }
 
     private DeviceReturnCodes RefreshFlowRuntimeBlock(

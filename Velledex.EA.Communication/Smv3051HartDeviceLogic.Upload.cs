@@ -422,7 +422,7 @@ namespace Velledex.EA.Communication
                 int j = 2;
                 while (part.Length < j)
                 {
-                    flowConfigBlock.InsertByte(1 + i + i + j - 2, (byte)48);
+                    flowConfigBlock.InsertByte(1 + i + i + j - 2, 48);
                     j--;
                 }
 

@@ -52,8 +52,7 @@ namespace Velledex.EA.WinUIForms
 
         public bool ValidateBlock()
         {
-            bool blnReval = true;
-            return blnReval;
+            return true;
         }
 
         #endregion

@@ -159,8 +159,7 @@ namespace Velledex.EA.WinUIForms
             // The field name in error messages comes from the label text minus its trailing colon,
             // so changing the label also changes the wording of those messages.
             string teName = std_GroupType3.lblMTDiameter.Text.TrimEnd(':');
-            bool retVal = ValidateTextEditWithHardLimits(te, teName, Units.GetCurrentUnit("Length").ShortName, METER_TUBE_MIN, METER_TUBE_MAX, showMessage);
-            return retVal;
+            return ValidateTextEditWithHardLimits(te, teName, Units.GetCurrentUnit("Length").ShortName, METER_TUBE_MIN, METER_TUBE_MAX, showMessage);
         }
 
         public override bool ValidateMeterTubeTemperature(TextEdit te, string teName, bool showMessage)

@@ -70,8 +70,7 @@ namespace Velledex.Common.ReferenceEquations
             double Zminus = agaVar.Calculate(p, t - 0.001);
             double t2 = (Zplus - Zminus) / DeltaT; //Eq. 35 
             // A zero p or zero tTerm divides by zero.
-            double result = (1.98588 * Math.Pow(Tbar, 2) / (p * tTerm) * t2);
-            return result;
+            return 1.98588 * Math.Pow(Tbar, 2) / (p * tTerm) * t2;
         }
         #endregion
 

@@ -523,7 +523,7 @@ namespace Velledex.EA.WinUIForms.DevicePages {
         if (args.PropertyName == DeviceProperty<int>.IdChanged) {
           if (Device3051SMV.Instance.VarMap4.Value != null && Device3051SMV.Instance.VarMap4.Value.Value == DeviceVariableCode.Flow) {
             // For flow, zero means no unit is set, whereas the other unit codes use null for that.
-            if (Device3051SMV.Instance.FlowRateUnitCode.Value == (int)0) {
+            if (Device3051SMV.Instance.FlowRateUnitCode.Value == 0) {
               this.unitCombo.SelectedIndex = -1;
             } else {
               this.unitCombo.SelectedValue = Device3051SMV.Instance.FlowRateUnitCode.Value;
@@ -634,7 +634,7 @@ namespace Velledex.EA.WinUIForms.DevicePages {
               && Device3051SMV.Instance.VarMap4.Value.Value == DeviceVariableCode.Totalizer) {
             // A unit code of zero clears the combo selection instead of looking up a matching
             // item.
-            if (Device3051SMV.Instance.TotalizerUnitCode.Value == (byte)0) {
+            if (Device3051SMV.Instance.TotalizerUnitCode.Value == 0) {
               this.unitCombo.SelectedIndex = -1;
               return;
             }

@@ -256,7 +256,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
 				if (currentRightBlock != null)
 				{
 					page.Owner.Cursor = Cursors.WaitCursor;
-					args.Cancel = !((IResetable)(object)currentRightBlock).ValidateBlock();
+					args.Cancel = !((IResetable)currentRightBlock).ValidateBlock();
 					page.Owner.Cursor = Cursors.Default;
 				}
 				SetFluidCompleteFlag();
@@ -397,12 +397,12 @@ namespace Velledex.EA.WinUIForms.FlowPages
 			{
 				bool num2 = currentBottomBlock == null;
 				ShowBottomBlock(text3);
-				page.OpCondCurrentBlock = (OpCondDefaultBlock)(object)currentBottomBlock;
+				page.OpCondCurrentBlock = (OpCondDefaultBlock)currentBottomBlock;
 				// A newly chosen fluid resets the bottom block and the visible ideal-gas block to
 				// defaults; reselecting the same fluid only refreshes what they show.
 				if (isNewFluid)
 				{
-					((IResetable)(object)currentBottomBlock).ResetBlock();
+					((IResetable)currentBottomBlock).ResetBlock();
 					if (page.idealGasBlock != null && page.idealGasBlock.Visible)
 					{
 						page.idealGasBlock.ResetBlock();
@@ -410,7 +410,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
 				}
 				else
 				{
-					((IResetable)(object)currentBottomBlock).UpdatePresentation();
+					((IResetable)currentBottomBlock).UpdatePresentation();
 					if (page.idealGasBlock != null && page.idealGasBlock.Visible)
 					{
 						page.idealGasBlock.UpdatePresentation();
