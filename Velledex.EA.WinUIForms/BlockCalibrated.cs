@@ -551,7 +551,7 @@ namespace Velledex.EA.WinUIForms {
         public override void ResetBlock() {
             base.ResetBlock();
             presenter.Init();
-            lblOrificeDiameter.Text = presenter.NameMeterTubeMaterial;
+            lblOrificeDiameter.Text = presenter.NameElementDiameter;
             cbMTMatl.Visible = lblMTMatl.Visible = presenter.PipeMaterialVisible;
 
             EnableCalibrationDataGrid(false);
@@ -584,7 +584,7 @@ namespace Velledex.EA.WinUIForms {
             gridCalibrationData.DataSource = null;
             gridCalibrationData.DataSource = page.Owner.State.PrimaryElement.CalibrationData.Data;
             presenter.Update();
-            lblOrificeDiameter.Text = presenter.NameMeterTubeMaterial;
+            lblOrificeDiameter.Text = presenter.NameElementDiameter;
             cbMTMatl.Visible = lblMTMatl.Visible = presenter.PipeMaterialVisible;
             if (tbOrificeDiameter.Text != string.Empty) {
                 EnableCalibrationDataGrid(true);

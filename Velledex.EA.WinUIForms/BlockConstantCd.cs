@@ -464,7 +464,7 @@ namespace Velledex.EA.WinUIForms
 			// labels and visibility are read from it.
 			presenter.Init();
 
-			lblOrificeDiameter.Text = presenter.NameMeterTubeMaterial;
+			lblOrificeDiameter.Text = presenter.NameElementDiameter;
 			cbMTMatl.Visible = lblMTMatl.Visible = presenter.PipeMaterialVisible;
 
 			// Trigger validation of tbCalibrationFactor in ValidateAllFinalMembers
@@ -477,7 +477,7 @@ namespace Velledex.EA.WinUIForms
 
 			presenter.Update();
 
-			lblOrificeDiameter.Text = presenter.NameMeterTubeMaterial;
+			lblOrificeDiameter.Text = presenter.NameElementDiameter;
 			cbMTMatl.Visible = lblMTMatl.Visible = presenter.PipeMaterialVisible;
 		}
 

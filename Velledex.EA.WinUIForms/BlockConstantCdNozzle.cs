@@ -582,7 +582,7 @@ namespace Velledex.EA.WinUIForms
             }
 
             // Always calls presenter members, even when presenter is null after the guard above.
-            lblOrificeDiameter.Text = presenter.NameMeterTubeMaterial;
+            lblOrificeDiameter.Text = presenter.NameElementDiameter;
             cbMTMatl.Visible = lblMTMatl.Visible = presenter.PipeMaterialVisible;
         }
 
@@ -594,7 +594,7 @@ namespace Velledex.EA.WinUIForms
 
             lblCalibrationFactor.Text = "Constant Cd Value:";
 
-            lblOrificeDiameter.Text = presenter.NameMeterTubeMaterial;
+            lblOrificeDiameter.Text = presenter.NameElementDiameter;
             cbMTMatl.Visible = lblMTMatl.Visible = presenter.PipeMaterialVisible;
         }
 

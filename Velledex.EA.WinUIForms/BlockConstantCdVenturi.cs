@@ -101,7 +101,7 @@ namespace Velledex.EA.WinUIForms
             // Re-initialising the presenter restores its defaults after the base reset.
             presenter.Init();
 
-            lblOrificeDiameter.Text = presenter.NameMeterTubeMaterial;
+            lblOrificeDiameter.Text = presenter.NameElementDiameter;
             cbMTMatl.Visible = lblMTMatl.Visible = presenter.PipeMaterialVisible;
         }
 
@@ -114,7 +114,7 @@ namespace Velledex.EA.WinUIForms
             // The label is reapplied on every update, not only at load, so it keeps the constant
             // Cd wording.
             lblCalibrationFactor.Text = "Constant Cd Value:";
-            lblOrificeDiameter.Text = presenter.NameMeterTubeMaterial;
+            lblOrificeDiameter.Text = presenter.NameElementDiameter;
             cbMTMatl.Visible = lblMTMatl.Visible = presenter.PipeMaterialVisible;
         }
 

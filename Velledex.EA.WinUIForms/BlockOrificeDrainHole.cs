@@ -116,7 +116,7 @@ namespace Velledex.EA.WinUIForms
             // fresh values.
             this.presenter.Init();
 
-            lblOrificeDiameter.Text = this.presenter.NameMeterTubeMaterial;
+            lblOrificeDiameter.Text = this.presenter.NameElementDiameter;
             cbMTMatl.Visible = lblMTMatl.Visible = this.presenter.PipeMaterialVisible;
 
             // The drain hole editor must cause validation again, so leaving it runs its checks.
@@ -135,7 +135,7 @@ namespace Velledex.EA.WinUIForms
             presenter.Update();
 
             // update other controls dynamically - apply rules post operation
-            lblOrificeDiameter.Text = this.presenter.NameMeterTubeMaterial;
+            lblOrificeDiameter.Text = this.presenter.NameElementDiameter;
             cbMTMatl.Visible = lblMTMatl.Visible = this.presenter.PipeMaterialVisible;
 
             // The binding is rebuilt here because the base update may replace the object behind

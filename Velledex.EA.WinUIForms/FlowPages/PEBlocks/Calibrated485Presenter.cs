@@ -13,7 +13,7 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
         private readonly IViewBlock view;
         private readonly PrimaryElement pe;
 
-        private string nameMeterTubeMaterial;
+        private string nameElementDiameter;
         private bool pipeMaterialVisible;
         private string referenceTempName;
 
@@ -25,9 +25,9 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
 
         #region IBlockPresenter Members
 
-        public string NameMeterTubeMaterial
+        public string NameElementDiameter
         {
-            get { return nameMeterTubeMaterial; }
+            get { return nameElementDiameter; }
         }
 
         public bool PipeMaterialVisible
@@ -41,7 +41,7 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
         }
 
         /// <summary>
-        /// Elements matching neither branch leave nameMeterTubeMaterial unchanged from any earlier
+        /// Elements matching neither branch leave nameElementDiameter unchanged from any earlier
         /// call, or null on the first call.
         /// </summary>
         public void Init()
@@ -53,12 +53,12 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
                 && pe.Type == 20
                 && pe.Id == 2)
             {
-                nameMeterTubeMaterial = "Orifice diameter:";
+                nameElementDiameter = "Orifice diameter:";
             }
             else if (pe.Category == 6
                 && pe.Type == 4)
             {
-                nameMeterTubeMaterial = "Cone diameter:";
+                nameElementDiameter = "Cone diameter:";
             }
             
         }

@@ -12,7 +12,7 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
         private readonly IViewBlock view;
         private readonly PrimaryElement pe;
 
-        private string nameMeterTubeMaterial;
+        private string nameElementDiameter;
         private bool pipeMaterialVisible;
         private string referenceTempName;
 
@@ -24,9 +24,9 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
 
         #region IBlockPresenter Members
 
-        public string NameMeterTubeMaterial
+        public string NameElementDiameter
         {
-            get { return nameMeterTubeMaterial; }
+            get { return nameElementDiameter; }
         }
 
         public bool PipeMaterialVisible
@@ -46,18 +46,18 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
         public void Init()
         {
             pipeMaterialVisible = true;
-            nameMeterTubeMaterial = "Orifice diameter:";
+            nameElementDiameter = "Orifice diameter:";
             referenceTempName = "Orifice Temperature";
             if (pe.Category == 2
                 && pe.Type == 20
                 && pe.Id == 2)
             {
-                nameMeterTubeMaterial = "Orifice diameter:";
+                nameElementDiameter = "Orifice diameter:";
             }
             else if (pe.Category == 6
                 && pe.Type == 4)
             {
-                nameMeterTubeMaterial = "Cone diameter:";
+                nameElementDiameter = "Cone diameter:";
                 referenceTempName = "Cone Temperature";
             }
             else if (pe.Category == 4
@@ -67,7 +67,7 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
                 // keep this sync from marking the element as edited.
                 bool bTemp = pe.Changed;
                 pipeMaterialVisible = false;
-                nameMeterTubeMaterial = "Venturi throat diameter:";
+                nameElementDiameter = "Venturi throat diameter:";
 
                 referenceTempName = "Venturi Temperature";
                 // Raised only around the copy so no property-changed handling runs for this

@@ -12,7 +12,7 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
         private readonly IViewBlock view;
         private readonly PrimaryElement pe;
 
-        private string nameMeterTubeMaterial;
+        private string nameElementDiameter;
         private bool pipeMaterialVisible;
         private string referenceTempName;
         private double lowConstantCdLimit;
@@ -26,9 +26,9 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
 
         #region IBlockPresenter Members
 
-        public string NameMeterTubeMaterial
+        public string NameElementDiameter
         {
-            get { return nameMeterTubeMaterial; }
+            get { return nameElementDiameter; }
         }
 
         public bool PipeMaterialVisible
@@ -60,7 +60,7 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
             lowConstantCdLimit = 0.6;
             highConstantCdLimit = 1.1;
 
-            nameMeterTubeMaterial = "Nozzle throat diameter:";
+            nameElementDiameter = "Nozzle throat diameter:";
             referenceTempName = "Nozzle Temperature";
         }
 

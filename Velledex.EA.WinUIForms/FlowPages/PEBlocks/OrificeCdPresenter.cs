@@ -12,7 +12,7 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
         private readonly IViewBlock view;
         private readonly PrimaryElement pe;
 
-        private string nameMeterTubeMaterial;
+        private string nameElementDiameter;
         private bool pipeMaterialVisible;
         private string referenceTempName;
         private double lowConstantCdLimit;
@@ -26,9 +26,9 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
 
         #region IBlockPresenter Members
 
-        public string NameMeterTubeMaterial
+        public string NameElementDiameter
         {
-            get { return nameMeterTubeMaterial; }
+            get { return nameElementDiameter; }
         }
 
         public bool PipeMaterialVisible
@@ -57,7 +57,7 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
         public void Init()
         {
             pipeMaterialVisible = true;
-            nameMeterTubeMaterial = "Orifice diameter:";
+            nameElementDiameter = "Orifice diameter:";
             referenceTempName = "Orifice Temperature";
             lowConstantCdLimit = 0.3;
             highConstantCdLimit = 1.0;

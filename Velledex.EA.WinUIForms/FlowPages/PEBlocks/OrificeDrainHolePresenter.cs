@@ -13,7 +13,7 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
         private readonly IViewBlock view;
         private readonly PrimaryElement pe;
 
-        private string nameMeterTubeMaterial;
+        private string nameElementDiameter;
         private bool pipeMaterialVisible;
         private string referenceTempName;
         private double lowOrificeDrainHoleLimit;
@@ -27,9 +27,9 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
 
         #region IBlockPresenter Members
 
-        public string NameMeterTubeMaterial
+        public string NameElementDiameter
         {
-            get { return nameMeterTubeMaterial; }
+            get { return nameElementDiameter; }
         }
 
         public bool PipeMaterialVisible
@@ -59,7 +59,7 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
         public void Init()
         {
             pipeMaterialVisible = true;
-            nameMeterTubeMaterial = "Orifice diameter:";
+            nameElementDiameter = "Orifice diameter:";
             referenceTempName = "Orifice Temperature";
             lowOrificeDrainHoleLimit = 0.0;
             highOrificeDrainHoleLimit = (0.2);

@@ -13,7 +13,7 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
         private readonly IViewBlock view;
         private readonly PrimaryElement pe;
 
-        private string nameMeterTubeMaterial;
+        private string nameElementDiameter;
         private bool pipeMaterialVisible;
         private string referenceTempName;
         private double lowConstantCdLimit;
@@ -27,9 +27,9 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
 
         #region IBlockPresenter Members
 
-        public string NameMeterTubeMaterial
+        public string NameElementDiameter
         {
-            get { return nameMeterTubeMaterial; }
+            get { return nameElementDiameter; }
         }
 
         public bool PipeMaterialVisible
@@ -61,7 +61,7 @@ namespace Velledex.EA.WinUIForms.FlowPages.PEBlocks
             lowConstantCdLimit = 0.6;
             // Upper Cd limit is 1.2, above the 1.1 used for the nozzle.
             highConstantCdLimit = 1.2;
-            nameMeterTubeMaterial = "Venturi throat diameter:";
+            nameElementDiameter = "Venturi throat diameter:";
             referenceTempName = "Venturi Temperature";
 
             //TubeMaterial is changed with OrificeMaterial
