@@ -5,7 +5,7 @@ using Xunit;
 namespace EA.Tests.DeviceConfLogic
 {
     /// <summary>
-    /// Job 11 offline: a unit changed on a device page converts the values that depend on it, so the
+    /// Offline: a unit changed on a device page converts the values that depend on it, so the
     /// configuration kept for the .smv file or Send To stays the same quantity.
     /// </summary>
     [Collection("Transmitter")]

@@ -4,7 +4,7 @@ using Xunit;
 namespace EA.Tests.Entities
 {
     /// <summary>
-    /// Job 8: the operating-range pages show a field as refused when its check asks for a tooltip or a dialog,
+    /// The operating-range pages show a field as refused when its check asks for a tooltip or a dialog,
     /// and touch only the states the check decided (the *Changed flags).
     /// </summary>
     public class CheckRangeResultTests

@@ -4,7 +4,7 @@ using Xunit;
 namespace EA.Tests.Entities
 {
     /// <summary>
-    /// Job 11 (offline): an edited device parameter marks the configuration changed (the unsent-changes label and
+    /// Offline: an edited device parameter marks the configuration changed (the unsent-changes label and
     /// the Save/Send prompt read Device3051SMV.Changed) until it is committed or cancelled; Undo brings it back.
     /// </summary>
     public class Device3051SMVTests

@@ -6,7 +6,7 @@ using VR = Velledex.EA.Entities.Fluid.ValidationResult;
 namespace EA.Tests.Entities
 {
     /// <summary>
-    /// Jobs 6 and 8: a fluid read from a .smv file or entered on the composition pages is checked by Fluid.Validate;
+    /// A fluid read from a .smv file or entered on the composition pages is checked by Fluid.Validate;
     /// with deleteWrongValues the refused values are emptied.
     /// </summary>
     public class FluidValidationTests

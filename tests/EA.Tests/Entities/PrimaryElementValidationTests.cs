@@ -5,7 +5,7 @@ using VR = Velledex.EA.Entities.PrimaryElement.ValidationResult;
 namespace EA.Tests.Entities
 {
     /// <summary>
-    /// Job 8: the primary element page and the configuration check on loading accept or refuse the element's
+    /// The primary element page and the configuration check on loading accept or refuse the element's
     /// dimensions through PrimaryElement's validation flags (errors block, warnings ask).
     /// </summary>
     public class PrimaryElementValidationTests

@@ -4,7 +4,7 @@ using Xunit;
 namespace EA.Tests.Entities
 {
     /// <summary>
-    /// Job 8: a flow page freezes the element when it is entered and resets it when the user cancels; the values
+    /// A flow page freezes the element when it is entered and resets it when the user cancels; the values
     /// behind it (EADouble, ResetableValue ...) keep the frozen value and their Changed flag.
     /// </summary>
     public class ResetableTests

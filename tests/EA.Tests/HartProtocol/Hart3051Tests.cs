@@ -6,7 +6,7 @@ using Xunit;
 namespace EA.Tests.HartProtocol
 {
     /// <summary>
-    /// Job 1 and the device pages' reads and writes: Hart3051 -> HartModem -> HartDriver -> NativeMethods ->
+    /// The device pages' reads and writes: Hart3051 -> HartModem -> HartDriver -> NativeMethods ->
     /// the transmitter stand-in (stubs/HartDriver, libAmsHartDriverInterface.so beside the tests). The stand-in
     /// has one port, so these tests share a collection and each closes it.
     /// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace EA.Tests.HartProtocol
 {
     /// <summary>
-    /// Job 17, the AMS snap-on: OpcHart3051 -> OpcVariablesHart / OpcHartDriver -> the AMS stand-in (stubs/Opc),
+    /// The AMS snap-on: OpcHart3051 -> OpcVariablesHart / OpcHartDriver -> the AMS stand-in (stubs/Opc),
     /// whose parameter items and HART_Frame item reach the transmitter stand-in.
     /// </summary>
     public class OpcHart3051Tests

@@ -18,7 +18,7 @@ using static EA.Tests.WinUIForms.Ui;
 namespace EA.Tests.Jobs
 {
     /// <summary>
-    /// Job 8 for the custom fluids, on the main window as a user does it (FlowTests drives the database fluids the same
+    /// For the custom fluids, on the main window as a user does it (FlowTests drives the database fluids the same
     /// way): the custom gas or custom liquid picked in the fluid tree with its operating ranges typed, its data typed
     /// cell by cell into the grids of its page, an orifice, and Next to the Save/Send page with the coefficients made;
     /// then the checks those grids make of each cell and of an empty one.

@@ -15,7 +15,7 @@ using static EA.Tests.WinUIForms.Ui;
 namespace EA.Tests.Jobs
 {
     /// <summary>
-    /// Job 11, the device parameters of the Basic Setup, Device and Variables pages, typed into a page as a user does,
+    /// The device parameters of the Basic Setup, Device and Variables pages, typed into a page as a user does,
     /// then Apply or Cancel. Online (File > Connect, a search on COM1 at polling address 0, Receive of the transmitter
     /// stand-in) Apply writes them to the transmitter, whose device logic reads them back; offline they stay in the
     /// configuration and go into the .smv file.

@@ -14,7 +14,7 @@ using static EA.Tests.WinUIForms.Ui;
 namespace EA.Tests.Jobs
 {
     /// <summary>
-    /// Job 12, the device wizards, one family a test: each opened by its page's button as the page opens it, gone
+    /// The device wizards, one family a test: each opened by its page's button as the page opens it, gone
     /// through page by page with Next as the user does, on the transmitter stand-in at polling address 0 whose
     /// configuration was received first; what a wizard writes is read back from the device.
     /// </summary>

@@ -15,7 +15,7 @@ using static EA.Tests.WinUIForms.Ui;
 namespace EA.Tests.Jobs
 {
     /// <summary>
-    /// Job 8 for the fluids whose own pages follow the fluid selection: natural gas by its AGA 8 detail composition,
+    /// For the fluids whose own pages follow the fluid selection: natural gas by its AGA 8 detail composition,
     /// natural gas by its ISO 12213 physical properties, and saturated steam, each driven page by page on the main
     /// window to a complete configuration with its coefficients, then the composition page's checks.
     /// </summary>

@@ -16,7 +16,7 @@ using static EA.Tests.WinUIForms.Ui;
 namespace EA.Tests.Jobs
 {
     /// <summary>
-    /// Job 8, configure flow step by step on the main window as a user does: Next on the units page, a fluid picked in
+    /// Configure flow step by step on the main window as a user does: Next on the units page, a fluid picked in
     /// the fluid selection tree with its operating conditions typed, Next through the fluid's pages, an orifice picked
     /// on the primary element page with its sizes typed, and Next to the Save/Send page with the coefficients made;
     /// then its PDF report from Utilities > Report (job 14).
@@ -534,7 +534,7 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
-        /// Job 14: Utilities > Report for the offline configuration just made: the report dialog takes the cover
+        /// Utilities > Report for the offline configuration just made: the report dialog takes the cover
         /// information and the file name, and Generate writes the PDF.
         /// </summary>
         [Fact]
@@ -593,7 +593,7 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
-        /// Job 14, an empty report file name: Generate asks for it; after OK and Cancel the message box is owned by no
+        /// An empty report file name: Generate asks for it; after OK and Cancel the message box is owned by no
         /// closed dialog, so finalized it lays out nothing (it laid out its owner, whose fonts the finalizer had freed).
         /// </summary>
         [Fact]

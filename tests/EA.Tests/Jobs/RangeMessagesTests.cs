@@ -11,7 +11,7 @@ using static EA.Tests.WinUIForms.Ui;
 namespace EA.Tests.Jobs
 {
     /// <summary>
-    /// Job 8, the operating-range messages: a value out of its range on the fluid selection page gets the program's
+    /// The operating-range messages: a value out of its range on the fluid selection page gets the program's
     /// message, formatted by the page, for the check the range logic made.
     /// </summary>
     [Collection("Main window")]

@@ -16,7 +16,7 @@ using static EA.Tests.WinUIForms.Ui;
 namespace EA.Tests.Jobs
 {
     /// <summary>
-    /// Jobs 9 and 10, the flow configuration sent to the transmitter stand-in from the main window: air configured
+    /// The flow configuration sent to the transmitter stand-in from the main window: air configured
     /// page by page as FlowTests does it, then File > Send to the device connected through File > Connect, or the
     /// Save/Send page's Send To button for a configuration made offline, which finds the device in the Send To
     /// dialog. The program's own questions are answered; the device is read back afterwards. Each test gives the

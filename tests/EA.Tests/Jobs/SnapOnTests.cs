@@ -14,7 +14,7 @@ using static EA.Tests.WinUIForms.Ui;
 namespace EA.Tests.Jobs
 {
     /// <summary>
-    /// Job 17, EA started by AMS: Main's arguments (/d.../DeviceID/&lt;id&gt;, /d alone, /s&lt;host&gt;,
+    /// EA started by AMS: Main's arguments (/d.../DeviceID/&lt;id&gt;, /d alone, /s&lt;host&gt;,
     /// -MANUFACTURING) stop at the signature check, which stays in force, with the mode they name kept; then what
     /// the program does in that mode, on the one main window.
     /// </summary>

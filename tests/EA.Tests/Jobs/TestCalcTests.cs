@@ -14,7 +14,7 @@ using static EA.Tests.WinUIForms.Ui;
 namespace EA.Tests.Jobs
 {
     /// <summary>
-    /// Job 13, the test calculation: Utilities > Test Calc on a configured flow (nitrogen) with the transmitter
+    /// The test calculation: Utilities > Test Calc on a configured flow (nitrogen) with the transmitter
     /// stand-in online; the setup, the loop and totalizer warnings and the test calculation form answered as the
     /// user does, the fixed values typed key by key; Generate Report and Close writes the point into the PDF report.
     /// </summary>

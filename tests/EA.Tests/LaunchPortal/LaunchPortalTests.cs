@@ -11,7 +11,7 @@ using Xunit;
 namespace EA.Tests.LaunchPortal
 {
     /// <summary>
-    /// Jobs 18 and 19: the portal's buttons, clicked on a shown Form1, with the install keys set in Mono's registry.
+    /// The portal's buttons, clicked on a shown Form1, with the install keys set in Mono's registry.
     /// </summary>
     [Collection("Pelvato registry")]
     public class LaunchPortalTests : IDisposable

@@ -11,7 +11,7 @@ using Xunit;
 namespace EA.Tests.ReportPdf
 {
     /// <summary>
-    /// Job 14: PrimaryReport.Generate writes the PDF with the pages the configuration asks for. Each page
+    /// PrimaryReport.Generate writes the PDF with the pages the configuration asks for. Each page
     /// is named by its footer (the cover page has none).
     /// </summary>
     [Collection("Transmitter")]

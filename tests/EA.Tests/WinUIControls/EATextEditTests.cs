@@ -7,7 +7,7 @@ using Xunit;
 namespace EA.Tests.WinUIControls
 {
     /// <summary>
-    /// Jobs 8 and 11: the pages' input fields are EATextEdits bound on "EditValue" to a nullable double of the
+    /// The pages' input fields are EATextEdits bound on "EditValue" to a nullable double of the
     /// configuration, shown in a display format and committed by DoValidate (the stand-in of stubs/DevExpress
     /// underneath). A window needs an X display (build.sh runs the tests under xvfb-run).
     /// </summary>

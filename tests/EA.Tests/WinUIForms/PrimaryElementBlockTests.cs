@@ -12,7 +12,7 @@ using static EA.Tests.WinUIForms.Ui;
 namespace EA.Tests.WinUIForms
 {
     /// <summary>
-    /// Job 8, the primary element step: an element picked in the page's tree (ASME MFC-3M-2004 orifice, flange taps,
+    /// The primary element step: an element picked in the page's tree (ASME MFC-3M-2004 orifice, flange taps,
     /// whose limits the flow repository holds: beta 0.05 to 0.8, warnings below 0.1 and above 0.75) is shown in its
     /// block, and the block refuses an empty or out-of-range field and a beta ratio outside the element's limits.
     /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace EA.Tests.createicons
 {
     /// <summary>
-    /// Job 20: ShortcutCreator.createicon with EA_PATH set in Mono's registry and the Start-menu shortcuts made under a
+    /// ShortcutCreator.createicon with EA_PATH set in Mono's registry and the Start-menu shortcuts made under a
     /// temp folder. The shortcut paths are joined with backslashes, so this needs MONO_IOMAP=all (build.sh sets it).
     /// </summary>
     [Collection("Pelvato registry")]
