@@ -6,8 +6,8 @@ using Xunit;
 namespace EA.Tests.Communication
 {
     /// <summary>
-    /// The device path of job 1 (find a device and receive its configuration) and job 11 (edit device
-    /// parameters online): Smv3051HartDeviceLogic -> Hart3051 -> HartModem -> HartDriver -> the
+    /// The device path of finding a device and receiving its configuration and of editing device
+    /// parameters online: Smv3051HartDeviceLogic -> Hart3051 -> HartModem -> HartDriver -> the
     /// transmitter stand-in (libAmsHartDriverInterface.so beside the tests) at polling address 0.
     /// </summary>
     [Collection("Transmitter")]
@@ -59,7 +59,7 @@ namespace EA.Tests.Communication
         [Fact]
         public void SnapOnConnectsOnlineThroughTheOpcServer()
         {
-            // What SnapOnLoadForm asks for (job 17): the AMS device id and the OPC server's host.
+            // What SnapOnLoadForm asks for: the AMS device id and the OPC server's host.
             using (var logic = new Smv3051HartDeviceLogic())
             {
                 logic.Connect(ConnectionStatus.Online, "123456", "localhost");

@@ -13,7 +13,7 @@ using static EA.Tests.WinUIForms.Ui;
 namespace EA.Tests.DevicePages
 {
     /// <summary>
-    /// The device pages' choice lists (job 11) and the device wizards (job 12) through their own classes; the alarm
+    /// The device pages' choice lists and the device wizards through their own classes; the alarm
     /// and saturation levels go to the transmitter stand-in at polling address 0 and are read back.
     /// </summary>
     [Collection("Main window")]

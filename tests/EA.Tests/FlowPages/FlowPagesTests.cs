@@ -14,7 +14,7 @@ namespace EA.Tests.FlowPages
 {
     /// <summary>
     /// The flow pages through their own classes as MainFrame joins them: fluid selection from the flow repository
-    /// (job 8) and the test calculation's setup (job 13).
+    /// and the test calculation's setup.
     /// </summary>
     [Collection("Main window")]
     public class FlowPagesTests

@@ -11,7 +11,7 @@ using static EA.Tests.WinUIForms.Ui;
 namespace EA.Tests.Jobs
 {
     /// <summary>
-    /// The device search of job 1 through the main window's File > Connect: SelectDevice lists the serial ports as
+    /// The device search through the main window's File > Connect: SelectDevice lists the serial ports as
     /// COMn (SvcLogic DeviceHart3051Smv.EnumComPorts), and its Search goes SvcLogic -> Smv3051HartDeviceLogic -> Hart3051
     /// -> HartModem -> HartDriver -> the transmitter stand-in. The HART modem is a serial device: the search opens
     /// the port it is given first, so these tests need a serial port on the machine (COM1, the first one).

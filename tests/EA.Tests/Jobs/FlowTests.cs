@@ -19,7 +19,7 @@ namespace EA.Tests.Jobs
     /// Configure flow step by step on the main window as a user does: Next on the units page, a fluid picked in
     /// the fluid selection tree with its operating conditions typed, Next through the fluid's pages, an orifice picked
     /// on the primary element page with its sizes typed, and Next to the Save/Send page with the coefficients made;
-    /// then its PDF report from Utilities > Report (job 14).
+    /// then its PDF report from Utilities > Report.
     /// </summary>
     [Collection("Main window")]
     public class FlowTests

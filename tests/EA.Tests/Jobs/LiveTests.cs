@@ -48,9 +48,9 @@ namespace EA.Tests.Jobs
 
     /// <summary>
     /// On the transmitter stand-in at polling address 0: the start's or File > Connect's select device
-    /// dialog, its search and Receive of the device's flow and device configuration (job 1); online, Program's polling thread
-    /// reads the live values and the device status into the process-variable and status pages and the status bar
-    /// (job 3); each ends offline through the controller's own SetOffline.
+    /// dialog, its search and Receive of the device's flow and device configuration; online, Program's polling thread
+    /// reads the live values and the device status into the process-variable and status pages and the status bar;
+    /// each ends offline through the controller's own SetOffline.
     /// </summary>
     [Collection("Main window")]
     public class LiveTests : IClassFixture<PollingThread>

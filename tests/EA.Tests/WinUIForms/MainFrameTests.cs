@@ -6,7 +6,7 @@ using Xunit;
 namespace EA.Tests.WinUIForms
 {
     /// <summary>
-    /// The start behind the signature check (job 2, work offline) and Exit (job 16): what Program.Initialize and Main
+    /// The start behind the signature check (work offline) and Exit: what Program.Initialize and Main
     /// do after CheckDigitalSignature, with the program's own MainFrame and SelectDevice (MainWindowFixture).
     /// </summary>
     [Collection("Main window")]
