@@ -314,30 +314,30 @@ namespace Velledex.EA.WinUIForms.FlowPages
 			}
 			// Only leaf nodes stand for a selectable fluid; selecting a category node hides the
 			// name field and the fluid-specific pages.
-			bool flag = e.Node.Nodes.Count == 0;
-			bool flag2 = false;
-			string text2 = "";
-			string text3 = "";
+			bool isLeaf = e.Node.Nodes.Count == 0;
+			bool fluidShown = false;
+			string rightBlockName = "";
+			string bottomBlockName = "";
 			FluidTag fluidTag = (FluidTag)e.Node.Tag;
 			// A fluid counts as new when either its ID or its category differs from the current
 			// state; only then is the stored fluid data cleared and reloaded.
 			bool isNewFluid = fluidTag.Id != page.Owner.State.Fluid.ID || fluidTag.Category != page.Owner.State.Fluid.Category;
-			if (flag)
+			if (isLeaf)
 			{
 				page.fluidNameEdit.Text = e.Node.Text;
-				string text4 = fluidTag.RightScreen;
-				if (text4.Equals(""))
+				string rightScreen = fluidTag.RightScreen;
+				if (rightScreen.Equals(""))
 				{
-					text4 = "Complete";
+					rightScreen = "Complete";
 				}
 				// The block field name is built from the tag's right-screen text by lowering its
 				// first letter and appending "Block", so "Complete" becomes "completeBlock"; an
 				// empty right-screen text falls back to "Complete".
-				text2 = char.ToLower(text4[0], CultureInfo.CurrentCulture) + text4.Substring(1) + "Block";
-				text3 = "AllFluidsOpCondBlock";
+				rightBlockName = char.ToLower(rightScreen[0], CultureInfo.CurrentCulture) + rightScreen.Substring(1) + "Block";
+				bottomBlockName = "AllFluidsOpCondBlock";
 				if (fluidTag.Category == 6 || fluidTag.Category == 8 || fluidTag.Category == 7 || fluidTag.Category == 9 || fluidTag.Category == 18 || fluidTag.Category == 15 || fluidTag.Category == 11 || fluidTag.Category == 19 || fluidTag.Category == 20)
 				{
-					text3 = "DbGasOpCondBlock";
+					bottomBlockName = "DbGasOpCondBlock";
 				}
 				// While a file is being opened or imported the stored fluid data is kept, so
 				// selecting its node restores the loaded values instead of wiping them.
@@ -355,25 +355,25 @@ namespace Velledex.EA.WinUIForms.FlowPages
 				}
 				if (page.Owner.State.Fluid != null)
 				{
-					flag2 = true;
+					fluidShown = true;
 				}
 			}
-			SetFluidNameVisibility(flag2);
-			if (!flag2)
+			SetFluidNameVisibility(fluidShown);
+			if (!fluidShown)
 			{
 				page.fluidNameEdit.Enabled = false;
 				page.fluidNameEdit.Properties.ReadOnly = true;
 				page.Owner.UIPManager.NavVisibleChange(false, Pages.FluidComposition, Pages.AgaGcm1PageCtrl, Pages.AgaGcm2PageCtrl, Pages.IsoPhysPropPageCtrl);
 				return;
 			}
-			if (!text2.Equals("Block"))
+			if (!rightBlockName.Equals("Block"))
 			{
 				// Remembers whether a right block was shown before, so fields are revalidated only
 				// the first time one appears while the owner flags a bad parameter.
-				bool num = currentRightBlock == null;
-				ShowRightBlock(text2);
+				bool noRightBlockBefore = currentRightBlock == null;
+				ShowRightBlock(rightBlockName);
 				ResetRightBlock();
-				if (num && page.Owner.BadParameter && currentRightBlock is IFieldValidate fieldValidate)
+				if (noRightBlockBefore && page.Owner.BadParameter && currentRightBlock is IFieldValidate fieldValidate)
 				{
 					fieldValidate.ValidateFields();
 				}
@@ -393,10 +393,10 @@ namespace Velledex.EA.WinUIForms.FlowPages
 				page.OpCondCurrentBlock = null;
 				page.nextBtn.Enabled = true;
 			}
-			else if (!text3.Equals("Block"))
+			else if (!bottomBlockName.Equals("Block"))
 			{
-				bool num2 = currentBottomBlock == null;
-				ShowBottomBlock(text3);
+				bool noBottomBlockBefore = currentBottomBlock == null;
+				ShowBottomBlock(bottomBlockName);
 				page.OpCondCurrentBlock = (OpCondDefaultBlock)currentBottomBlock;
 				// A newly chosen fluid resets the bottom block and the visible ideal-gas block to
 				// defaults; reselecting the same fluid only refreshes what they show.
@@ -415,7 +415,7 @@ namespace Velledex.EA.WinUIForms.FlowPages
 					{
 						page.idealGasBlock.UpdatePresentation();
 					}
-					if (num2 && page.Owner.BadParameter && currentBottomBlock is IFieldValidate fieldValidate2)
+					if (noBottomBlockBefore && page.Owner.BadParameter && currentBottomBlock is IFieldValidate fieldValidate2)
 					{
 						fieldValidate2.ValidateFields();
 					}
@@ -497,31 +497,31 @@ namespace Velledex.EA.WinUIForms.FlowPages
 			// Nodes come in a flat list in which a parent always comes before its children;
 			// ParentId is the parent's position in that list, and a negative value marks a root.
 			FluidTree fluidTree = new FluidTreeDac().GetFluidTree(page.Owner.State.FlowRepository);
-			List<TreeElement> list = new List<TreeElement>();
-			list.Add(fluidTree.FirstElement());
+			List<TreeElement> treeElements = new List<TreeElement>();
+			treeElements.Add(fluidTree.FirstElement());
 			TreeElement treeElement;
 			while ((treeElement = fluidTree.NextElement()) != null)
 			{
-				list.Add(treeElement);
+				treeElements.Add(treeElement);
 			}
-			List<TreeNode> list2 = new List<TreeNode>();
-			foreach (TreeElement item in list)
+			List<TreeNode> treeNodes = new List<TreeNode>();
+			foreach (TreeElement item in treeElements)
 			{
 				TreeNode node = new TreeNode(item.Name)
 				{
 					Tag = new FluidTag(item.FluidId, item.FluidCategory, item.Phase, item.RightScreen, item.BottomScreen, item.DefaultItem.Split(','))
 				};
-				bool flag = false;
+				bool hasParent = false;
 				if (item.ParentId >= 0)
 				{
-					list2[item.ParentId].Nodes.Add(node);
-					flag = true;
+					treeNodes[item.ParentId].Nodes.Add(node);
+					hasParent = true;
 				}
-				if (!flag)
+				if (!hasParent)
 				{
 					page.fluidTree.Nodes.Add(node);
 				}
-				list2.Add(node);
+				treeNodes.Add(node);
 			}
 		}
 
@@ -754,11 +754,11 @@ namespace Velledex.EA.WinUIForms.FlowPages
 		{
 			// A default child is picked only when the selected fluid is not already among the
 			// expanded node's children, so an existing choice is never replaced.
-			bool flag = true;
-			string text = UserPressureUnit.ShortName;
+			bool pickDefault = true;
+			string unitSystem = UserPressureUnit.ShortName;
 			// Unit system is US when the user pressure unit is psi and SI otherwise; it selects
 			// which child counts as the default.
-			text = ((text == "psi") ? "US" : "SI");
+			unitSystem = ((unitSystem == "psi") ? "US" : "SI");
 			if (page.fluidTree.SelectedNode != null)
 			{
 				FluidTag fluidTag = page.fluidTree.SelectedNode.Tag as FluidTag;
@@ -767,17 +767,17 @@ namespace Velledex.EA.WinUIForms.FlowPages
 					FluidTag fluidTag2 = node.Tag as FluidTag;
 					if (fluidTag2 != null && fluidTag != null && fluidTag2.Id == fluidTag.Id)
 					{
-						flag = false;
+						pickDefault = false;
 					}
 				}
 			}
-			if (!flag)
+			if (!pickDefault)
 			{
 				return;
 			}
 			foreach (TreeNode node2 in e.Node.Nodes)
 			{
-				if (node2.Tag is FluidTag fluidTag3 && fluidTag3.IsDefaultFor(text))
+				if (node2.Tag is FluidTag fluidTag3 && fluidTag3.IsDefaultFor(unitSystem))
 				{
 					page.fluidTree.SelectedNode = node2;
 					break;
