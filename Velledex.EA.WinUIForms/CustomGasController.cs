@@ -838,8 +838,8 @@ namespace Velledex.EA.WinUIForms
                 // For example, with a range of 0 to 100 over 5 points, the step is 25. Row 2
                 // targets 50 and accepts 43.75 to 56.25. The check is done in internal units, and
                 // the message shows the limits in display units.
-                int num = CustomGasData.NumberOfViscosityPoints;
-                double step = (page.Owner.State.Fluid.TemperatureRange.SystemMaximum - page.Owner.State.Fluid.TemperatureRange.SystemMinimum) / (num - 1);
+                int pointCount = CustomGasData.NumberOfViscosityPoints;
+                double step = (page.Owner.State.Fluid.TemperatureRange.SystemMaximum - page.Owner.State.Fluid.TemperatureRange.SystemMinimum) / (pointCount - 1);
                 double r = Units.ConvertToInt("Temperature", val);
                 double t = page.Owner.State.Fluid.TemperatureRange.SystemMinimum + step * row;
                 double diff = step * 0.25;
@@ -1018,8 +1018,8 @@ namespace Velledex.EA.WinUIForms
 
             if (col.Equals(page.mainView.Columns[1]))
             {
-                int num = CustomGasData.NumberOfPressurePoints;
-                double step = (fluid.PressureRange.SystemMaximum - fluid.PressureRange.SystemMinimum) / (num - 1);
+                int pointCount = CustomGasData.NumberOfPressurePoints;
+                double step = (fluid.PressureRange.SystemMaximum - fluid.PressureRange.SystemMinimum) / (pointCount - 1);
                 double r = Units.ConvertToInt("Pressure", val);
                 double t = fluid.PressureRange.SystemMinimum + step * row;
                 double tol = step * 0.25;
@@ -1041,8 +1041,8 @@ namespace Velledex.EA.WinUIForms
             }
             if (col.Equals(page.mainView.Columns[2]))
             {
-                int num = CustomGasData.NumberOfTemperaturePoints;
-                double step = (fluid.TemperatureRange.SystemMaximum - fluid.TemperatureRange.SystemMinimum) / (num - 1);
+                int pointCount = CustomGasData.NumberOfTemperaturePoints;
+                double step = (fluid.TemperatureRange.SystemMaximum - fluid.TemperatureRange.SystemMinimum) / (pointCount - 1);
                 double r = Units.ConvertToInt("Temperature", val);
                 // Integer division by the pressure count gives the temperature block. Row 27 is in
                 // block 3.
@@ -1339,11 +1339,11 @@ namespace Velledex.EA.WinUIForms
 
             double oldVal;
             double newVal;
-            bool flag1 = double.TryParse(page.molWtEdit.OldEditValue.ToString(), out oldVal);
-            bool flag2 = double.TryParse(page.molWtEdit.EditValue.ToString(), out newVal);
+            bool oldParsed = double.TryParse(page.molWtEdit.OldEditValue.ToString(), out oldVal);
+            bool newParsed = double.TryParse(page.molWtEdit.EditValue.ToString(), out newVal);
 
             //If the new mol Wt. is different than the old one, and if the user has data in the table
-            if (flag1 && flag2 && newVal != SystemState.Instance.Fluid.MolecularWeight &&
+            if (oldParsed && newParsed && newVal != SystemState.Instance.Fluid.MolecularWeight &&
                 SystemState.Instance.Fluid.CustomGasData.IsExistChanges())
             {
                 // OK clears all gas data and the exponent, because they depend on the molecular
