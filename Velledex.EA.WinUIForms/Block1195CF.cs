@@ -801,42 +801,42 @@ namespace Velledex.EA.WinUIForms
 
         public override bool ValidateOrificeDiameterCombo(System.Windows.Forms.ComboBox cb, bool isShowMsgbox)
         {
-            bool flag = true;
-            string text = string.Empty;
-            double num = 0.0;
+            bool isValid = true;
+            string message = string.Empty;
+            double diameter = 0.0;
             double lowLimit = 0.0;
             if (cb == null) { return false; }
             if (string.IsNullOrEmpty(cb.Text))
             {
-                text = Properties.Resources.NumericFieldBlank;
-                flag = false;
+                message = Properties.Resources.NumericFieldBlank;
+                isValid = false;
             }
-            if (flag)
+            if (isValid)
             {
-                flag = double.TryParse(std_GroupType8.cbOrificeDiameter.Text, out num);
+                isValid = double.TryParse(std_GroupType8.cbOrificeDiameter.Text, out diameter);
             }
-            if (!flag)
+            if (!isValid)
             {
-                text = string.Format(Properties.Resources.InvalidCaracters, new object[0]);
+                message = string.Format(Properties.Resources.InvalidCaracters, new object[0]);
             }
             else
             {
                 // Zero and negative bores are rejected, because lowLimit is 0.
-                if (num <= lowLimit)
+                if (diameter <= lowLimit)
                 {
-                    text = string.Format(Properties.Resources.ErrMessage2, new object[]
+                    message = string.Format(Properties.Resources.ErrMessage2, new object[]
                     {
-                        num,
+                        diameter,
                         Units.GetCurrentUnit("Length").ShortName,
                         "Orifice Diameter",
                         lowLimit
                     });
                     if (isShowMsgbox)
                     {
-                        MessageBox.Show(text,
+                        MessageBox.Show(message,
                             Properties.Resources.ProgramName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
-                    flag = false;
+                    isValid = false;
                 }
                 else
                 {
@@ -844,17 +844,17 @@ namespace Velledex.EA.WinUIForms
                 }
                 // The combo text is rewritten in F4 even when the value is rejected. For example,
                 // "0.5" becomes "0.5000".
-                std_GroupType8.cbOrificeDiameter.Text = num.ToString("F4");
+                std_GroupType8.cbOrificeDiameter.Text = diameter.ToString("F4");
             }
             // An empty message clears the icon beside the combo.
-            errorProvider.SetError(cb, text);
+            errorProvider.SetError(cb, message);
             // The Next button always mirrors the result of this check.
-            this.page.nextBtn.Enabled = flag;
-            return flag;
+            this.page.nextBtn.Enabled = isValid;
+            return isValid;
         }
         public override bool ValidateOrificeDiameter(TextEdit te, ValidationMode vm, bool showMessage)
         {
-            bool flag = true;
+            bool isValid = true;
             PrimaryElement primaryElement = this.page.Owner.State.PrimaryElement;
             double lowerBound = (double)Units.ConvertFromInt("Length", 0d);
             // The caption drops the trailing colon, so "Orifice Size:" appears as "Orifice Size"
@@ -866,17 +866,17 @@ namespace Velledex.EA.WinUIForms
             {
                 // The first check applies only the upper bound. The second check adds the lower
                 // bound, so an oversize bore is reported against the tube diameter first.
-                flag = this.ValidateTextEditWithLimits(te, caption, Units.GetCurrentUnit("Length").ShortName, null, new double?(primaryElement.UserTubeDiameter), showMessage);
-                if (flag)
+                isValid = this.ValidateTextEditWithLimits(te, caption, Units.GetCurrentUnit("Length").ShortName, null, new double?(primaryElement.UserTubeDiameter), showMessage);
+                if (isValid)
                 {
-                    flag = this.ValidateTextEditWithLimits(te, caption, Units.GetCurrentUnit("Length").ShortName, new double?(lowerBound), new double?(primaryElement.UserTubeDiameter), showMessage);
+                    isValid = this.ValidateTextEditWithLimits(te, caption, Units.GetCurrentUnit("Length").ShortName, new double?(lowerBound), new double?(primaryElement.UserTubeDiameter), showMessage);
                 }
             }
             else
             {
-                flag = this.ValidateTextEditWithLimits(te, caption, Units.GetCurrentUnit("Length").ShortName, new double?(lowerBound), null, showMessage);
+                isValid = this.ValidateTextEditWithLimits(te, caption, Units.GetCurrentUnit("Length").ShortName, new double?(lowerBound), null, showMessage);
             }
-            return flag;
+            return isValid;
         }
 
         private void SetTabIndex()
