@@ -11,7 +11,7 @@ namespace Velledex.EA.Communication {
     /// it was.
     /// </summary>
     private double ConvertToUsaUnits(double value, UnitsCode units) {
-      double num;
+      double referenceDensity;
       switch (units.Unit) {
         case 1:
           units.PressureUnits = PressureUnit.K_PSI;
@@ -201,13 +201,13 @@ namespace Velledex.EA.Communication {
           // Divides by ReferenceDensity in double arithmetic, so a zero density gives Infinity or
           // NaN rather than an exception. With density 62.4 and value 1 the result is 101.94066 /
           // 62.4, about 1.634.
-          num = FlowConfigurationData.ReferenceDensity;
-          value *= 101.94066 / num;
+          referenceDensity = FlowConfigurationData.ReferenceDensity;
+          value *= 101.94066 / referenceDensity;
           units.MassFlowUnits = MassFlowUnit.LBS_SEC;
           break;
         case 123:
-          num = FlowConfigurationData.ReferenceDensity;
-          value *= 60.0 / num;
+          referenceDensity = FlowConfigurationData.ReferenceDensity;
+          value *= 60.0 / referenceDensity;
           units.MassFlowUnits = MassFlowUnit.LBS_SEC;
           break;
         case 125:
@@ -252,13 +252,13 @@ namespace Velledex.EA.Communication {
           break;
         case 166:
           // Scales by ReferenceDensity instead of dividing by it, so a zero density yields 0.
-          num = FlowConfigurationData.ReferenceDensity;
-          value *= num / 0.0283168467581272;
+          referenceDensity = FlowConfigurationData.ReferenceDensity;
+          value *= referenceDensity / 0.0283168467581272;
           units.MassUnits = MassUnit.K_POUND;
           break;
         case 168:
-          num = FlowConfigurationData.ReferenceDensity;
-          value *= num;
+          referenceDensity = FlowConfigurationData.ReferenceDensity;
+          value *= referenceDensity;
           units.MassUnits = MassUnit.K_POUND;
           break;
         case 235:
@@ -278,13 +278,13 @@ namespace Velledex.EA.Communication {
           units.PressureUnits = PressureUnit.K_PSI;
           break;
         case 240:
-          num = FlowConfigurationData.ReferenceDensity;
-          value *= 101.94066 / num;
+          referenceDensity = FlowConfigurationData.ReferenceDensity;
+          value *= 101.94066 / referenceDensity;
           units.MassFlowUnits = MassFlowUnit.LBS_SEC;
           break;
         case 241:
-          num = FlowConfigurationData.ReferenceDensity;
-          value *= num / 0.0283168467581272;
+          referenceDensity = FlowConfigurationData.ReferenceDensity;
+          value *= referenceDensity / 0.0283168467581272;
           units.MassUnits = MassUnit.K_POUND;
           break;
         case 242:
@@ -451,17 +451,17 @@ namespace Velledex.EA.Communication {
         }
 
         double[] coeff3 = fluid.H.Coeff3;
-        for (int index1 = 21; index1 <= 23; ++index1) {
-          block.BlockId = (short) index1;
+        for (int blockId = 21; blockId <= 23; ++blockId) {
+          block.BlockId = (short) blockId;
           // The offset maps block 21 to coeff3[0..6], block 22 to [7..13] and block 23 to
           // [14..20]. Coeff3 must have at least 25 entries.
-          int num = (index1 - 21) * 7 - 1;
-          for (int index2 = 1; index2 <= 7; ++index2) {
-            block.SetIntegerValue((short) index2, (int) (coeff3[index2 + num] * d2In31));
+          int coeffOffset = (blockId - 21) * 7 - 1;
+          for (int fieldIndex = 1; fieldIndex <= 7; ++fieldIndex) {
+            block.SetIntegerValue((short) fieldIndex, (int) (coeff3[fieldIndex + coeffOffset] * d2In31));
           }
 
           deviceReturnCodes |= WriteRuntimeFlowConfigurationBlock(block);
-          progressPercent = index1 * 2;
+          progressPercent = blockId * 2;
           if (CheckExit()) {
             return deviceReturnCodes;
           }
@@ -490,9 +490,9 @@ namespace Velledex.EA.Communication {
       double d2In31) {
       ICalculatedCoeff calculatedCoeff = null;
       DeviceReturnCodes deviceReturnCodes = DeviceReturnCodes.NoErrors;
-      // numArray is reused across blocks and holds whichever coefficient array was assigned last.
+      // coeffs is reused across blocks and holds whichever coefficient array was assigned last.
       // Later indexing depends on that order.
-      double[] numArray = new double[0];
+      double[] coeffs = new double[0];
       if (fluid.Z != null) {
         calculatedCoeff = fluid.Z;
       }
@@ -540,11 +540,11 @@ namespace Velledex.EA.Communication {
       else {
         block.SetFloatValue(1, (float) calculatedCoeff.MinValue2);
         if (calculatedCoeff.Coeff1 != null) {
-          numArray = calculatedCoeff.Coeff1;
+          coeffs = calculatedCoeff.Coeff1;
           // Block 7 takes Coeff1[0] as a float and Coeff1[1..4] as scaled ints.
-          block.SetFloatValue(3, (float) (numArray[0] * d2In30));
+          block.SetFloatValue(3, (float) (coeffs[0] * d2In30));
           for (int index = 4; index <= 7; ++index)
-            block.SetIntegerValue((short) index, (int) (numArray[index - 3] * d2In31));
+            block.SetIntegerValue((short) index, (int) (coeffs[index - 3] * d2In31));
         }
       }
 
@@ -559,16 +559,16 @@ namespace Velledex.EA.Communication {
       if (calculatedCoeff != null && calculatedCoeff.Coeff1 != null) {
         // The rest of Coeff1 goes into block 8. An array of 8 entries gives indices 5..7, and one
         // with 5 or fewer writes nothing.
-        int num = Math.Min(3, numArray.Length - 5);
-        for (int index = 1; index <= num; ++index)
-          block.SetIntegerValue((short) index, (int) (numArray[index + 4] * d2In31));
+        int remaining = Math.Min(3, coeffs.Length - 5);
+        for (int index = 1; index <= remaining; ++index)
+          block.SetIntegerValue((short) index, (int) (coeffs[index + 4] * d2In31));
       }
 
       if (calculatedCoeff != null && calculatedCoeff.Coeff2 != null) {
-        numArray = calculatedCoeff.Coeff2;
-        block.SetFloatValue(4, (float) (numArray[0] * d2In30));
+        coeffs = calculatedCoeff.Coeff2;
+        block.SetFloatValue(4, (float) (coeffs[0] * d2In30));
         for (int index = 5; index <= 7; ++index)
-          block.SetIntegerValue((short) index, (int) (numArray[index - 4] * d2In31));
+          block.SetIntegerValue((short) index, (int) (coeffs[index - 4] * d2In31));
       }
 
       deviceReturnCodes |= WriteRuntimeFlowConfigurationBlock(block);
@@ -583,14 +583,14 @@ namespace Velledex.EA.Communication {
         if (calculatedCoeff.Coeff2 != null) {
           // Coeff2[4] and [5] finish the Coeff2 set started in block 8. Coeff3[0..4] then fill
           // fields 3 to 7.
-          block.SetIntegerValue(1, (int) (numArray[4] * d2In31));
-          block.SetIntegerValue(2, (int) (numArray[5] * d2In31));
+          block.SetIntegerValue(1, (int) (coeffs[4] * d2In31));
+          block.SetIntegerValue(2, (int) (coeffs[5] * d2In31));
         }
 
         if (calculatedCoeff.Coeff3 != null) {
-          numArray = calculatedCoeff.Coeff3;
+          coeffs = calculatedCoeff.Coeff3;
           for (int index = 0; index < 5; ++index)
-            block.SetIntegerValue((short) (index + 3), (int) (numArray[index] * d2In31));
+            block.SetIntegerValue((short) (index + 3), (int) (coeffs[index] * d2In31));
         }
       }
 
@@ -601,20 +601,20 @@ namespace Velledex.EA.Communication {
       }
 
       block.ClearData();
-      for (int index1 = 10; index1 <= 17; ++index1) {
-        block.BlockId = (short) index1;
+      for (int blockId = 10; blockId <= 17; ++blockId) {
+        block.BlockId = (short) blockId;
         if (calculatedCoeff != null && calculatedCoeff.Coeff3 != null) {
           // Block 10 takes Coeff3[5..11] and block 17 takes [54..60]. The bounds checks let a
           // shorter array leave trailing fields cleared. Progress runs 20 to 34.
-          int num = 4 + (index1 - 10) * 7;
-          if (num + 1 < numArray.Length) {
-            for (int index2 = 1; index2 <= 7 && index2 + num < numArray.Length; ++index2)
-              block.SetIntegerValue((short) index2, (int) (numArray[index2 + num] * d2In31));
+          int coeffOffset = 4 + (blockId - 10) * 7;
+          if (coeffOffset + 1 < coeffs.Length) {
+            for (int fieldIndex = 1; fieldIndex <= 7 && fieldIndex + coeffOffset < coeffs.Length; ++fieldIndex)
+              block.SetIntegerValue((short) fieldIndex, (int) (coeffs[fieldIndex + coeffOffset] * d2In31));
           }
         }
 
         deviceReturnCodes |= WriteRuntimeFlowConfigurationBlock(block);
-        progressPercent = index1 * 2;
+        progressPercent = blockId * 2;
         // Clearing happens before the cancel check, so the block is empty whether this method
         // exits here or continues.
         block.ClearData();
@@ -625,10 +625,10 @@ namespace Velledex.EA.Communication {
 
       // Coeff3[61] and [62] exist only for an array longer than 62 entries. Otherwise just a unit
       // norm factor is set. As with enthalpy, this tail is left in block for the caller to write.
-      if (calculatedCoeff != null && calculatedCoeff.Coeff3 != null && numArray.Length > 62) {
+      if (calculatedCoeff != null && calculatedCoeff.Coeff3 != null && coeffs.Length > 62) {
         block.ClearData();
-        block.SetIntegerValue(1, (int) (numArray[61] * d2In31));
-        block.SetIntegerValue(2, (int) (numArray[62] * d2In31));
+        block.SetIntegerValue(1, (int) (coeffs[61] * d2In31));
+        block.SetIntegerValue(2, (int) (coeffs[62] * d2In31));
         block.SetFloatValue(3, (float) calculatedCoeff.NormFactor);
       }
       else {
