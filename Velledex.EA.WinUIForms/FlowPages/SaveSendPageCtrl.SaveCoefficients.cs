@@ -115,18 +115,18 @@ namespace Velledex.EA.WinUIForms.FlowPages
                 allValues.Add(new TestValue("Smin", "1.0", sFloat));
                 allValues.Add(new TestValue("Reserved", " ", "N/A"));
                 allValues.Add(new TestValue("Cph[1] x 2^30", "0.0", sFloat));
-                for (int num = 1; num < 4; num++)
+                for (int i = 1; i < 4; i++)
                 {
-                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cph[{0}] x 2^31", num + 1), "0.0", sInt32Bit));
+                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cph[{0}] x 2^31", i + 1), "0.0", sInt32Bit));
                 }
                 allValues.Add(new TestValue("Cth[1] x 2^30", "0.0", sFloat));
-                for (int num2 = 1; num2 < 4; num2++)
+                for (int i = 1; i < 4; i++)
                 {
-                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cth[{0}] x 2^31", num2 + 1), "0.0", sInt32Bit));
+                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cth[{0}] x 2^31", i + 1), "0.0", sInt32Bit));
                 }
-                for (int num3 = 0; num3 < 25; num3++)
+                for (int i = 0; i < 25; i++)
                 {
-                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Ch[{0}] x 2^31", num3 + 1), "0.0", sInt32Bit));
+                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Ch[{0}] x 2^31", i + 1), "0.0", sInt32Bit));
                 }
                 allValues.Add(new TestValue("Kfnorh", "1.0", sFloat));
             }
@@ -233,18 +233,18 @@ namespace Velledex.EA.WinUIForms.FlowPages
                 allValues.Add(new TestValue("Smin", "1.0", sFloat));
                 allValues.Add(new TestValue("Reserved", " ", "N/A"));
                 allValues.Add(new TestValue("Cpz[1] x 2^30", "0.0", sFloat));
-                for (int num = 1; num < 8; num++)
+                for (int i = 1; i < 8; i++)
                 {
-                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cpz[{0}] x 2^31", num + 1), "0.0", sInt32Bit));
+                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cpz[{0}] x 2^31", i + 1), "0.0", sInt32Bit));
                 }
                 allValues.Add(new TestValue("Ctz[1] x 2^30", "0.0", sFloat));
-                for (int num2 = 1; num2 < 6; num2++)
+                for (int i = 1; i < 6; i++)
                 {
-                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Ctz[{0}] x 2^31", num2 + 1), "0.0", sInt32Bit));
+                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Ctz[{0}] x 2^31", i + 1), "0.0", sInt32Bit));
                 }
-                for (int num3 = 0; num3 < 63; num3++)
+                for (int i = 0; i < 63; i++)
                 {
-                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cz[{0}] x 2^31", num3 + 1), "0.0", sInt32Bit));
+                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cz[{0}] x 2^31", i + 1), "0.0", sInt32Bit));
                 }
                 allValues.Add(new TestValue("Kfnorz", "1.0", sFloat));
             }
@@ -311,13 +311,13 @@ namespace Velledex.EA.WinUIForms.FlowPages
                 allValues.Add(new TestValue("Smin", "1.0", sFloat));
                 allValues.Add(new TestValue("Reserved", " ", "N/A"));
                 allValues.Add(new TestValue("Cm[1] x 2^30", "0.0", sFloat));
-                for (int num = 1; num < 4; num++)
+                for (int i = 1; i < 4; i++)
                 {
-                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cm[{0}] x 2^31", num + 1), "0.0", sInt32Bit));
+                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cm[{0}] x 2^31", i + 1), "0.0", sInt32Bit));
                 }
-                for (int num2 = 0; num2 < 5; num2++)
+                for (int i = 0; i < 5; i++)
                 {
-                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cu[{0}] x 2^31", num2 + 1), "0.0", sInt32Bit));
+                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cu[{0}] x 2^31", i + 1), "0.0", sInt32Bit));
                 }
                 allValues.Add(new TestValue("Kfnoru", "1.0", sFloat));
             }
@@ -372,13 +372,13 @@ namespace Velledex.EA.WinUIForms.FlowPages
                 allValues.Add(new TestValue("Rmin", "1.0", sFloat));
                 allValues.Add(new TestValue("Reserved", " ", "N/A"));
                 allValues.Add(new TestValue("Cr[1] x 2^30", "0.0", sFloat));
-                for (int num = 1; num < 6; num++)
+                for (int i = 1; i < 6; i++)
                 {
-                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cr[{0}] x 2^31", num + 1), "0.0", sInt32Bit));
+                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cr[{0}] x 2^31", i + 1), "0.0", sInt32Bit));
                 }
-                for (int num2 = 0; num2 < 7; num2++)
+                for (int i = 0; i < 7; i++)
                 {
-                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cc[{0}] x 2^31", num2 + 1), "0.0", sInt32Bit));
+                    allValues.Add(new TestValue(string.Format(CultureInfo.InvariantCulture, "Cc[{0}] x 2^31", i + 1), "0.0", sInt32Bit));
                 }
                 allValues.Add(new TestValue("Kfnorc", "1.0", sFloat));
             }
