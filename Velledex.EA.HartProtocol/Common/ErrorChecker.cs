@@ -21,8 +21,8 @@ namespace Velledex.EA.HartProtocol.Common
                 errors.Add(new ProtocolError("CannotApplyCustomUnits", responceCode));
             }
 
-            // Bit 0x8 is a warning, and it is subtracted so the low five bits checked next no
-            // longer include it; 0x18 is therefore read as 0x10.
+            // Bit 0x8 is a warning, and it is subtracted so the code checked next no longer
+            // includes it; 0x18 is therefore read as 0x10.
             if ((responceCode & 0x8) == 0x8 && (responceCode & 0x1E) != 0x1E)
             {
                 errors.Add(new ProtocolError("UpdateFailure", responceCode, true));
@@ -40,8 +40,8 @@ namespace Velledex.EA.HartProtocol.Common
 
         private static void CheckResponceCode31(int responceCode, ICollection<ProtocolError> errors)
         {
-            // Only the low five bits are matched, so high bits do not stop these cases.
-            switch (responceCode & 0x1F)
+            // Whole values are matched, so a communication error with these low bits matches none.
+            switch (responceCode)
             {
                 case 0x10:
                     errors.Add(new ProtocolError("AccessRestricted", responceCode));
@@ -63,8 +63,8 @@ namespace Velledex.EA.HartProtocol.Common
 
         private static void CheckResponceCode7(int responceCode, ICollection<ProtocolError> errors)
         {
-            // Compares only the low three bits, so 0x0D also matches case 5.
-            switch (responceCode & 0x7)
+            // Whole values are compared, so 0x0D, 0x1E or 0x1F match none of these cases.
+            switch (responceCode)
             {
                 case 0x5:
                     errors.Add(new ProtocolError("TooFewBytesReceived", responceCode));

@@ -1,3 +1,4 @@
+using System.Linq;
 using Velledex.EA.Entities;
 using Velledex.EA.HartProtocol;
 using Velledex.EA.HartProtocol.Hart6;
@@ -94,6 +95,24 @@ namespace EA.Tests.HartProtocol
                 Assert.Equal(CommunicationError.GeneralError, error.ErrorCode);
                 Assert.Equal(0, error.CommandNumber);
             }
+        }
+
+        [Theory]
+        [InlineData(0x1E, new[] { "UpperRangeValueBeyondSensorLimit" })]
+        [InlineData(0x1F, new[] { "LowerRangeValueBeyondSensorLimit" })]
+        [InlineData(0x87, new[] { "BufferOverflow" })]
+        [InlineData(0x92, new[] { "BufferOverflow", "Framing Error" })]
+        public void AResponseCodeAddsOnlyItsOwnErrors(int code, string[] ids)
+        {
+            var command = new Command15();
+            foreach (byte b in new byte[] { 0x86, 0xA6, 0x49, 0x01, 0xE2, 0x40, 15, 2, (byte)code, 0 })
+            {
+                command.Response.Add(b);
+            }
+
+            command.CheckErrors();
+
+            Assert.Equal(ids, command.Errors.Select(error => error.Id));
         }
 
         /// <summary>
