@@ -53,7 +53,7 @@ namespace Velledex.Common.ReferenceEquations
             // on the next line is expanded from the fixed 68 instead.
             c = pipeD * (1.0 + CalcAlpha(nominalTemperate, pipeAlpha) * (nominalTemperate - referencePipeT));
             h = h * (1.0 + CalcAlpha(nominalTemperate, waferAlpha) * (nominalTemperate - constantReferenceTemperature));
-            this.probeWidth = this.probeWidth * (1.0 + CalcAlpha(nominalTemperate, waferAlpha) * (nominalTemperate - constantReferenceTemperature));
+            this.probeWidth = pe.probeWidth * (1.0 + CalcAlpha(nominalTemperate, waferAlpha) * (nominalTemperate - constantReferenceTemperature));
             double x, u;
             // Relative bore deviation from the tabulated size. For example, c = 2.067 and h =
             // 1.939 give u ≈ 0.066, so x ≈ 0.4328 + 0.062·0.066 − 0.0215·0.0044 ≈ 0.4368.

@@ -185,6 +185,24 @@ namespace EA.Tests.FlowAppLogic
         }
 
         [Fact]
+        public void TheCompactAnnubar405AsBetaIsItsProbeWidthOverItsMeterBore()
+        {
+            // 4 in line size: 3.826 in meter bore. Probe and bore expand alike from 68 F, so beta
+            // is 4w/(pi 3.826) at any temperature, however often the Cd is evaluated.
+            Fluid air = Configure(FluidPhaseConst.Gas, FluidIDConst.DBGasAir, FluidCategory.Air, 100, 300);
+            PrimaryElement pe = logic.GetPrimaryElement(new PrimaryElement(), 1, 12, 1, Doc, Us);
+            pe.OrificeLineSize = 3;
+            pe.SystemTubeDiameter = 4.026;
+            pe.OrificeMaterialName = pe.AllPeMaterials[0].Name;
+            pe.TubeMaterialName = pe.AllTubeMaterials[0].Name;
+
+            logic.GetKValueForAnnubars(air, pe);
+
+            Assert.True(pe.ProbeWidth > 0);
+            Assert.Equal(4 * pe.ProbeWidth / (System.Math.PI * 3.826), pe.BetaCorrected, 9);
+        }
+
+        [Fact]
         public void IdealGasParametersFollowFromTheOneEntered()
         {
             Fluid gas = logic.GetFluidById(new Fluid(), FluidPhaseConst.Gas, 145, FluidCategory.IdealGas, Doc, Us);
