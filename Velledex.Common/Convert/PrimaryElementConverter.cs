@@ -626,7 +626,7 @@ namespace Velledex.Common.Convert
 					if (primaryElement.ConstantK > 0 || primaryElement.FlowCoefficient > 0)
 					{
 						calibrationDataUnion = new CalibrationDataUnion();
-						if (primaryElement.Category == 1 && primaryElement.ConstantK > 0)
+						if (primaryElement.Category == 1 && primaryElement.Type == 2 && primaryElement.ConstantK > 0)
 							calibrationDataUnion.Constant = (float)primaryElement.ConstantK;
 						else
 							calibrationDataUnion.Constant = (float)primaryElement.FlowCoefficient;

@@ -48,5 +48,30 @@ namespace EA.Tests.Common.ConfigLogic
             Assert.False(changed.IsCRCMatched);
             File.Delete(path);
         }
+
+        /// <summary>
+        /// An Annubar's constant as Save writes it: K for the 485 with user defined K (type 2), the flow coefficient
+        /// for the Diamond II+ with user defined K (type 5), which Open reads back into the flow coefficient.
+        /// </summary>
+        [Theory]
+        [InlineData(2, 0.6f)]
+        [InlineData(5, 0.7f)]
+        public void AnAnnubarsConstantIsSavedFromTheValueItsTypeUses(int type, float constant)
+        {
+            XmlDocument flowRepository = new XmlDocument();
+            flowRepository.LoadXml("<FlowRepository><Version GeneralReference=\"103\" Fluids=\"107\" PrimaryElements=\"110\"/></FlowRepository>");
+            PrimaryElement pe = new PrimaryElement { Category = 1, Type = type, ConstantK = 0.6, FlowCoefficient = 0.7 };
+            string path = Path.Combine(Path.GetTempPath(), "ea-apptest-annubar.smv");
+
+            AppConfiguration.Instance.Save(path, new ParamsConvert(new Fluid(), pe, Device3051SMV.Instance, null, flowRepository));
+
+            EAConfigInfo saved;
+            using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
+            {
+                saved = (EAConfigInfo)new XmlSerializer(typeof(EAConfigInfo)).Deserialize(stream);
+            }
+            File.Delete(path);
+            Assert.Equal(constant, saved.Dev3051SMV.PrimaryElementXML.CalibrationDataUnion.Constant);
+        }
     }
 }
