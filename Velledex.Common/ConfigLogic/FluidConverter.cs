@@ -72,8 +72,8 @@ namespace Velledex.Common.ConfigLogic
         throw new ConfigFileException(
           "The value FluidId not found");
 
-      // Validation runs before the service lookup and before any value from the file is copied
-      // into the fluid, so the rules see the fluid's current state, not the loaded data.
+      // Only the file's fluid ID is checked here, before the service lookup. The fluid rules run
+      // on the loaded fluid after all converters, in AppConfiguration.
       fluidValidator.Validate();
 
       try
