@@ -87,10 +87,11 @@ namespace Velledex.Common.ConfigLogic
       }
       catch (Exception e)
       {
-        // Only a wrapped FluidNotFoundException becomes a config error. Any other failure from the
-        // lookup is swallowed and loading continues with whatever the fluid already holds.
+        // A wrapped FluidNotFoundException becomes a config error. Any other failure from the
+        // lookup is rethrown as it is.
         if (e.InnerException is FluidNotFoundException)
           throw new ConfigFileException(e.InnerException.Message);
+        throw;
       }
 
       // The ID from the file is applied after the lookup, so later steps, including the saturation

@@ -1,9 +1,13 @@
 using System.IO;
+using System.Reflection;
 using System.Xml;
 using System.Xml.Serialization;
 using Velledex.Common;
+using Velledex.Common.ConfigLogic;
 using Velledex.Common.Convert;
+using Velledex.Common.SvcLogic;
 using Velledex.EA.Entities;
+using Velledex.EA.Utils;
 using Xunit;
 
 namespace EA.Tests.Common.ConfigLogic
@@ -47,6 +51,18 @@ namespace EA.Tests.Common.ConfigLogic
             Assert.Contains("corrupt", error.Message);
             Assert.False(changed.IsCRCMatched);
             File.Delete(path);
+        }
+
+        [Fact]
+        public void AFluidLookupFailingForAnotherReasonThanNotFoundStopsTheLoad()
+        {
+            ParamsConvert opened = new ParamsConvert(new Fluid(), new PrimaryElement(), Device3051SMV.Instance,
+                ServiceFactory.CreateInstance(), FlowRepositoryXml.Instance.XmlDocument);
+            // Without a phase the lookup refuses the fluid before it searches the repository.
+            opened.FluidXML = new FluidXML { CategoryId = FluidCategory.IdealGas, FluidID = FluidIDConst.Methane };
+
+            TargetInvocationException error = Assert.Throws<TargetInvocationException>(() => new FluidConverter(opened).ToAppObject());
+            Assert.IsType<EAException>(error.InnerException);
         }
     }
 }
