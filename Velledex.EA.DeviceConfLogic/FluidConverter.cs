@@ -44,8 +44,8 @@ namespace Velledex.EA.DeviceConfLogic
             }
             catch (Exception)
             {
-                // Here newFluid stays a blank Fluid and differs from the original, so the copy
-                // below still runs with it.
+                // Any other failure also leaves the fluid unchanged.
+                newFluid = fluid;
                 errorFlag = true;
             }
 

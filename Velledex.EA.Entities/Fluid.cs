@@ -2610,7 +2610,7 @@ namespace Velledex.EA.Entities
             if (src.Density != null)
             {
                 double tmp = Density.SystemValue;
-                Density = src.Density;
+                CopyProperties(typeof(Density), src.Density, Density);
                 Density.SystemValue = tmp;
             }
 

@@ -2,6 +2,7 @@ using System.Globalization;
 using System.Linq;
 using System.Xml;
 using Velledex.EA.DataAccess;
+using Velledex.EA.DeviceConfLogic;
 using Velledex.EA.Entities;
 using Velledex.EA.Utils;
 using Xunit;
@@ -10,7 +11,7 @@ namespace EA.Tests.DataAccess
 {
     /// <summary>
     /// The data access objects of the flow configuration pages reading the flow repository as the
-    /// program loads it (FlowRepositoryXml).
+    /// program loads it (FlowRepositoryXml), and a received fluid's reference data reloaded from it.
     /// </summary>
     public class DataAccessTests
     {
@@ -46,6 +47,34 @@ namespace EA.Tests.DataAccess
                 new FluidDac().GetFluidById(new Fluid(), FluidPhaseConst.Steam, 7, FluidIDConst.Water, Doc, Us));
             Assert.True(new FluidDac().CheckFluidId(FluidIDConst.Ethanol, Doc));
             Assert.False(new FluidDac().CheckFluidId(999, Doc));
+        }
+
+        [Fact]
+        public void CopiedReferenceDataLeavesEachFluidItsOwnDensity()
+        {
+            Fluid loaded = new FluidDac().GetFluidById(new Fluid(), FluidPhaseConst.Liquid, FluidCategory.Water, FluidIDConst.Water, Doc, Us);
+            Fluid fluid = new Fluid();
+            fluid.Density.SystemValue = 62.3;
+
+            fluid.CopyReferenceData(loaded);
+
+            Assert.Equal("SteamWater97Density", fluid.Density.EquationName);
+            Assert.Equal(62.3, fluid.Density.SystemValue);
+            Assert.Equal(0, loaded.Density.SystemValue);
+        }
+
+        [Fact]
+        public void AFailedReloadOfAReceivedFluidLeavesItAsItWas()
+        {
+            Fluid water = new FluidDac().GetFluidById(new Fluid(), FluidPhaseConst.Liquid, FluidCategory.Water, FluidIDConst.Water, Doc, Us);
+            // The fluid is found, but without its Category its reading fails with no EAException.
+            XmlDocument broken = new XmlDocument();
+            broken.LoadXml(string.Format("<FlowRepository><Fluids><FluidTree><FluidPhase Name=\"LIQUID\">" +
+                "<Fluid Id=\"{0}\" Name=\"Water\"/></FluidPhase></FluidTree></Fluids></FlowRepository>", FluidIDConst.Water));
+
+            Assert.False(FluidConverter.ConvertFluid(water, broken, Us));
+            Assert.Equal(18.015, water.MolecularWeight, 3);
+            Assert.Equal(705.1, water.SystemCriticalTemperature, 1);
         }
 
         [Fact]
