@@ -852,7 +852,7 @@ namespace Velledex.Toolkit.BuiltInLogic
             }
 
             // Only a FluidNotFoundException inside the service error becomes an EAException. Every
-            // other failure is swallowed, and the mapping continues with whatever the fluid holds.
+            // other failure is rethrown as it is.
             try
             {
                 djs.GetFluidById(f, Phases[int.Parse(ci.Dev3051SMV.FluidSpec.Phase)],
@@ -863,6 +863,7 @@ namespace Velledex.Toolkit.BuiltInLogic
                 {
                     throw new EAException(ex.InnerException.Message);
                 }
+                throw;
             }
 
             #region Operating range for non-custom fluids
