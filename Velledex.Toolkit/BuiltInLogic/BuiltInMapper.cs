@@ -175,8 +175,8 @@ namespace Velledex.Toolkit.BuiltInLogic
             else if (category == 3 && type == 1)
             {
                 // For 405C, beta 11 is accepted only with nominal line size 4. The checks further
-                // down limit beta to 7, 9, 11 or 12 and line size to 4 through 11, and line size 4
-                // rejects beta 12.
+                // down limit beta to 7, 9, 11 or 12 and line size to 4 through 11 without 7, and
+                // line size 4 rejects beta 12.
                 if (toolkitPE.ProprietarySizingInfo.NominalBeta == "11" &&
                     toolkitPE.ProprietarySizingInfo.NominalLineSize != "4")
                 {
@@ -196,7 +196,6 @@ namespace Velledex.Toolkit.BuiltInLogic
                 if (toolkitPE.ProprietarySizingInfo.NominalLineSize != "4" &&
                     toolkitPE.ProprietarySizingInfo.NominalLineSize != "5" &&
                     toolkitPE.ProprietarySizingInfo.NominalLineSize != "6" &&
-                    toolkitPE.ProprietarySizingInfo.NominalLineSize != "7" &&
                     toolkitPE.ProprietarySizingInfo.NominalLineSize != "8" &&
                     toolkitPE.ProprietarySizingInfo.NominalLineSize != "9" &&
                     toolkitPE.ProprietarySizingInfo.NominalLineSize != "10" &&
@@ -468,7 +467,7 @@ namespace Velledex.Toolkit.BuiltInLogic
                     // only lasts until then.
                     pe.CalculatedPipeDiameter = toolkitPE.PipeSizing.PipeDiameter;
                     // Converts nominal line size to a 405C index: 4 to 6 become 1 to 3, and 8 to
-                    // 11 become 4 to 7. Size 7 passes validation but falls to the default of 0.
+                    // 11 become 4 to 7. Size 7 is refused by the validation above.
                     switch (int.Parse(toolkitPE.ProprietarySizingInfo.NominalLineSize))
                     {
                         case 4:

@@ -201,7 +201,7 @@ namespace Velledex.XML.BuiltInLogic
 					throw new EAException("Wrong Beta value in 405C");
 				}
 				if (xmlPE.ProprietarySizingInfo.NominalLineSize != "4" && xmlPE.ProprietarySizingInfo.NominalLineSize != "5"
-					&& xmlPE.ProprietarySizingInfo.NominalLineSize != "6" && xmlPE.ProprietarySizingInfo.NominalLineSize != "7"
+					&& xmlPE.ProprietarySizingInfo.NominalLineSize != "6"
 					&& xmlPE.ProprietarySizingInfo.NominalLineSize != "8" && xmlPE.ProprietarySizingInfo.NominalLineSize != "9"
 					&& xmlPE.ProprietarySizingInfo.NominalLineSize != "10" && xmlPE.ProprietarySizingInfo.NominalLineSize != "11")
 				{
@@ -460,8 +460,8 @@ namespace Velledex.XML.BuiltInLogic
 					}
 					pe.CalculatedPipeDiameter = xmlPE.PipeSizing.PipeDiameter;
 					// The codes 4 to 6 become line size indices 1 to 3 and the codes 8 to 11
-					// become 4 to 7, so code 7 is skipped: for example 9 - 4 = 5. Code 7 becomes
-					// 0.
+					// become 4 to 7, so code 7 is skipped: for example 9 - 4 = 5. Code 7 is
+					// refused by the checks at the top.
 					switch (int.Parse(xmlPE.ProprietarySizingInfo.NominalLineSize))
 					{
 						case 4:

@@ -80,6 +80,20 @@ namespace EA.Tests.FlowAppLogic
         }
 
         [Fact]
+        public void A405CTakesItsDiametersFromItsLineSizeAndLineSize7IsRejected()
+        {
+            string conditioning = string.Format(GasThroughOrifice, 52, 1).Replace("<JT ",
+                "<ProprietarySizingInfo NominalLineSize=\"{0}\" NominalBeta=\"9\"/><JT ");
+            var pe = new PrimaryElement();
+
+            Import(string.Format(conditioning, 8), new Fluid(), pe);
+
+            Assert.Equal(4, pe.OrificeLineSize);
+            Assert.Equal(6.065, pe.CalculatedPipeDiameter, 3);
+            Assert.Throws<EAException>(() => Import(string.Format(conditioning, 7), new Fluid(), new PrimaryElement()));
+        }
+
+        [Fact]
         public void AFileWithAnUnknownElementOrMaterialIsRejected()
         {
             Assert.Throws<EAException>(() => Import(string.Format(GasThroughOrifice, 89, 1), new Fluid(), new PrimaryElement()));
