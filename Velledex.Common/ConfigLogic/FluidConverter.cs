@@ -72,8 +72,8 @@ namespace Velledex.Common.ConfigLogic
         throw new ConfigFileException(
           "The value FluidId not found");
 
-      // Validation runs before the service lookup and before any value from the file is copied
-      // into the fluid, so the rules see the fluid's current state, not the loaded data.
+      // Only the file's fluid ID is checked here, before the service lookup. The fluid rules run
+      // on the loaded fluid after all converters, in AppConfiguration.
       fluidValidator.Validate();
 
       try
@@ -87,10 +87,11 @@ namespace Velledex.Common.ConfigLogic
       }
       catch (Exception e)
       {
-        // Only a wrapped FluidNotFoundException becomes a config error. Any other failure from the
-        // lookup is swallowed and loading continues with whatever the fluid already holds.
+        // A wrapped FluidNotFoundException becomes a config error. Any other failure from the
+        // lookup is rethrown as it is.
         if (e.InnerException is FluidNotFoundException)
           throw new ConfigFileException(e.InnerException.Message);
+        throw;
       }
 
       // The ID from the file is applied after the lookup, so later steps, including the saturation

@@ -1,9 +1,13 @@
 using System.IO;
+using System.Reflection;
 using System.Xml;
 using System.Xml.Serialization;
 using Velledex.Common;
+using Velledex.Common.ConfigLogic;
 using Velledex.Common.Convert;
+using Velledex.Common.SvcLogic;
 using Velledex.EA.Entities;
+using Velledex.EA.Utils;
 using Xunit;
 
 namespace EA.Tests.Common.ConfigLogic
@@ -72,6 +76,18 @@ namespace EA.Tests.Common.ConfigLogic
             }
             File.Delete(path);
             Assert.Equal(constant, saved.Dev3051SMV.PrimaryElementXML.CalibrationDataUnion.Constant);
+        }
+
+        [Fact]
+        public void AFluidLookupFailingForAnotherReasonThanNotFoundStopsTheLoad()
+        {
+            ParamsConvert opened = new ParamsConvert(new Fluid(), new PrimaryElement(), Device3051SMV.Instance,
+                ServiceFactory.CreateInstance(), FlowRepositoryXml.Instance.XmlDocument);
+            // Without a phase the lookup refuses the fluid before it searches the repository.
+            opened.FluidXML = new FluidXML { CategoryId = FluidCategory.IdealGas, FluidID = FluidIDConst.Methane };
+
+            TargetInvocationException error = Assert.Throws<TargetInvocationException>(() => new FluidConverter(opened).ToAppObject());
+            Assert.IsType<EAException>(error.InnerException);
         }
     }
 }
