@@ -158,8 +158,6 @@ namespace Velledex.EA.FlowAppLogic
         /// <returns>CheckRangeResult result check</returns>
         public override CheckRangeResult ValidatePNominal(FluidParams f)
         {
-            // This returns the shared dictionary instance, so setting deltas here changes the
-            // stored range for later calls on this object.
             CheckRangeResult check = GetValidationRange();
             // FR_004a
             if ((Single)f.pnom <= (Single)check.Pmin)
@@ -206,8 +204,6 @@ namespace Velledex.EA.FlowAppLogic
         /// <returns>CheckRangeResult result</returns>
         public CheckRangeResult ValidateRange(FluidParams f)
         {
-            // This is the same shared instance. The branches below overwrite its Pmax, Pmin, Tmax
-            // or Tmin, and those changes persist in validationRanges.
             CheckRangeResult check = GetValidationRange();
 
             // SDRS / SRS_CON_043
@@ -245,12 +241,14 @@ namespace Velledex.EA.FlowAppLogic
         }
 
         /// <summary>
-        /// Gets the validation range.
+        /// Gets a copy of the validation range, so a check can mark and narrow it without
+        /// changing the stored one.
         /// </summary>
         /// <returns></returns>
         private CheckRangeResult GetValidationRange()
         {
-            return validationRanges[fluidId];
+            CheckRangeResult range = validationRanges[fluidId];
+            return new CheckRangeResult(range.Pmin, range.Pmax, range.Tmin, range.Tmax);
         }
 
         /// <summary>

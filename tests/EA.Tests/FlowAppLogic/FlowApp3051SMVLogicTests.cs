@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.Xml;
+using Velledex.Common;
 using Velledex.Common.ReferenceEquations;
 using Velledex.EA.Entities;
 using Velledex.EA.FlowAppLogic;
@@ -172,6 +173,31 @@ namespace EA.Tests.FlowAppLogic
             Assert.Null(liquid.Z);
             Assert.Equal(liquid.Density.PolynomialParam.Cheb1D.Degree, liquid.Rho.Coeff2.Length);
             Assert.True(logic.EvaluateCurveFitUncertainty(liquid).MaxUncertainty < logic.GetMaxUncertainty(liquid));
+        }
+
+        [Fact]
+        public void NaturalGasNominalPressureCheckForgetsAnEarlierFailure()
+        {
+            var fp = new FluidParams { pnom = 7000 };
+            var ranger = new NaturalGasOperatingRanger(fp, FluidIDConst.AGA8GrossMethod1);
+            Assert.Equal(1, ranger.ValidatePNominal(fp).DeltaPmax);
+
+            fp.pnom = 500;
+            Assert.Equal(0, ranger.ValidatePNominal(fp).DeltaPmax);
+        }
+
+        [Fact]
+        public void NaturalGasRangeCheckForgetsAnEarlierFailure()
+        {
+            var fp = new FluidParams { pmin = 600, pnom = 500, pmax = 1000, tmin = 40, tnom = 70, tmax = 100 };
+            var ranger = new NaturalGasOperatingRanger(fp, FluidIDConst.AGA8GrossMethod1);
+            Assert.Equal(1, ranger.ValidateRange(fp).DeltaPmin);
+
+            fp.pmin = 100;
+            CheckRangeResult check = ranger.ValidateRange(fp);
+            Assert.Equal(0, check.DeltaPmin);
+            Assert.Equal(0, check.DeltaPmax);
+            Assert.Equal(1200, check.Pmax);
         }
 
         [Fact]
