@@ -318,9 +318,10 @@ namespace Velledex.EA.WinUIForms
             if (page.Owner.State.PrimaryElement.UserOrificeDiameter != 0 && page.Owner.State.AppState.GetCurrentState() != EAStateConst.EAOnlineUnsentDeviceChanges)
             {
                 // Casting to float before formatting can change the last digits, so the value
-                // shown may differ slightly from the stored double.
-                std_GroupType8.cbOrificeDiameter.Text = string.Format("{0:F4}", (float)page.Owner.State.PrimaryElement.UserOrificeDiameter);
+                // shown may differ slightly from the stored double. The text edit is set first: its
+                // TextChanged may rebind the orifice list, which replaces the combo's text.
                 std_GroupType8.tbOrificeDiameter.Text = string.Format("{0:F4}", (float)page.Owner.State.PrimaryElement.UserOrificeDiameter);
+                std_GroupType8.cbOrificeDiameter.Text = string.Format("{0:F4}", (float)page.Owner.State.PrimaryElement.UserOrificeDiameter);
             }
             uiIgnore = false;
         }

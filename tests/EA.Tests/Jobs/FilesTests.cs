@@ -522,6 +522,36 @@ namespace EA.Tests.Jobs
         }
 
         /// <summary>
+        /// An Integral Orifice 1195 Standard with a 0.45 in bore typed on its 1 in line, saved; then the 0.5 in line picked
+        /// and a bore larger than its pipe typed (refused, which unbinds the bore box), and the file opened: both the bore
+        /// box and the orifice size list it is typed over get the file's bore, not the list's first plate.
+        /// </summary>
+        [Fact]
+        public void AnIntegralOrifice1195OpenedOverARefusedBoreGetsItsBore()
+        {
+            w.Run(() =>
+            {
+                PrimaryElementPageCtrl page = FlowTests.AirToPrimaryElement(Main, @"Orifice\Integral Orifice 1195\Standard");
+                var lineSize = (ComboBox)Field(page.block1195, "cbLineSize");
+                var bore = (DevExpress.XtraEditors.TextEdit)Field(page.block1195, "tbOrificeDiameter");
+                lineSize.Focus();
+                lineSize.SelectedIndex = 1;
+                FlowTests.Type(bore, "0.45");
+                FlowTests.Click(page.nextBtn);
+                string smv = SaveAs();
+
+                ActivateScreen("Configure / Setup - Configure Flow - Primary Element Selection");
+                lineSize.Focus();
+                lineSize.SelectedIndex = 0;
+                Answer(() => FlowTests.Type(bore, "5"), "OK");
+                Answer(() => Item("&File", "&Open").PerformClick(), Permitted(smv));
+
+                Assert.Equal("0.4500", bore.Text);
+                Assert.Equal("0.4500", ((ComboBox)Field(page.block1195, "cbOrificeDiameter")).Text);
+            });
+        }
+
+        /// <summary>
         /// A saved 405A opened, its primary element page shown, then File > New: an Annubar 585 configured afterwards
         /// (its meter tube ID typed again after its sensor size) has Next enabled and reaches the Save/Send page.
         /// </summary>
