@@ -128,12 +128,12 @@ namespace Velledex.EA.WinUIForms
 
 		public bool ValidateBlock()
 		{
-			// Category must be in the range 1 to 5 and both editors must have null ErrorText. This
+			// Category must be in the range 1 to 5 and both editors must have no ErrorText. This
 			// method only ever turns Next on and always returns true.
 			if ((page.Owner.State.Fluid.Category >= 1) &&
 				(page.Owner.State.Fluid.Category <= 5) &&
-				(refTempEdit.ErrorText == null) &&
-				(refPressureEdit.ErrorText == null))
+				string.IsNullOrEmpty(refTempEdit.ErrorText) &&
+				string.IsNullOrEmpty(refPressureEdit.ErrorText))
 			{
 				page.nextBtn.Enabled = true;
 			}
@@ -305,8 +305,8 @@ namespace Velledex.EA.WinUIForms
 					}
 					else
 					{
-						// Null, not "", marks a temperature that passed. ValidateBlock enables the
-						// Next button only when both ErrorText values are null.
+						// A temperature that passed clears its error. ValidateBlock enables the Next
+						// button only when both ErrorText values are empty.
 						te.ErrorText = null;
 					}
 				}

@@ -65,6 +65,29 @@ namespace EA.Tests.FlowPages
             });
         }
 
+        /// <summary>
+        /// The reference conditions block of a natural gas method, checked as the page is left: with its errors cleared
+        /// (empty, as a reset leaves them) it enables Next, and a reference temperature in error does not.
+        /// </summary>
+        [Fact]
+        public void TheReferenceConditionsBlockEnablesNextOnlyWithoutErrors()
+        {
+            w.Run(() =>
+            {
+                var page = (FluidSelectionPageCtrl)typeof(MainFrame).GetField("fluidSelectionPageCtrl", Internal).GetValue(w.MainFrame);
+                SelectFluid(page, "AGA Report No. 8 Detail Characterization Method");
+                page.completeBlock.CleanAfterReset();
+                page.nextBtn.Enabled = false;
+                Assert.True(page.completeBlock.ValidateBlock());
+                Assert.True(page.nextBtn.Enabled);
+
+                Field<DevExpress.XtraEditors.TextEdit>(page.completeBlock, "refTempEdit").ErrorText = Resource("InvalidCaracters");
+                page.nextBtn.Enabled = false;
+                Assert.True(page.completeBlock.ValidateBlock());
+                Assert.False(page.nextBtn.Enabled);
+            });
+        }
+
         [Fact]
         public void TheTestCalculationAsksForTheAbsolutePressureOnlyWhereTheFlowNeedsIt()
         {
