@@ -448,8 +448,8 @@ namespace Velledex.EA.Entities
             get
             {
                 // Dynamic properties are never yellowed because of Changed, but a pending
-                // modify-colour request still turns them yellow.
-                if ((!dynamic && Changed) || modifyColorToYellow)
+                // modify-colour request or a failed last read still turns them yellow.
+                if ((!dynamic && Changed) || modifyColorToYellow || !lastReadStatus)
                 {
                     return Color.Yellow;
                 }

@@ -1,3 +1,4 @@
+using System.Drawing;
 using Velledex.EA.Entities;
 using Xunit;
 
@@ -36,6 +37,20 @@ namespace EA.Tests.Entities
             device.Tag.Undo();
             Assert.Equal("FT-102", device.Tag.Value);
             Assert.True(device.Changed);
+        }
+
+        [Fact]
+        public void AFailedReadIsHighlightedUntilAReadSucceeds()
+        {
+            device.AnalogOutputValue.LastReadStatus = true;
+            Color good = device.AnalogOutputValue.HighlightColor;
+
+            device.AnalogOutputValue.LastReadStatus = false;
+            Assert.Equal(Color.Yellow, device.AnalogOutputValue.HighlightColor);
+
+            device.AnalogOutputValue.LastReadStatus = true;
+            Assert.NotEqual(Color.Yellow, good);
+            Assert.Equal(good, device.AnalogOutputValue.HighlightColor);
         }
 
         [Fact]
