@@ -679,6 +679,10 @@ namespace Velledex.EA.WinUIForms
             }
 
             System.Threading.Thread.Sleep(50);
+
+            // The device service outlives this form, so its read errors stop coming here once the
+            // form is closed.
+            SystemState.Instance.DeviceSvc.ReadError -= new System.EventHandler<ReadEventArgs>(this.OnReadError);
         }
 
         private void TimerTick(object sender, EventArgs e)

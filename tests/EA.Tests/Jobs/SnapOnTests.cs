@@ -75,6 +75,15 @@ namespace EA.Tests.Jobs
             }
         }
 
+        /// <summary>
+        /// Whether the device service, which outlives the load dialog, still tells the dialog of its read errors.
+        /// </summary>
+        private static bool HearsReadErrors(SnapOnLoadForm load)
+        {
+            var handlers = Field<Delegate>(Field(SystemState.Instance.DeviceSvc, "device3051Smv"), "ReadError");
+            return handlers != null && handlers.GetInvocationList().Any(h => h.Target == load);
+        }
+
         [Fact]
         public void SnapOnReceivesTheAmsDeviceThroughTheOpcServer()
         {
@@ -110,6 +119,7 @@ namespace EA.Tests.Jobs
                     Assert.Equal(FluidIDConst.AGA8GrossMethod1, main.State.Fluid.ID);
                     Assert.Equal(2, main.State.PrimaryElement.Category);
                     Assert.Equal("ONLINE", main.DeviceStatusIndicator);
+                    Assert.False(HearsReadErrors(load));
                 }
                 finally
                 {
@@ -150,6 +160,7 @@ namespace EA.Tests.Jobs
                     Assert.Contains(result, new[] { DialogResult.Abort, DialogResult.Cancel });
                     Assert.Equal(Resource("DeviceNotRespondSnapOn"), Field<Label>(ErrorDialog.Instance, "labelError").Text);
                     Assert.False(Device3051SMV.Instance.IsOnline);
+                    Assert.False(HearsReadErrors(load));
                 }
                 finally
                 {
