@@ -127,25 +127,27 @@ partial class VariableMappingPageCtrl : BasePageCtrl
 			{			
 				VariableAssignmentsCollection variableAssignments = new VariableAssignmentsCollection();
 
+				// An empty slot keeps the variable the device has in it.
+
 				// primary variable
 				variableAssignments[(int)VariableAssignment.PrimaryVariable] =
 
-					(DeviceVariableCode)Device3051SMV.Instance.VarMapPrimary.Value.Value;
+					(DeviceVariableCode)(Device3051SMV.Instance.VarMapPrimary.Value ?? SystemState.Instance.DeviceSvc.VariableAssignments[(int)VariableAssignment.PrimaryVariable]);
 
 				// 2nd
 				variableAssignments[(int)VariableAssignment.SecondaryVariable] =
 
-					(DeviceVariableCode)Device3051SMV.Instance.VarMap2.Value.Value;
+					(DeviceVariableCode)(Device3051SMV.Instance.VarMap2.Value ?? SystemState.Instance.DeviceSvc.VariableAssignments[(int)VariableAssignment.SecondaryVariable]);
 
 				// 3rd
 				variableAssignments[(int)VariableAssignment.TertiaryVariable] =
 
-					(DeviceVariableCode)Device3051SMV.Instance.VarMap3.Value.Value;
+					(DeviceVariableCode)(Device3051SMV.Instance.VarMap3.Value ?? SystemState.Instance.DeviceSvc.VariableAssignments[(int)VariableAssignment.TertiaryVariable]);
 
 				// quaternary
 				variableAssignments[(int)VariableAssignment.QuaternaryVariable] =
 
-					(DeviceVariableCode)Device3051SMV.Instance.VarMap4.Value.Value;
+					(DeviceVariableCode)(Device3051SMV.Instance.VarMap4.Value ?? SystemState.Instance.DeviceSvc.VariableAssignments[(int)VariableAssignment.QuaternaryVariable]);
 
 				// assign
 				SystemState.Instance.DeviceSvc.VariableAssignments = variableAssignments;

@@ -249,6 +249,36 @@ namespace EA.Tests.Jobs
         }
 
         [Fact]
+        public void AppliedOnlineAnEmptyMappingSlotKeepsTheVariableOfTheTransmitter()
+        {
+            w.Run(() => Online(() =>
+            {
+                try
+                {
+                    // The third slot holds nothing (as after a failed read) while the first two are swapped.
+                    Device3051SMV.Instance.VarMap3.Set(null);
+                    Control page = Page("Configure / Setup - Device - Variable Mapping", "variableMappingPageCtrl");
+                    Field<ComboBox>(page, "varMapPrimaryVariableCombo").SelectedValue = DeviceVariableCode.AbsolutePressure;
+                    Field<ComboBox>(page, "varMap2VariableCombo").SelectedValue = DeviceVariableCode.DifferentialPressure;
+                    Click(page, "applyButton", "Yes");
+
+                    Assert.Equal(new[] { DeviceVariableCode.AbsolutePressure, DeviceVariableCode.DifferentialPressure, DeviceVariableCode.GagePressure, DeviceVariableCode.ProcessTemperature },
+                        Device.VariableAssignments.ToArray());
+                    Assert.Equal(DeviceVariableCode.GagePressure, Device3051SMV.Instance.VarMap3.Value);
+                }
+                finally
+                {
+                    var assignments = new VariableAssignmentsCollection();
+                    assignments[0] = DeviceVariableCode.DifferentialPressure;
+                    assignments[1] = DeviceVariableCode.AbsolutePressure;
+                    assignments[2] = DeviceVariableCode.GagePressure;
+                    assignments[3] = DeviceVariableCode.ProcessTemperature;
+                    Device.VariableAssignments = assignments;
+                }
+            }));
+        }
+
+        [Fact]
         public void OfflineTheEditedParametersAreKeptForTheSmvFile()
         {
             w.Run(() =>
