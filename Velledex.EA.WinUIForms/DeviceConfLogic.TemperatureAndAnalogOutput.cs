@@ -293,11 +293,11 @@ namespace Velledex.EA.WinUIForms
             // Throws if no fixed-temperature unit has been set.
             temperatureInformationDto.Unit = Device3051SMV.Instance.FixedTempUnitCode.Value.Value;
             temperatureInformationDto.Value = (float)Device3051SMV.Instance.FixedTempValue.Value;
-            // When the RTD failure flag is set in the auxiliary status, the locally chosen mode is
-            // sent; otherwise the mode is always forced to Fixed.
-            if ((Device3051SMV.Instance.AuxStatusDataStatus.Value & StatusOptions.RTD_Failure) != 0)
+            // While the RTD failure flag is clear in the auxiliary status, the locally chosen mode
+            // is sent; with a failed sensor the mode is forced to Fixed.
+            if ((Device3051SMV.Instance.AuxStatusDataStatus.Value & StatusOptions.RTD_Failure) != StatusOptions.RTD_Failure)
             {
-                // Throws if ProcessTempMode holds no value while the RTD failure flag is set.
+                // Throws if ProcessTempMode holds no value while the RTD failure flag is clear.
                 temperatureInformationDto.Mode = Device3051SMV.Instance.ProcessTempMode.Value.Value;
             }
             else

@@ -650,10 +650,10 @@ namespace Velledex.EA.WinUIForms.DevicePages
                         SystemState.Instance.DeviceSvc.Connection != ConnectionStatus.NotConnected)
                     {
                         TemperatureInformationDto fixedProcessTemperatureModeData = new TemperatureInformationDto();
-                        // The mode the user edited is sent only while the CS status bit is set.
-                        // Otherwise the command always carries FixedTemperatureMode.Current,
-                        // whatever the combo shows.
-                        if ((Device3051SMV.Instance.AuxStatusDataStatus.Value & StatusOptions.CS) != 0)
+                        // The mode the user edited is sent while the CS status bit is clear.
+                        // Otherwise the command carries FixedTemperatureMode.Current, whatever
+                        // the combo shows.
+                        if ((Device3051SMV.Instance.AuxStatusDataStatus.Value & StatusOptions.CS) != StatusOptions.CS)
                         {
                             fixedProcessTemperatureModeData.Mode = Device3051SMV.Instance.ProcessTempMode.Value.Value;
                         }

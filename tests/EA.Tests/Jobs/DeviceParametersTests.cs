@@ -249,6 +249,34 @@ namespace EA.Tests.Jobs
         }
 
         [Fact]
+        public void AppliedOnlineTheProcessTemperatureModeChosenIsWritten()
+        {
+            w.Run(() => Online(() =>
+            {
+                TemperatureInformationDto mode = Device.FixedProcessTemperatureMode;
+                try
+                {
+                    // The sensor is healthy: the mode chosen alone goes to the transmitter as it is.
+                    Control page = Page("Configure / Setup - Variables - Process Temperature", "processTemperaturePageCtrl");
+                    Field<ComboBox>(page, "temperatureModeCombo").SelectedValue = FixedTemperatureMode.Backup;
+                    Click(page, "applyButton", "Yes");
+                    Assert.Equal(FixedTemperatureMode.Backup, Device.FixedProcessTemperatureMode.Mode);
+
+                    // Fixed with a new fixed value: the two go together, the mode as chosen.
+                    Field<ComboBox>(page, "temperatureModeCombo").SelectedValue = FixedTemperatureMode.Fixed;
+                    Type(page, "backupTemperatureEdit", "25");
+                    Click(page, "applyButton", "Yes");
+                    Assert.Equal(FixedTemperatureMode.Fixed, Device.FixedProcessTemperatureMode.Mode);
+                    Assert.Equal(25f, Device.FixedProcessTemperatureMode.Value);
+                }
+                finally
+                {
+                    Device.FixedProcessTemperatureMode = mode;
+                }
+            }));
+        }
+
+        [Fact]
         public void AppliedOnlineAnEmptyMappingSlotKeepsTheVariableOfTheTransmitter()
         {
             w.Run(() => Online(() =>
