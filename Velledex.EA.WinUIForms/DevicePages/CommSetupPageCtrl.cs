@@ -169,6 +169,11 @@ namespace Velledex.EA.WinUIForms.DevicePages
                         catch (CommunicationException) { }
                     }
                 }
+                else
+                {
+                    // Without a connection they go back to props and are applied one by one.
+                    props.AddRange(propsCommSettings);
+                }
             }
 
             // burst settings
@@ -250,6 +255,10 @@ namespace Velledex.EA.WinUIForms.DevicePages
                         Device3051SMV.Instance.CommBurstSlot3.Set(settings.BurstVariableSlots[3]);
                     }
                     catch (CommunicationException) { }
+                }
+                else
+                {
+                    props.AddRange(propsBurstSettings);
                 }
             }
             

@@ -1004,6 +1004,11 @@ namespace Velledex.EA.WinUIForms.DevicePages
                         }
                     }
                 }
+                else
+                {
+                    // Without a connection they go back to the list and are applied one by one.
+                    modifiedProperties.AddRange(dependentProps);
+                }
             }
 
             if (!ApplyPropertyList(modifiedProperties))

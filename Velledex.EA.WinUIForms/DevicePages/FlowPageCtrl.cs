@@ -868,6 +868,12 @@ namespace Velledex.EA.WinUIForms.DevicePages
                         }
                     }
                 }
+                else
+                {
+                    // Without a connection they go back to the general list and are applied one
+                    // by one.
+                    modifiedProperties.AddRange(customUnitsProperties);
+                }
             }
             else
             {

@@ -52,8 +52,7 @@ namespace Velledex.EA.WinUIForms.DevicePages {
              // Remove HART properties from list (set separately)
              foreach (var p in connSetProps) { modProperties.Remove(p); }
              // Grouped properties are removed here so ApplyPropertyList does not write them a
-             // second time, even when the device is offline and the grouped commands below are
-             // skipped.
+             // second time; when the device is offline they are put back below.
              foreach (var p in sealSetProps) { modProperties.Remove(p); }
 
              // Submit any device changes
@@ -186,6 +185,11 @@ namespace Velledex.EA.WinUIForms.DevicePages {
                  catch (CommunicationException)
                  { }
              } // if connected
+             else
+             {
+                 modProperties.AddRange(connSetProps);
+                 modProperties.AddRange(sealSetProps);
+             }
          } // if connector/sealprops.Count > 1
 
          // Set remaining properties

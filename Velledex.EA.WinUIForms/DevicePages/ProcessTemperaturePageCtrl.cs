@@ -644,8 +644,8 @@ namespace Velledex.EA.WinUIForms.DevicePages
                         modifiedProperties.Remove(p);
                     }
 
-                    // With no service or no connection, the grouped properties are still removed
-                    // from the general list but nothing is sent. They stay unsubmitted.
+                    // With no service or no connection, the grouped properties go back to the
+                    // general list and are written one by one.
                     if (SystemState.Instance.DeviceSvc != null &&
                         SystemState.Instance.DeviceSvc.Connection != ConnectionStatus.NotConnected)
                     {
@@ -724,6 +724,10 @@ namespace Velledex.EA.WinUIForms.DevicePages
                             { // don't process possible exceptions
                             }
                         }
+                    }
+                    else
+                    {
+                        modifiedProperties.AddRange(fixedTempProperties);
                     }
                 }
             }
@@ -841,6 +845,11 @@ namespace Velledex.EA.WinUIForms.DevicePages
                             }
                         }
                     }
+                }
+                else
+                {
+                    // Without a connection both limits go back to the general list.
+                    modifiedProperties.AddRange(limitsProperties);
                 }
             }
 

@@ -1200,9 +1200,8 @@ namespace Velledex.EA.WinUIForms.DevicePages
                     modifiedProperties.Remove(p);
                 }
 
-                // With no device service or a disconnected link, the limits are neither written
-                // nor submitted, but they are still left out of the generic apply, so they remain
-                // pending.
+                // With no device service or a disconnected link, the limits go back to the
+                // generic apply and are written one by one.
                 if (SystemState.Instance.DeviceSvc != null && SystemState.Instance.DeviceSvc.Connection != ConnectionStatus.Disconnected)
                 {
                     // The loop repeats only when the user picks Retry in the no-response dialog;
@@ -1287,6 +1286,10 @@ namespace Velledex.EA.WinUIForms.DevicePages
                             }
                         }
                     }
+                }
+                else
+                {
+                    modifiedProperties.AddRange(dependentModifiedProperties);
                 }
             }
             // Runs even when the combined limits write failed, so the other changes are still

@@ -937,6 +937,11 @@ namespace Velledex.EA.WinUIForms.DevicePages
                         }
                     }
                 }
+                else
+                {
+                    // Without a connection they go back to the list and are applied one by one.
+                    properties.AddRange(customProperties);
+                }
             }
 
             // The remaining properties are applied even after a failed custom-unit write, so ok

@@ -307,6 +307,41 @@ namespace EA.Tests.Jobs
         }
 
         [Fact]
+        public void AppliedWithoutAConnectionTheCustomTotalizerUnitsAreWrittenAsOneChangedAloneIs()
+        {
+            w.Run(() =>
+            {
+                try
+                {
+                    Online(() =>
+                    {
+                        // The connection is lost: the unit label and factor changed together are written, and fail.
+                        Device.Disconnect();
+                        Control page = Page("Configure / Setup - Variables - Totalizer", "totalizerPageCtrl");
+                        Device3051SMV.Instance.TotalizerCustomUnitLabel.Value = "BBL";
+                        Device3051SMV.Instance.TotalizerCustomFactor.Value = 2.0;
+                        try
+                        {
+                            Click(page, "applyButton", "Yes", "Disconnect");
+
+                            Assert.Contains(Device.Errors, e => e.ErrorCode == CommunicationError.FuncNotActive);
+                            Assert.True(Device3051SMV.Instance.TotalizerCustomUnitLabel.Changed);
+                        }
+                        finally
+                        {
+                            Device.Errors.Clear();
+                            Assert.True(Device.Connect(0) >= 0);
+                        }
+                    });
+                }
+                finally
+                {
+                    Device.Disconnect();
+                }
+            });
+        }
+
+        [Fact]
         public void OfflineTheEditedParametersAreKeptForTheSmvFile()
         {
             w.Run(() =>
