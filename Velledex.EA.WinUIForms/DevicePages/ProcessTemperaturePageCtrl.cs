@@ -644,16 +644,16 @@ namespace Velledex.EA.WinUIForms.DevicePages
                         modifiedProperties.Remove(p);
                     }
 
-                    // With no service or no connection, the grouped properties are still removed
-                    // from the general list but nothing is sent. They stay unsubmitted.
+                    // With no service or no connection, the grouped properties go back to the
+                    // general list and are written one by one.
                     if (SystemState.Instance.DeviceSvc != null &&
                         SystemState.Instance.DeviceSvc.Connection != ConnectionStatus.NotConnected)
                     {
                         TemperatureInformationDto fixedProcessTemperatureModeData = new TemperatureInformationDto();
-                        // The mode the user edited is sent only while the CS status bit is set.
-                        // Otherwise the command always carries FixedTemperatureMode.Current,
-                        // whatever the combo shows.
-                        if ((Device3051SMV.Instance.AuxStatusDataStatus.Value & StatusOptions.CS) != 0)
+                        // The mode the user edited is sent while the CS status bit is clear.
+                        // Otherwise the command carries FixedTemperatureMode.Current, whatever
+                        // the combo shows.
+                        if ((Device3051SMV.Instance.AuxStatusDataStatus.Value & StatusOptions.CS) != StatusOptions.CS)
                         {
                             fixedProcessTemperatureModeData.Mode = Device3051SMV.Instance.ProcessTempMode.Value.Value;
                         }
@@ -724,6 +724,10 @@ namespace Velledex.EA.WinUIForms.DevicePages
                             { // don't process possible exceptions
                             }
                         }
+                    }
+                    else
+                    {
+                        modifiedProperties.AddRange(fixedTempProperties);
                     }
                 }
             }
@@ -841,6 +845,11 @@ namespace Velledex.EA.WinUIForms.DevicePages
                             }
                         }
                     }
+                }
+                else
+                {
+                    // Without a connection both limits go back to the general list.
+                    modifiedProperties.AddRange(limitsProperties);
                 }
             }
 

@@ -249,6 +249,99 @@ namespace EA.Tests.Jobs
         }
 
         [Fact]
+        public void AppliedOnlineTheProcessTemperatureModeChosenIsWritten()
+        {
+            w.Run(() => Online(() =>
+            {
+                TemperatureInformationDto mode = Device.FixedProcessTemperatureMode;
+                try
+                {
+                    // The sensor is healthy: the mode chosen alone goes to the transmitter as it is.
+                    Control page = Page("Configure / Setup - Variables - Process Temperature", "processTemperaturePageCtrl");
+                    Field<ComboBox>(page, "temperatureModeCombo").SelectedValue = FixedTemperatureMode.Backup;
+                    Click(page, "applyButton", "Yes");
+                    Assert.Equal(FixedTemperatureMode.Backup, Device.FixedProcessTemperatureMode.Mode);
+
+                    // Fixed with a new fixed value: the two go together, the mode as chosen.
+                    Field<ComboBox>(page, "temperatureModeCombo").SelectedValue = FixedTemperatureMode.Fixed;
+                    Type(page, "backupTemperatureEdit", "25");
+                    Click(page, "applyButton", "Yes");
+                    Assert.Equal(FixedTemperatureMode.Fixed, Device.FixedProcessTemperatureMode.Mode);
+                    Assert.Equal(25f, Device.FixedProcessTemperatureMode.Value);
+                }
+                finally
+                {
+                    Device.FixedProcessTemperatureMode = mode;
+                }
+            }));
+        }
+
+        [Fact]
+        public void AppliedOnlineAnEmptyMappingSlotKeepsTheVariableOfTheTransmitter()
+        {
+            w.Run(() => Online(() =>
+            {
+                try
+                {
+                    // The third slot holds nothing (as after a failed read) while the first two are swapped.
+                    Device3051SMV.Instance.VarMap3.Set(null);
+                    Control page = Page("Configure / Setup - Device - Variable Mapping", "variableMappingPageCtrl");
+                    Field<ComboBox>(page, "varMapPrimaryVariableCombo").SelectedValue = DeviceVariableCode.AbsolutePressure;
+                    Field<ComboBox>(page, "varMap2VariableCombo").SelectedValue = DeviceVariableCode.DifferentialPressure;
+                    Click(page, "applyButton", "Yes");
+
+                    Assert.Equal(new[] { DeviceVariableCode.AbsolutePressure, DeviceVariableCode.DifferentialPressure, DeviceVariableCode.GagePressure, DeviceVariableCode.ProcessTemperature },
+                        Device.VariableAssignments.ToArray());
+                    Assert.Equal(DeviceVariableCode.GagePressure, Device3051SMV.Instance.VarMap3.Value);
+                }
+                finally
+                {
+                    var assignments = new VariableAssignmentsCollection();
+                    assignments[0] = DeviceVariableCode.DifferentialPressure;
+                    assignments[1] = DeviceVariableCode.AbsolutePressure;
+                    assignments[2] = DeviceVariableCode.GagePressure;
+                    assignments[3] = DeviceVariableCode.ProcessTemperature;
+                    Device.VariableAssignments = assignments;
+                }
+            }));
+        }
+
+        [Fact]
+        public void AppliedWithoutAConnectionTheCustomTotalizerUnitsAreWrittenAsOneChangedAloneIs()
+        {
+            w.Run(() =>
+            {
+                try
+                {
+                    Online(() =>
+                    {
+                        // The connection is lost: the unit label and factor changed together are written, and fail.
+                        Device.Disconnect();
+                        Control page = Page("Configure / Setup - Variables - Totalizer", "totalizerPageCtrl");
+                        Device3051SMV.Instance.TotalizerCustomUnitLabel.Value = "BBL";
+                        Device3051SMV.Instance.TotalizerCustomFactor.Value = 2.0;
+                        try
+                        {
+                            Click(page, "applyButton", "Yes", "Disconnect");
+
+                            Assert.Contains(Device.Errors, e => e.ErrorCode == CommunicationError.FuncNotActive);
+                            Assert.True(Device3051SMV.Instance.TotalizerCustomUnitLabel.Changed);
+                        }
+                        finally
+                        {
+                            Device.Errors.Clear();
+                            Assert.True(Device.Connect(0) >= 0);
+                        }
+                    });
+                }
+                finally
+                {
+                    Device.Disconnect();
+                }
+            });
+        }
+
+        [Fact]
         public void OfflineTheEditedParametersAreKeptForTheSmvFile()
         {
             w.Run(() =>
