@@ -128,7 +128,6 @@ partial class VariableMappingPageCtrl : BasePageCtrl
 				VariableAssignmentsCollection variableAssignments = new VariableAssignmentsCollection();
 
 				// An empty slot keeps the variable the device has in it.
-
 				// primary variable
 				variableAssignments[(int)VariableAssignment.PrimaryVariable] =
 
