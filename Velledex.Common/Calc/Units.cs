@@ -555,10 +555,10 @@ namespace Velledex.Common.Calc
             {
                 if (unitDescription.Equals(unit.ToString()))
                 {
-                    // If the unit's category has no current unit, GetCurrentUnit returns null and
-                    // this line throws.
-                    if (GetCurrentUnit(unit.Category).ToString() == unitDescription)
+                    // A category with no current unit yet (null here) gets this unit added below.
+                    if (GetCurrentUnit(unit.Category)?.ToString() == unitDescription)
                         return; //Same unit - do nothing.
+                    u1 = unit;
                     foreach (Unit u in CurrUnits)
                     {
                         if (u.Category.Equals(unit.Category))

@@ -17,5 +17,14 @@ namespace EA.Tests.Common
             Assert.Equal("psi", Units.PressurePsi.USShortName);
             Assert.Contains("mm (mm)", Units.GetUnitsByCategory("Length"));
         }
+
+        [Fact]
+        public void AUnitOfACategoryWithNoCurrentUnitCanBeSet()
+        {
+            Units.SetCurrentUnit(Units.VolumeLiter.ToString());
+
+            Assert.Same(Units.VolumeLiter, Units.UserVolumeUnit);
+            Units.CurrUnits.Remove(Units.VolumeLiter);
+        }
     }
 }
