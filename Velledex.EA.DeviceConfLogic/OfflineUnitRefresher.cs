@@ -105,7 +105,7 @@ namespace Velledex.EA.DeviceConfLogic
 
             if (intProperty.Value == 248
                 || intProperty.Value == 249
-                || IsPredefinedCustomUnits()
+                || intProperty.Value > 255
                 || (fromUnit == null && intProperty.PreviousValue > 255))
             {
                 // Switching to a custom unit is handled by the custom-unit refresher once code and

@@ -49,5 +49,23 @@ namespace EA.Tests.DeviceConfLogic
             device.FlowRateCustomUnitCode.Value = code;
             device.FlowRateCustomFactor.Value = factor;
         }
+
+        [Fact]
+        public void ChangingTheTotalizerUnitOfflineConvertsItsValuesWhileTheFlowUnitIsPredefined()
+        {
+            var device = Device3051SMV.Instance;
+            device.IsOnline = false;
+            Assert.NotNull(Velledex.EA.WinUIForms.SystemState.Instance);
+            int flowUnit = device.FlowRateUnitCode.Value;
+            device.FlowRateUnitCode.Value = 275;
+            device.TotalizerUnitCode.Value = UnitCodes.VolumeGal;
+            device.TotalizerUSL.Value = 7.48052;
+
+            device.TotalizerUnitCode.Value = UnitCodes.VolumeLiters;
+
+            // 7.48052 gal = 1 ft3 = 28.31685 L.
+            Assert.Equal(28.31685, device.TotalizerUSL.Value.Value, 3);
+            device.FlowRateUnitCode.Value = flowUnit;
+        }
     }
 }
