@@ -504,12 +504,14 @@ namespace Velledex.EA.FlowAppLogic
         /// <returns></returns>
         private bool CanArbitraryRangeByZoneWithLimitCheck()
         {
-            // The arbitrary deltas are applied in the nominal's own units. For ISO fluids they are
-            // added to psi and degrees Fahrenheit values, not to MPa and degrees Celsius.
-            pmin = pnom - _av.Dp;
-            pmax = pnom + _av.Dp;
-            tmin = tnom - _av.Dt;
-            tmax = tnom + _av.Dt;
+            // The nominals are in psi and degrees Fahrenheit. ISO fluids give their deltas in MPa and
+            // degrees Celsius; a temperature difference converts as kelvin to rankine, without offset.
+            double dp = IsISO ? Units.Convert(Units.PressureMPa, Units.PressurePsi, _av.Dp) : _av.Dp;
+            double dt = IsISO ? Units.Convert(Units.DegreesKelvin, Units.DegreesRankine, _av.Dt) : _av.Dt;
+            pmin = pnom - dp;
+            pmax = pnom + dp;
+            tmin = tnom - dt;
+            tmax = tnom + dt;
 
             CheckRangeResult check = GetValidationRange();
 

@@ -201,6 +201,21 @@ namespace EA.Tests.FlowAppLogic
         }
 
         [Fact]
+        public void IsoGasOutsideItsZoneTakesItsDeltasInMPaAndCelsius()
+        {
+            // 2000 psi is above the ISO zone; 100 MPa and 100 C about the nominal reach the whole band.
+            Fluid gas = logic.GetFluidById(new Fluid(), FluidPhaseConst.Gas, FluidIDConst.ISOMolarComposition, FluidCategory.Iso12213MolarComposition, Doc, Us);
+            gas.CompositionData.Data.Add(new Velledex.Common.Calc.CompositionData.CompositionPoint { Id = 1, Content = 100 });
+            gas.PressureRange.SystemNominal = 2000;
+            gas.TemperatureRange.SystemNominal = 70;
+            OperatingRanger.ReturnCode returnCode;
+            logic.GetOperatingRangesForNonDBGasDBGasAirIdealGasSHSteamWater(gas, out returnCode);
+
+            Assert.Equal(6170, gas.PressureRange.SystemMaximum);
+            Assert.Equal(-54.67, gas.TemperatureRange.SystemMinimum);
+        }
+
+        [Fact]
         public void AnOrificeWithoutBoreOrPipeIsRefused()
         {
             Fluid gas = Configure(FluidPhaseConst.Gas, FluidIDConst.AGA8GrossMethod1, FluidCategory.AgaGcmGross1, 500);
