@@ -487,7 +487,8 @@ namespace Velledex.EA.WinUIForms
 					}
 				}
 
-				CheckFluid(new Version(Owner.State.DeviceSvc.DeviceEaVersion));
+				// An empty device EA version (none read) or one that is not dotted counts as 0.0.
+				CheckFluid(Version.TryParse(Owner.State.DeviceSvc.DeviceEaVersion, out Version deviceVersion) ? deviceVersion : new Version());
 			}
 			else
 			{

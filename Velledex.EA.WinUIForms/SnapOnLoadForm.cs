@@ -523,9 +523,9 @@ namespace Velledex.EA.WinUIForms
                     }
                 }
 
-                // DeviceEaVersion must be a dotted version string that Version can parse;
-                // otherwise the constructor throws.
-                this.CheckFluid(new Version(SystemState.Instance.DeviceSvc.DeviceEaVersion));
+                // A device EA version that is empty (none read) or not a dotted version counts
+                // as 0.0, like the zeros of a transmitter that EA never configured.
+                this.CheckFluid(Version.TryParse(SystemState.Instance.DeviceSvc.DeviceEaVersion, out Version deviceVersion) ? deviceVersion : new Version());
             }
             else
             {

@@ -1432,9 +1432,10 @@ namespace Velledex.Common.SvcLogic
         /// </summary>
         public void CorrectFluidTemperatureRange(Fluid fluid, IFlowAppSvc flowAppLogic)
         {
-            // DeviceEaVersion must parse as a Version with at least major and minor parts, or the
-            // constructor throws. A value like "6" is rejected.
-            var version = new Version(device3051Smv.DeviceEaVersion);
+            // A DeviceEaVersion that is empty (none read yet) or does not parse as a Version with at
+            // least major and minor parts, like "6", counts as 0.0, as the zeros of a transmitter
+            // that EA never configured do, so it is corrected.
+            var version = Version.TryParse(device3051Smv.DeviceEaVersion, out Version deviceVersion) ? deviceVersion : new Version();
             var targetVersion = new Version(6, 3);
             // The corrections apply only to devices below 6.3. For example, "6.2.9" is corrected,
             // while "6.3" and "6.3.1" are not, because a missing build part compares as lower than

@@ -2,9 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using EA.Tests.WinUIForms;
+using Velledex.Common.SvcLogic;
+using Velledex.EA.Communication;
 using Velledex.EA.Entities;
 using Velledex.EA.WinUIForms;
 using Velledex.EA.WinUIForms.FlowPages;
@@ -171,6 +176,136 @@ namespace EA.Tests.Jobs
                     SystemState.Instance.DeviceSvc.Disconnect();
                 }
             });
+        }
+
+        [DllImport("AmsHartDriverInterface", EntryPoint = "hart_frame")]
+        private static extern int HartFrame(byte[] request, int length, [Out] byte[] response, int capacity);
+
+        /// <summary>
+        /// A command to the transmitter stand-in through its AMS frame entry ([cmd, bc, data...]); returns its reply's data.
+        /// </summary>
+        private static byte[] Transmitter(params byte[] request)
+        {
+            var response = new byte[261];
+            int n = HartFrame(request, request.Length, response, response.Length);
+            return response.Skip(4).Take(n - 4).ToArray();
+        }
+
+        /// <summary>
+        /// The device service, but its flow configuration load ends as the test says, on the load's thread: what the
+        /// transmitter stand-in never answers (a read the device refuses).
+        /// </summary>
+        private sealed class Service : RealProxy
+        {
+            private readonly IDeviceService real = SystemState.Instance.DeviceSvc;
+            private readonly Func<Service, DeviceReturnCodes, DeviceReturnCodes> flowLoad;
+            internal EventHandler<ReadEventArgs> ReadError;
+
+            internal Service(Func<Service, DeviceReturnCodes, DeviceReturnCodes> flowLoad) : base(typeof(IDeviceService))
+            {
+                this.flowLoad = flowLoad;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                object[] args = call.Args;
+                try
+                {
+                    object result = call.MethodBase.Invoke(real, args);
+                    if (call.MethodName == "add_ReadError")
+                    {
+                        ReadError += (EventHandler<ReadEventArgs>)args[0];
+                    }
+                    else if (call.MethodName == "LoadFlowConfigFromDevice")
+                    {
+                        result = flowLoad(this, (DeviceReturnCodes)result);
+                    }
+
+                    return new ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
+                }
+                catch (TargetInvocationException e)
+                {
+                    return new ReturnMessage(e.InnerException, call);
+                }
+            }
+        }
+
+        /// <summary>
+        /// What Initialize does for the device AMS names (the transmitter stand-in, id 123456), with the device service
+        /// that <paramref name="flowLoad"/> makes of it, if any: the load dialog, whose dialogs are answered in turn.
+        /// Returns its result; <paramref name="said"/> gets what the dialogs said.
+        /// </summary>
+        private DialogResult Load(Func<Service, DeviceReturnCodes, DeviceReturnCodes> flowLoad, List<string> said, params string[] answers)
+        {
+            MainFrame main = window.MainFrame;
+            IDeviceService real = SystemState.Instance.DeviceSvc;
+            SnapOnLoadForm load = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => said.Count < answers.Length && f.Visible && !(f is MainFrame)).ToList())
+                {
+                    Button click = Buttons(box).FirstOrDefault(b => b.Visible && b.Text.Replace("&", string.Empty) == answers[said.Count]);
+                    if (click != null)
+                    {
+                        said.Add(box is ErrorDialog ? Field<Label>(box, "labelError").Text : Dialogs.Said(box));
+                        box.BeginInvoke((Action)click.PerformClick);
+                        return;
+                    }
+                }
+            };
+            try
+            {
+                AppMode = ApplicationMode.SnapOnOnline;
+                SystemState.Instance.DeviceSvc = flowLoad == null ? real : (IDeviceService)new Service(flowLoad).GetTransparentProxy();
+                main.State.Svc.GetAllMaterials(main.State.PrimaryElement, main.State.FlowRepository, SystemState.FlowRepCulture);
+                FieldInfo post = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+                if (post != null)
+                {
+                    var control = new Control();
+                    control.CreateControl();
+                    post.SetValue(null, control);
+                }
+                load = new SnapOnLoadForm("123456", "localhost", main) { TopLevel = true, ControlBox = false };
+                timer.Start();
+                return load.ShowDialog(main);
+            }
+            finally
+            {
+                timer.Dispose();
+                AppMode = ApplicationMode.StandAlone;
+                if (load != null)
+                {
+                    EventInfo readError = typeof(IDeviceService).GetEvent("ReadError");
+                    readError.RemoveEventHandler(real, Delegate.CreateDelegate(readError.EventHandlerType, load, "OnReadError"));
+                    load.Dispose();
+                }
+                SystemState.Instance.DeviceSvc = real;
+                real.Disconnect();
+                Device3051SMV.Instance.IsOnline = false;
+            }
+        }
+
+        /// <summary>
+        /// A transmitter that holds no EA version (its block 150 never written: zeros) is received as one whose block
+        /// holds version 0.0.0.0, as the stand-in ships.
+        /// </summary>
+        [Fact]
+        public void SnapOnReceivesADeviceWithoutAnEaVersion()
+        {
+            byte[] block = Transmitter(205, 1, 150);
+            try
+            {
+                Transmitter(new byte[] { 206, 29, 150 }.Concat(new byte[28]).ToArray());
+                var said = new List<string>();
+                window.Run(() => Assert.Equal(DialogResult.OK, Load(null, said, "OK")));
+                Assert.StartsWith("The configuration of the device with the address", said.Single());
+            }
+            finally
+            {
+                Transmitter(new byte[] { 206, 29 }.Concat(block).ToArray());
+            }
         }
 
         [Fact]
