@@ -534,7 +534,7 @@ namespace Velledex.EA.WinUIForms
 
 			// Evaluate results
 
-			if (flowSuccess && badParameter)
+			if (!flowSuccess || badParameter)
 			{
 				success = false;
 

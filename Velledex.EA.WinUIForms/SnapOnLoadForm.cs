@@ -574,10 +574,11 @@ namespace Velledex.EA.WinUIForms
             Device3051SMV.Instance.IsOnline = true;
             Device3051SMV.Instance.Changed = false;
 
-            // With a bad parameter, a newer device version or an unreadable configuration resets
-            // to a new document. Because && binds tighter than ||, the primary element counts as
-            // unreadable only when category, type and id are all -1.
-            if (flowSuccess && this.badParameter)
+            // A failed flow configuration load or a bad parameter shows an error; a newer device
+            // version or an unreadable configuration also resets to a new document. Because &&
+            // binds tighter than ||, the primary element counts as unreadable only when category,
+            // type and id are all -1.
+            if (!flowSuccess || this.badParameter)
             {
                 success = false;
                 if (CheckDeviceVersion())

@@ -309,6 +309,14 @@ namespace EA.Tests.Jobs
         }
 
         [Fact]
+        public void SnapOnOfAFlowConfigurationLoadThatFailedSaysItCouldNotBeRead()
+        {
+            var said = new List<string>();
+            window.Run(() => Assert.Equal(DialogResult.OK, Load((service, result) => result | DeviceReturnCodes.Error, said, "OK")));
+            Assert.Equal(new[] { Resource("FlowConfigCouldNotBeRead") }, said);
+        }
+
+        [Fact]
         public void SnapOnOfflineShowsTheFlowConfigurationOnly()
         {
             window.Run(() =>
