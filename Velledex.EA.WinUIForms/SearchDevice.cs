@@ -402,7 +402,7 @@ namespace Velledex.EA.WinUIForms
             {
                 ReadErrorDialog ered = new ReadErrorDialog();
                 ered.CommandNumber = e.CommandNumber;               
-                e.Retry = (ered.ShowDialog() == DialogResult.Retry);
+                e.Retry = ((DialogResult) Invoke(new Func<DialogResult>(ered.ShowDialog)) == DialogResult.Retry);
             }
         }    
 

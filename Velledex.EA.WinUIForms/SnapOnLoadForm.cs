@@ -702,9 +702,9 @@ namespace Velledex.EA.WinUIForms
         }
 
         /// <summary>
-        /// Called on the worker thread. Connect errors are shown on the UI thread through Invoke.
-        /// The user's choice sets e.Retry, which the caller reads to decide whether to repeat the
-        /// operation.
+        /// Called on the worker thread. Connect and read errors are shown on the UI thread through
+        /// Invoke. The user's choice sets e.Retry, which the caller reads to decide whether to
+        /// repeat the operation.
         /// </summary>
         protected void OnReadError(object sender, ReadEventArgs e)
         {
@@ -717,7 +717,7 @@ namespace Velledex.EA.WinUIForms
             {
                 var readErrorDialog = new ReadErrorDialog();
                 readErrorDialog.CommandNumber = e.CommandNumber;
-                e.Retry = readErrorDialog.ShowDialog() == DialogResult.Retry;
+                e.Retry = (DialogResult)this.Invoke(new Func<DialogResult>(readErrorDialog.ShowDialog)) == DialogResult.Retry;
             }
         }
 

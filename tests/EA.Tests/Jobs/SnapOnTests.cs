@@ -316,6 +316,28 @@ namespace EA.Tests.Jobs
             Assert.Equal(new[] { Resource("FlowConfigCouldNotBeRead") }, said);
         }
 
+        /// <summary>
+        /// A read that the device refuses during the load, on the load's thread: the program asks whether to retry it
+        /// on its UI thread.
+        /// </summary>
+        [Fact]
+        public void SnapOnAsksAboutARefusedReadOnTheUiThread()
+        {
+            var said = new List<string>();
+            window.Run(() =>
+            {
+                Assert.Equal(DialogResult.OK, Load((service, result) =>
+                {
+                    var refused = new ReadEventArgs(new CommunicationException(CommunicationError.InvalidSelection, 205));
+                    service.ReadError(service, refused);
+                    return result;
+                }, said, "Retry", "OK"));
+                Assert.False(ErrorDialog.Instance.InvokeRequired);
+            });
+            Assert.Equal("Error reading the device configuration (command 205).", said[0]);
+            Assert.StartsWith("The configuration of the device with the address", said[1]);
+        }
+
         [Fact]
         public void SnapOnOfflineShowsTheFlowConfigurationOnly()
         {
