@@ -487,7 +487,8 @@ namespace Velledex.EA.WinUIForms
 					}
 				}
 
-				CheckFluid(new Version(Owner.State.DeviceSvc.DeviceEaVersion));
+				// An empty device EA version (none read) or one that is not dotted counts as 0.0.
+				CheckFluid(Version.TryParse(Owner.State.DeviceSvc.DeviceEaVersion, out Version deviceVersion) ? deviceVersion : new Version());
 			}
 			else
 			{
@@ -533,7 +534,7 @@ namespace Velledex.EA.WinUIForms
 
 			// Evaluate results
 
-			if (flowSuccess && badParameter)
+			if (!flowSuccess || badParameter)
 			{
 				success = false;
 

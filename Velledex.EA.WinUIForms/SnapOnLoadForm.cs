@@ -523,9 +523,9 @@ namespace Velledex.EA.WinUIForms
                     }
                 }
 
-                // DeviceEaVersion must be a dotted version string that Version can parse;
-                // otherwise the constructor throws.
-                this.CheckFluid(new Version(SystemState.Instance.DeviceSvc.DeviceEaVersion));
+                // A device EA version that is empty (none read) or not a dotted version counts
+                // as 0.0, like the zeros of a transmitter that EA never configured.
+                this.CheckFluid(Version.TryParse(SystemState.Instance.DeviceSvc.DeviceEaVersion, out Version deviceVersion) ? deviceVersion : new Version());
             }
             else
             {
@@ -574,10 +574,11 @@ namespace Velledex.EA.WinUIForms
             Device3051SMV.Instance.IsOnline = true;
             Device3051SMV.Instance.Changed = false;
 
-            // With a bad parameter, a newer device version or an unreadable configuration resets
-            // to a new document. Because && binds tighter than ||, the primary element counts as
-            // unreadable only when category, type and id are all -1.
-            if (flowSuccess && this.badParameter)
+            // A failed flow configuration load or a bad parameter shows an error; a newer device
+            // version or an unreadable configuration also resets to a new document. Because &&
+            // binds tighter than ||, the primary element counts as unreadable only when category,
+            // type and id are all -1.
+            if (!flowSuccess || this.badParameter)
             {
                 success = false;
                 if (CheckDeviceVersion())
@@ -701,9 +702,9 @@ namespace Velledex.EA.WinUIForms
         }
 
         /// <summary>
-        /// Called on the worker thread. Connect errors are shown on the UI thread through Invoke.
-        /// The user's choice sets e.Retry, which the caller reads to decide whether to repeat the
-        /// operation.
+        /// Called on the worker thread. Connect and read errors are shown on the UI thread through
+        /// Invoke. The user's choice sets e.Retry, which the caller reads to decide whether to
+        /// repeat the operation.
         /// </summary>
         protected void OnReadError(object sender, ReadEventArgs e)
         {
@@ -716,7 +717,7 @@ namespace Velledex.EA.WinUIForms
             {
                 var readErrorDialog = new ReadErrorDialog();
                 readErrorDialog.CommandNumber = e.CommandNumber;
-                e.Retry = readErrorDialog.ShowDialog() == DialogResult.Retry;
+                e.Retry = (DialogResult)this.Invoke(new Func<DialogResult>(readErrorDialog.ShowDialog)) == DialogResult.Retry;
             }
         }
 
