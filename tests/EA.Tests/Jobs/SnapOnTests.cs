@@ -104,15 +104,7 @@ namespace EA.Tests.Jobs
                     // The materials of a started program (SystemState loads them; File > New of an earlier test empties
                     // them), then what Initialize does for the device AMS names: the load dialog, which closes itself.
                     main.State.Svc.GetAllMaterials(main.State.PrimaryElement, main.State.FlowRepository, SystemState.FlowRepCulture);
-                    // Mono's WindowsFormsSynchronizationContext posts through one control, made on the thread that first
-                    // used it (in a test process not always this one); the dialog's worker reports back through it.
-                    FieldInfo post = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
-                    if (post != null)
-                    {
-                        var control = new Control();
-                        control.CreateControl();
-                        post.SetValue(null, control);
-                    }
+                    PostThroughThisThread();
                     load = new SnapOnLoadForm("123456", "localhost", main) { TopLevel = true, ControlBox = false };
                     DialogResult result = DialogResult.None;
                     string said = Dialogs.Answer("OK", () => result = load.ShowDialog(main));
@@ -176,6 +168,21 @@ namespace EA.Tests.Jobs
                     SystemState.Instance.DeviceSvc.Disconnect();
                 }
             });
+        }
+
+        /// <summary>
+        /// Mono's WindowsFormsSynchronizationContext posts through one control, made on the thread that first used it (in a
+        /// test process not always this one); the load dialog's worker reports back through it.
+        /// </summary>
+        private static void PostThroughThisThread()
+        {
+            FieldInfo post = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+            if (post != null)
+            {
+                var control = new Control();
+                control.CreateControl();
+                post.SetValue(null, control);
+            }
         }
 
         [DllImport("AmsHartDriverInterface", EntryPoint = "hart_frame")]
@@ -260,13 +267,7 @@ namespace EA.Tests.Jobs
                 AppMode = ApplicationMode.SnapOnOnline;
                 SystemState.Instance.DeviceSvc = flowLoad == null ? real : (IDeviceService)new Service(flowLoad).GetTransparentProxy();
                 main.State.Svc.GetAllMaterials(main.State.PrimaryElement, main.State.FlowRepository, SystemState.FlowRepCulture);
-                FieldInfo post = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
-                if (post != null)
-                {
-                    var control = new Control();
-                    control.CreateControl();
-                    post.SetValue(null, control);
-                }
+                PostThroughThisThread();
                 load = new SnapOnLoadForm("123456", "localhost", main) { TopLevel = true, ControlBox = false };
                 timer.Start();
                 return load.ShowDialog(main);
